@@ -1,0 +1,20 @@
+using System;
+
+namespace LordaLia.Gohub.Protocol
+{
+  [Serializable]
+  public class QueryDocumentWithTreatmentResponse
+  {
+    public QueryDocumentWithTreatmentResponse()
+    {
+    }
+
+    public string Id;
+    public int Revision;
+    public DocumentStatus Status;
+    public byte[] Data;
+    public string[] Attachments;
+    public byte[] DocumentData;
+    public DocumentAdditionalInfo AdInfo;
+  }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace LordaLia.Gohub.Protocol
+{
+	[Serializable]
+	public class QueryETechPdSaldoRequest
+	{
+		public QueryETechPdSaldoRequest()
+		{
+		}
+	}
+}

@@ -1,0 +1,1101 @@
+using System.Collections.Generic;
+using System.Xml;
+using LordaLia.WebOffice.Dom;
+using LordaLia.WebOffice.Dom.Core;
+using Nsi = LordaLia.WebOffice.Dom.Nsi;
+
+namespace LordaLia.WebOffice.ExternalFormats
+{
+	public partial class SgrSerializer
+	{
+		/// <summary>
+		/// Cargo writers add attributes straight onto the element they are given and create no
+		/// element of their own. A null value leaves that attribute out, but an empty string still
+		/// produces an attribute with an empty value.
+		/// </summary>
+		private void WriteCargoSpecialization6(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			string value;
+			value = @object.TankLevel;
+			// Only null is skipped. Empty or whitespace strings are written as they are, so
+			// callers that want an attribute left out must pass null.
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("tank_level");
+				attr.Value = value;
+				// XmlAttributeCollection.Append replaces any attribute that already has the same
+				// name. Every writer on one element must therefore use its own attribute name, or
+				// the later call silently overwrites the earlier one.
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCargoSpecialization7(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			string value;
+			value = @object.OverageSummary;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("size_overage");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCargoSpecialization8(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			string value;
+			value = @object.Overage;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("size_overage_cargo");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCargoSpecialization9(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			// The pack reference and its Code are checked separately. A PackInfo with a null Code
+			// writes nothing rather than an empty pack_id.
+			Nsi.PackInfo value;
+			value = @object.PackInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("pack_id");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteCargoSpecialization10(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			string value;
+			value = @object.NhmGermanName;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("nhm_name_de");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCargoSpecialization11(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			string value;
+			value = @object.NhmRussianName;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("nhm_name");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCargoSpecialization12(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			string value;
+			value = @object.NhmCode;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("nhm_id");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// This writer and the next both read GngInfo but guard it on their own. gng_name and
+		/// gng_id can each appear without the other, depending on which of Name and Code is
+		/// non-null.
+		/// </summary>
+		private void WriteCargoSpecialization13(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			Nsi.GngInfo value;
+			value = @object.GngInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Name;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("gng_name");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteCargoSpecialization14(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			Nsi.GngInfo value;
+			value = @object.GngInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("gng_id");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// This writer and the next follow the same pattern for EtsngInfo. cg_name and cg_id are
+		/// independent, so a consumer cannot assume one implies the other.
+		/// </summary>
+		private void WriteCargoSpecialization15(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			Nsi.EtsngInfo value;
+			value = @object.EtsngInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Name;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("cg_name");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteCargoSpecialization16(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			Nsi.EtsngInfo value;
+			value = @object.EtsngInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("cg_id");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes one SENDER_STATEMENT per list entry directly under parent_node, with no wrapping
+		/// element. A null Content, a null list or an empty list all write nothing and raise no
+		/// error.
+		/// </summary>
+		private void WriteConsignmentDocumentDataSpecialization15(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			Consignment value;
+			    value = @object.Content;
+			if (value != null)
+			{
+				List<SenderStatement> list;
+				list = value.SenderStatements;
+				if (list != null)
+				{
+					// The count is read once before the loop. The list must not change while it is
+					// being written, or indexing can run past its end or skip entries.
+					int	count						= list.Count;
+					int i						= 0;
+		while (i < count)
+				{
+					// Items must be non-null. A null entry is passed on and dereferenced by the
+					// first attribute writer.
+					SenderStatement					item					= list[i];			
+	
+				// Entries keep list order in the output because each element is appended after the
+				// ones before it.
+				WriteSenderStatement(document, parent_node, item);
+		i = i + 1;
+				}
+	
+				}
+	
+				}
+	
+				}
+	
+		/// <summary>
+		/// Builds the element detached from the tree and attaches it only if it ends up with
+		/// content. Discarding an empty element therefore leaves nothing behind in the document.
+		/// </summary>
+		private void WriteSenderStatement(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		{
+			SgrSerializer self = this;
+			XmlElement element = document.CreateElement("SENDER_STATEMENT");
+
+				// The call order fixes the attribute order in the written XML: param_de, then
+				// param, then code.
+				self.WriteSenderStatementSpecialization17(document, element, @object);
+				self.WriteSenderStatementSpecialization18(document, element, @object);
+				self.WriteSenderStatementSpecialization19(document, element, @object);
+
+			// The element counts as empty only when it has no attributes, no child nodes and no
+			// value. A single attribute, even one with an empty string, is enough to keep it.
+			bool is_empty = false;
+			XmlAttributeCollection attrs = element.Attributes;
+			if (attrs == null || attrs.Count == 0)
+			{
+				XmlNodeList children = element.ChildNodes;
+				if (children == null || children.Count == 0)
+				{
+					// For an XmlElement, Value is always null in System.Xml. In practice emptiness
+					// is decided by the attribute and child checks above.
+					string content = element.Value;
+					if (content == null || content.Length == 0)
+					{
+						is_empty = true;
+					}
+				}
+			}
+
+			// A statement whose fields are all null produces no element at all. Consumers
+			// therefore see fewer SENDER_STATEMENT elements than list entries, and positions do
+			// not line up with list indexes.
+			if (!is_empty)
+			{
+				parent_node.AppendChild(element);
+			}
+		}
+
+		private void WriteSenderStatementSpecialization17(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		{
+			string value;
+			value = @object.GermanText;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("param_de");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteSenderStatementSpecialization18(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		{
+			string value;
+			value = @object.Text;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("param");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// The reference entry and its Code are guarded separately. Either one being null leaves
+		/// out code while param_de and param can still be written.
+		/// </summary>
+		private void WriteSenderStatementSpecialization19(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		{
+			Nsi.SenderStatementInfo value;
+			value = @object.SenderStatementInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("code");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Same shape as the sender statement writer. Each CommercialCondition becomes a sibling
+		/// COMMERCIAL_CONDITION under parent_node, and a null Content or list writes nothing.
+		/// </summary>
+		private void WriteConsignmentDocumentDataSpecialization16(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			Consignment value;
+			    value = @object.Content;
+			if (value != null)
+			{
+				List<CommercialCondition> list;
+				list = value.CommercialConditions;
+				if (list != null)
+				{
+					// The count is taken once, so the list must stay unchanged for the duration of
+					// the loop.
+					int	count						= list.Count;
+					int i						= 0;
+		while (i < count)
+				{
+					// A null entry is not filtered here and fails inside the attribute writers.
+					CommercialCondition					item					= list[i];			
+	
+				WriteCommercialCondition(document, parent_node, item);
+		i = i + 1;
+				}
+	
+				}
+	
+				}
+	
+				}
+	
+		/// <summary>
+		/// Detached until proven non-empty, with the same emptiness rule as SENDER_STATEMENT. A
+		/// condition with every field null is dropped instead of written as a bare element.
+		/// </summary>
+		private void WriteCommercialCondition(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		{
+			SgrSerializer self = this;
+			XmlElement element = document.CreateElement("COMMERCIAL_CONDITION");
+
+				// The order of these calls is the attribute order in the output: param_de, param,
+				// code.
+				self.WriteCommercialConditionSpecialization20(document, element, @object);
+				self.WriteCommercialConditionSpecialization21(document, element, @object);
+				self.WriteCommercialConditionSpecialization22(document, element, @object);
+
+			bool is_empty = false;
+			XmlAttributeCollection attrs = element.Attributes;
+			if (attrs == null || attrs.Count == 0)
+			{
+				XmlNodeList children = element.ChildNodes;
+				if (children == null || children.Count == 0)
+				{
+					string content = element.Value;
+					if (content == null || content.Length == 0)
+					{
+						is_empty = true;
+					}
+				}
+			}
+
+			// Dropped elements shift positions, so the output count can be lower than the number
+			// of conditions.
+			if (!is_empty)
+			{
+				parent_node.AppendChild(element);
+			}
+		}
+
+		private void WriteCommercialConditionSpecialization20(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		{
+			string value;
+			value = @object.GermanText;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("param_de");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCommercialConditionSpecialization21(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		{
+			string value;
+			value = @object.Text;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("param");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteCommercialConditionSpecialization22(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		{
+			Nsi.CommercialConditionInfo value;
+			value = @object.CommercialConditionInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("code");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Wagons sit two levels down, under Content and then LoadingStructure. A null at either
+		/// level, or a null Wagons list, means no WAGON elements are written.
+		/// </summary>
+		private void WriteConsignmentDocumentDataSpecialization17(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			Consignment value;
+			    value = @object.Content;
+			if (value != null)
+			{
+				LoadingStructure value_1;
+				    value_1 = value.LoadingStructure;
+				if (value_1 != null)
+				{
+					List<Wagon> list;
+					list = value_1.Wagons;
+					if (list != null)
+					{
+						// Read once. Changing Wagons during serialization would desynchronise the
+						// count from the list.
+						int		count						= list.Count;
+						int i						= 0;
+		while (i < count)
+					{
+						// Wagon entries must be non-null, because each one is dereferenced by its
+						// attribute writers.
+						Wagon						item						= list[i];				
+		
+					// Each wagon becomes a sibling WAGON directly under parent_node in list order,
+					// with no wrapper element.
+					WriteWagon(document, parent_node, item);
+		i = i + 1;
+					}
+		
+					}
+		
+					}
+		
+					}
+		
+					}
+		
+		/// <summary>
+		/// Runs every wagon attribute writer against one detached WAGON element, then attaches it
+		/// only if at least one attribute or child resulted.
+		/// </summary>
+		private void WriteWagon(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			SgrSerializer self = this;
+			XmlElement element = document.CreateElement("WAGON");
+
+				// The sequence of calls defines attribute order in the output. All writers share
+				// one element, so attribute names must stay distinct across the whole list,
+				// because a repeated name replaces the earlier value.
+				self.WriteWagonSpecialization23(document, element, @object);
+				self.WriteWagonSpecialization24(document, element, @object);
+				self.WriteWagonSpecialization25(document, element, @object);
+				self.WriteWagonSpecialization26(document, element, @object);
+				self.WriteWagonSpecialization27(document, element, @object);
+				self.WriteWagonSpecialization28(document, element, @object);
+				self.WriteWagonSpecialization29(document, element, @object);
+				self.WriteWagonSpecialization30(document, element, @object);
+				self.WriteWagonSpecialization31(document, element, @object);
+				self.WriteWagonSpecialization32(document, element, @object);
+				self.WriteWagonSpecialization33(document, element, @object);
+				self.WriteWagonSpecialization34(document, element, @object);
+				self.WriteWagonSpecialization35(document, element, @object);
+				self.WriteWagonSpecialization36(document, element, @object);
+				self.WriteWagonSpecialization37(document, element, @object);
+				self.WriteWagonSpecialization38(document, element, @object);
+				self.WriteWagonSpecialization39(document, element, @object);
+				self.WriteWagonSpecialization40(document, element, @object);
+				self.WriteWagonSpecialization41(document, element, @object);
+				self.WriteWagonSpecialization42(document, element, @object);
+				self.WriteWagonSpecialization43(document, element, @object);
+				self.WriteWagonSpecialization44(document, element, @object);
+				self.WriteWagonSpecialization45(document, element, @object);
+				self.WriteWagonSpecialization46(document, element, @object);
+				self.WriteWagonSpecialization47(document, element, @object);
+				self.WriteWagonSpecialization48(document, element, @object);
+				self.WriteWagonSpecialization49(document, element, @object);
+				self.WriteWagonSpecialization50(document, element, @object);
+				self.WriteWagonSpecialization51(document, element, @object);
+				self.WriteWagonSpecialization52(document, element, @object);
+				self.WriteWagonSpecialization53(document, element, @object);
+				self.WriteWagonSpecialization54(document, element, @object);
+				self.WriteWagonSpecialization55(document, element, @object);
+				self.WriteWagonSpecialization56(document, element, @object);
+				self.WriteWagonSpecialization57(document, element, @object);
+				self.WriteWagonSpecialization58(document, element, @object);
+				self.WriteWagonSpecialization59(document, element, @object);
+				self.WriteWagonSpecialization60(document, element, @object);
+				self.WriteWagonSpecialization61(document, element, @object);
+				self.WriteWagonSpecialization62(document, element, @object);
+				self.WriteWagonSpecialization63(document, element, @object);
+				self.WriteWagonSpecialization64(document, element, @object);
+				self.WriteWagonSpecialization65(document, element, @object);
+				self.WriteWagonSpecialization66(document, element, @object);
+				self.WriteWagonSpecialization67(document, element, @object);
+				self.WriteWagonSpecialization68(document, element, @object);
+				self.WriteWagonSpecialization69(document, element, @object);
+				self.WriteWagonSpecialization70(document, element, @object);
+				self.WriteWagonSpecialization71(document, element, @object);
+				self.WriteWagonSpecialization72(document, element, @object);
+				self.WriteWagonSpecialization73(document, element, @object);
+				self.WriteWagonSpecialization74(document, element, @object);
+				self.WriteWagonSpecialization75(document, element, @object);
+				self.WriteWagonSpecialization76(document, element, @object);
+				self.WriteWagonSpecialization77(document, element, @object);
+				self.WriteWagonSpecialization90(document, element, @object);
+				self.WriteWagonSpecialization91(document, element, @object);
+				self.WriteWagonSpecialization92(document, element, @object);
+
+			// Same emptiness rule as the other elements. A wagon with no non-null fields at all is
+			// omitted from the output entirely.
+			bool is_empty = false;
+			XmlAttributeCollection attrs = element.Attributes;
+			if (attrs == null || attrs.Count == 0)
+			{
+				XmlNodeList children = element.ChildNodes;
+				if (children == null || children.Count == 0)
+				{
+					string content = element.Value;
+					if (content == null || content.Length == 0)
+					{
+						is_empty = true;
+					}
+				}
+			}
+
+			// Omitted wagons are not replaced by placeholders, so consumers cannot match WAGON
+			// elements to list indexes by position.
+			if (!is_empty)
+			{
+				parent_node.AppendChild(element);
+			}
+		}
+
+		/// <summary>
+		/// Wagon writers follow one rule: a non-null string becomes an attribute and null is left
+		/// out. Dates and numbers are already strings here and are written without any formatting
+		/// or validation.
+		/// </summary>
+		private void WriteWagonSpecialization23(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.EOrderLoadNumber;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("load_num");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization24(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ExciseDate;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("excise_date");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization25(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ExciseEdrpou;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("excise_edrpou");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization26(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ExciseNumber;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("excise_num");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization27(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.TankReleaseDate;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("tank_release_date");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// TankState and its Code are checked separately. Either being null leaves tank_state out.
+		/// </summary>
+		private void WriteWagonSpecialization29(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.TankStateInfo value;
+			value = @object.TankState;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("tank_state");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteWagonSpecialization31(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.RailwaySmgs value;
+			value = @object.RailwaySmgs;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("rw_smgs_owner");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteWagonSpecialization32(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.RenterCompanyName;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("name_firm_renter");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization33(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.OperatorCompanyName;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("name_firm_operator");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization34(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.OwnerCompanyName;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("name_firm_owner");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization35(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.OwnerCompanyCode;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("code_firm_owner");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization36(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.OwnerCompanyEdrpou;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("edrpou_firm_owner");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization37(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.EOrderHolderName;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("eorder_holder_name");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization38(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.EOrderHolderEdrpou;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("eorder_holder_edrpou");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization39(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.EOrderWagonProperty;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("eorder_property");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization40(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ClearingSpan;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("clearing_span");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization41(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.InspectionInfo;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("inspection_info");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization42(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.OpusNum;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("opus_num");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization43(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.DoubleOperType;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("double_oper");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization44(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.CutDate;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("cut_date");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// The detachment station contributes only its EsrCode, written under the short name esr. A
+		/// station without an EsrCode writes nothing.
+		/// </summary>
+		private void WriteWagonSpecialization45(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.Station value;
+			value = @object.DetachmentStation;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.EsrCode;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("esr");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// ser and num are short, generic names on the WAGON element. Any new wagon attribute has
+		/// to avoid them so that Append does not overwrite these values.
+		/// </summary>
+		private void WriteWagonSpecialization46(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.NextDocumentSer;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("ser");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization47(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.NextDocumentNum;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("num");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization48(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ActReason;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("act_reason");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization49(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ActDate;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("act_date");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization50(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.ActNumber;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("act_num");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		private void WriteWagonSpecialization52(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.EquipmentOverage;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("size_overage_tools");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// Wagon Overage is written as size_overage_ps, separate from the cargo's
+		/// size_overage_cargo, so the two values never collide even if they end up on related
+		/// elements.
+		/// </summary>
+		private void WriteWagonSpecialization53(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.Overage;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("size_overage_ps");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// Codes from the unload references go to gng_old and cg_old. These are distinct from the
+		/// cargo's gng_id and cg_id, so both old and current codes can be present together.
+		/// </summary>
+		private void WriteWagonSpecialization54(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.GngInfo value;
+			value = @object.UnloadGngInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("gng_old");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteWagonSpecialization55(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.EtsngInfo value;
+			value = @object.UnloadEtsngInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("cg_old");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		private void WriteWagonSpecialization56(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.UseAsKindInfo value;
+			value = @object.UseAsKindInfo;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("use_as");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// This writer and the next two read the same RollingStock but null-check it independently.
+		/// change, rod and property can each appear alone, depending on which nested reference and
+		/// Code are present.
+		/// </summary>
+		private void WriteWagonSpecialization57(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			RollingStock value;
+			value = @object.RollingStock;
+			if (value != null)
+			{
+				Nsi.SubmittedInsteadKindInfo inner_value;
+				inner_value = value.SubmittedInsteadKindInfo;
+				// Three levels are guarded: RollingStock, the kind reference, and its Code. Any
+				// null among them leaves the change attribute out without an error.
+				if (inner_value != null)
+				{
+					string code;
+					code = inner_value.Code;
+					if (code != null)
+					{
+						XmlAttribute attr = document.CreateAttribute("change");
+						attr.Value = code;
+						parent_node.Attributes.Append(attr);
+					}
+				}
+			}
+		}
+
+		private void WriteWagonSpecialization58(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			RollingStock value;
+			value = @object.RollingStock;
+			if (value != null)
+			{
+				Nsi.RollingStockInfo inner_value;
+				inner_value = value.RollingStockInfo;
+				if (inner_value != null)
+				{
+					string code;
+					code = inner_value.Code;
+					if (code != null)
+					{
+						XmlAttribute attr = document.CreateAttribute("rod");
+						attr.Value = code;
+						parent_node.Attributes.Append(attr);
+					}
+				}
+			}
+		}
+
+		private void WriteWagonSpecialization59(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			RollingStock value;
+			value = @object.RollingStock;
+			if (value != null)
+			{
+				Nsi.OwnerKindInfo inner_value;
+				inner_value = value.OwnerKindInfo;
+				if (inner_value != null)
+				{
+					string code;
+					code = inner_value.Code;
+					if (code != null)
+					{
+						XmlAttribute attr = document.CreateAttribute("property");
+						attr.Value = code;
+						parent_node.Attributes.Append(attr);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The administration reference contributes only its Code, written as rw_owner. This sits
+		/// next to rw_smgs_owner, which takes its value from a different reference, RailwaySmgs.
+		/// </summary>
+		private void WriteWagonSpecialization63(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			Nsi.RailwayAdministration value;
+			value = @object.RailwayAdministration;
+			if (value != null)
+			{
+				string inner_value;
+				inner_value = value.Code;
+				if (inner_value != null)
+				{
+					XmlAttribute attr = document.CreateAttribute("rw_owner");
+					attr.Value = inner_value;
+					parent_node.Attributes.Append(attr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// KRSCode is written under the name rod_uch. The attribute name does not follow the
+		/// property name, so searches by either one will not find the other.
+		/// </summary>
+		private void WriteWagonSpecialization64(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			string value;
+			value = @object.KRSCode;
+			if (value != null)
+			{
+				XmlAttribute attr = document.CreateAttribute("rod_uch");
+				attr.Value = value;
+				parent_node.Attributes.Append(attr);
+			}
+		}
+	}
+}

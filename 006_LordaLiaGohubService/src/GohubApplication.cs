@@ -1,0 +1,9 @@
+namespace LordaLia.Gohub.Service
+{
+    internal class GohubApplication : Application
+    {
+        public GohubApplication() : base(new BinarySerializer(), typeof(ASClientCommutator))
+	    {
+	    }
+    }
+} 
