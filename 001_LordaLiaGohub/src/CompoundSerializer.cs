@@ -35,7 +35,7 @@ namespace LordaLia.Gohub {
         /// <param name="stream">Input stream</param>
         /// <returns>Deserialized object</returns>
         public object Deserialize(Stream stream) {
-            return _Encoder.Encode(_Transmitter.Read(stream));
+            return _Encoder.Decode(_Transmitter.Read(stream));
         }
         #endregion
     }
