@@ -1,0 +1,9 @@
+using System;
+
+namespace LordaLia.Gohub.Protocol
+{
+    [Serializable]
+    public class MPMonthRequest
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace LordaLia.Gohub.Protocol
+{
+    [Serializable]
+    public class QueryPSTDInfoResponse
+    {
+        public string ArrivalDate;
+        public string DepartureDate;
+        public string Number;
+        public string ReqDate;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace LordaLia.Gohub.Protocol
+{
+    [Serializable]
+    public class SendFdu92Response
+    {
+        public string Id;
+        public ulong Revision;
+        public Fdu92Status Status;
+    }
+}
