@@ -167,7 +167,7 @@ namespace LordaLia.Gohub.Service
                         }
                         else
                         {
-                            AEDO.Logging.Log.Error("Port: {1}. No instance certificate to run service. Gohub service will be stopped.", gohubConnect.Port);
+                            AEDO.Logging.Log.Error("Port: {0}. No instance certificate to run service. Gohub service will be stopped.", gohubConnect.Port);
                             AEDO.Logging.Log.Information("Port: {0}. Thread stopped", gohubConnect.Port);
                             Environment.Exit(1);
                             return;
@@ -225,7 +225,7 @@ namespace LordaLia.Gohub.Service
                         }
                         else
                         {
-                            AEDO.Logging.Log.Information("Port: {4}. GohubConnection {0} has some problems:\n\t{1}", string.Format("(user: {0} / instance: {1})",
+                            AEDO.Logging.Log.Information("Port: {2}. GohubConnection {0} has some problems:\n\t{1}", string.Format("(user: {0} / instance: {1})",
                                 Connects[i].UserCertificateSubject,
                                 Connects[i].InstanceCertificateSubject), Connects[i].TicketServerClient.Error.ToString(), Connects[i].Port
                             );
@@ -278,11 +278,11 @@ namespace LordaLia.Gohub.Service
                         }
                         else
                         {
-                            AEDO.Logging.Log.Information("Port: {3}. GohubConnection\n\t{0}\n\tis fail", string.Format("(user: {0} / instance: {1})",
+                            AEDO.Logging.Log.Information("Port: {1}. GohubConnection\n\t{0}\n\tis fail", string.Format("(user: {0} / instance: {1})",
                                     gohubConnect.UserCertificateSubject,
-                                    gohubConnect.InstanceCertificateSubject
+                                    gohubConnect.InstanceCertificateSubject)
                                     , gohubConnect.Port
-                                ));
+                                );
                         }
                     }
                 }
