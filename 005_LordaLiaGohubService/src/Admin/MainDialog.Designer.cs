@@ -177,7 +177,8 @@ namespace LordaLia.Gohub.Service.Admin
             // chbUserPortCsk
             // 
             resources.ApplyResources(this.chbUserPortCsk, "chbUserPortCsk");
-            this.chbUserPortCsk.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this._bindingSource, "ProxyAuthorizedCsk", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // Mono's Binding can't turn the bool into a CheckState; Checked takes it as it is.
+            this.chbUserPortCsk.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this._bindingSource, "ProxyAuthorizedCsk", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbUserPortCsk.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this._bindingSource, "ProxyServerAuthorized", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbUserPortCsk.Name = "chbUserPortCsk";
             this.chbUserPortCsk.UseVisualStyleBackColor = true;

@@ -20,6 +20,8 @@ using LordaLia.WebOffice.Client;
 using LordaLia.WebOffice.Dom;
 
 using LordaLia.Gohub.Service.Settings;
+// System.ServiceModel has its own ServiceConfiguration (since .NET 4.5); this one is meant.
+using ServiceConfiguration = LordaLia.Gohub.Service.Settings.ServiceConfiguration;
 
 namespace LordaLia.Gohub.Service.Admin
 {
@@ -1041,7 +1043,12 @@ namespace LordaLia.Gohub.Service.Admin
             var myPath = Path.Combine(directory, "LordaLia.Gohub.Service.exe");
             myPath = NormalizePath(myPath);
             string regKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\services\";
-            foreach (ServiceController svc in ServiceController.GetServices())
+            ServiceController[] services;
+            // Mono has no service manager: GetServices throws NotImplementedException there, and the
+            // service then reads as not installed.
+            try { services = ServiceController.GetServices(); }
+            catch (NotImplementedException) { return null; }
+            foreach (ServiceController svc in services)
             {
                 var path = (string)Microsoft.Win32.Registry.GetValue(regKey + svc.ServiceName, "ImagePath", null);
                 path = NormalizePath(path);
@@ -1148,8 +1155,9 @@ namespace LordaLia.Gohub.Service.Admin
                 X509Certificate2 userCert = null;
                 foreach(CertificatePresentor item in UserCertificates)
                 {
-                    // The configured user certificate is found by exact Subject string equality.
-                    if(item.Certificate.Subject == UserCertificate)
+                    // The configured user certificate is found by exact Subject string equality. The
+                    // placeholder at the end of the list has no certificate and is passed over.
+                    if(item.Certificate != null && item.Certificate.Subject == UserCertificate)
                     {
                         userCert = item.Certificate;
                         break;
@@ -1465,8 +1473,9 @@ namespace LordaLia.Gohub.Service.Admin
                         SetEndpointsFromConfig(endpointsTable.Rows[idx - 1].Cells[1], addForm.cbxUserCertificate.Items, _servicesSettings.Endpoints[i].userCertificateSubject);
                         SetEndpointsFromConfig(endpointsTable.Rows[idx - 1].Cells[2], addForm.cbxInstanceCertificate.Items, _servicesSettings.Endpoints[i].instanceCertificateSubject);
 
+                        // An endpoint without a hubServiceUri attribute leaves its server cell empty.
                         string server = _servicesSettings.Endpoints[i].hubServiceUri;
-                        endpointsTable.Rows[idx - 1].Cells[3].Value = server.Replace("https://", "").Replace("/GoBridge", "");
+                        endpointsTable.Rows[idx - 1].Cells[3].Value = server?.Replace("https://", "").Replace("/GoBridge", "");
                     }
                 }
             }

@@ -472,6 +472,7 @@ namespace LordaLia.Gohub.Service.Settings
 					_proxySettings.Proxies.Remove(element);
 					if (string.IsNullOrEmpty(_serverAddress) || string.IsNullOrEmpty(_tcpPortStr))
 						return;
+					element = null;
 				}
 
 				if (element == null)
