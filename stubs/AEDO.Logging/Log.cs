@@ -23,6 +23,7 @@ namespace AEDO.Logging
 
         public static void Information(string format, params object[] args) { Write(TraceEventType.Information, format, args); }
         public static void Error(string format, params object[] args) { Write(TraceEventType.Error, format, args); }
+        public static void Error(Exception exception) { Write(TraceEventType.Error, "{0}", new object[] { exception }); }
         public static void Verbose(string format, params object[] args) { Write(TraceEventType.Verbose, format, args); }
 
         static void Write(TraceEventType type, string format, object[] args)
