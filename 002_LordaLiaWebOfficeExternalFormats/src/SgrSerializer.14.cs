@@ -15,7 +15,7 @@ namespace LordaLia.WebOffice.ExternalFormats {
         /// extended. The reader must be positioned on the element, and it is returned there before
         /// the method ends.
         /// </summary>
-        private void ReadAttributesOfRECIPIENT(XmlReader reader, ConsignmentDocumentData @object) {
+        private void ReadGU39_40_41_42_43_44_AttributesOfRECIPIENT(XmlReader reader, ConsignmentDocumentData @object) {
             Consignment content;
             bool flag;
             Consignee consignee;
@@ -843,7 +843,7 @@ namespace LordaLia.WebOffice.ExternalFormats {
                         if (flag4) {
                             bool flag5 = "SENDER_LOC".Equals(reader.LocalName);
                             if (flag5) {
-                                this.ReadEnglishAttributesOfSENDER_LOC(reader, @object);
+                                this.ReadEnglishAttributesOfSENDER(reader, @object);
                             }
                         }
                     }

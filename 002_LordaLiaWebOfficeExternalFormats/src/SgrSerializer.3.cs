@@ -207,7 +207,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                                     payInfo.ArrivalGu57s = list;
                                 }
                                 Gu57 item = new Gu57();
-                                ReadArrivalAttributesOfGU57(reader, item);
+                                ReadGu57Attributes(reader, item);
                                 list.Add(item);
                             }
                         }
@@ -255,7 +255,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                                     payInfo.ArrivalPayments = list;
                                 }
                                 Payment item = new Payment();
-                                ReadArrivalAttributesOfPAYMENT(reader, item);
+                                ReadPaymentAttributes(reader, item);
                                 list.Add(item);
                             }
                         }
@@ -387,12 +387,12 @@ namespace LordaLia.WebOffice.ExternalFormats
                         }
                         else if ("1".Equals(reader.GetAttribute("direction"))) {
                             if ("PAYER".Equals(reader.LocalName)) {
-                                ReadGU39_40_41_42_43_44_AttributesOfPAYER(reader, @object);
+                                ReadAttributesOfConsigneePayer(reader, @object);
                             }
                         }
                         else if ("3".Equals(reader.GetAttribute("direction"))) {
                             if ("PAYER".Equals(reader.LocalName)) {
-                                ReadGU45_AttributesOfPAYER(reader, @object);
+                                ReadAttributesOfForwardingPayer(reader, @object);
                             }
                         }
                         else {
@@ -445,8 +445,9 @@ namespace LordaLia.WebOffice.ExternalFormats
                         ReadChildrenOfSENDER(subReader, @object);
                     }
                     if ("FROM_TO".Equals(reader.LocalName)) {
-                        // Only ind equal to 0 is the ordinary route. Any other value, including a
-                        // missing ind, is read as the forwarding route.
+                        // ind 0 is the readdressation route, ind 1 the joints after it (JointsAfter),
+                        // and a FROM_TO without ind (or any other value) the current route: the
+                        // three FROM_TO kinds the writer emits.
                         if ("0".Equals(reader.GetAttribute("ind"))) {
                             if ("FROM_TO".Equals(reader.LocalName)) {
                                 ReadAttributesOfFROM_TO(reader, @object);
@@ -454,11 +455,18 @@ namespace LordaLia.WebOffice.ExternalFormats
                                 ReadChildrenOfFROM_TO(subReader, @object);
                             }
                         }
+                        else if ("1".Equals(reader.GetAttribute("ind"))) {
+                            if ("FROM_TO".Equals(reader.LocalName)) {
+                                ReadAttributesOfJointsAfter(reader, @object);
+                                XmlReader subReader = reader.ReadSubtree();
+                                ReadElementsOfJointsAfter(subReader, @object);
+                            }
+                        }
                         else {
                             if ("FROM_TO".Equals(reader.LocalName)) {
-                                ReadAttributesOfFORWARDING_FROM_TO(reader, @object);
+                                ReadAttributesOfRoute(reader, @object);
                                 XmlReader subReader = reader.ReadSubtree();
-                                ReadChildrenOfFORWARDING_FROM_TO(subReader, @object);
+                                ReadElementsOfRoute(subReader, @object);
                             }
                         }
                     }
@@ -588,19 +596,19 @@ namespace LordaLia.WebOffice.ExternalFormats
                         else if ("1".Equals(reader.GetAttribute("direction"))
                                 && (reader.GetAttribute("sign") != null)) {
                             if ("CASHIER".Equals(reader.LocalName)) {
-                              ReadAttributesOfRECIPIENT_CASHIER_SIGN(reader, @object);
+                              ReadAttributesOfOldArrivalCashier(reader, @object);
                             }
                         }
                         else if ("0".Equals(reader.GetAttribute("direction"))
                                  && (reader.GetAttribute("key_id") != null)) {
                             if ("CASHIER".Equals(reader.LocalName)) {
-                                ReadAttributesOfCASHIER_XMLDsig(reader, @object);
+                                ReadAttributesOfNewDepartureCashier(reader, @object);
                             }
                         }
                         else if ("1".Equals(reader.GetAttribute("direction"))
                                 && (reader.GetAttribute("key_id") != null)) {
                             if ("CASHIER".Equals(reader.LocalName)) {
-                                ReadAttributesOfRECIPIENT_CASHIER_XMLDsig(reader,
+                                ReadAttributesOfNewArrivalCashier(reader,
                                         @object);
                             }
                         }

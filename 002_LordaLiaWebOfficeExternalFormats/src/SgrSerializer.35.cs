@@ -346,6 +346,34 @@ namespace LordaLia.WebOffice.ExternalFormats
 				parent_node.Attributes.Append(attribute_node);
 			} // if
 		} // WriteXmlConsignmentDocumentElementConsignmentAttachmentsConsigneeNodeCargoRecipientAttributeWarrantNum(XmlDocument, XmlElement, Consignee)
+		// The two writers below came without bodies. They write the two CARGO_RECIPIENT attributes
+		// that ReadAttributesOfCARGO_RECIPIENT reads and no other writer emits, at the places the
+		// reader reads them: warrant_type after nom_polis_recipient, use_recipient_warrant after
+		// position.
+		private void WriteXmlConsignmentDocumentElementConsignmentAttachmentsConsigneeNodeCargoRecipientAttributeInsurance(XmlDocument document, XmlElement parent_node, Consignee @object)
+		{
+			int? attribute = @object.WarrantType;
+
+			// \Dict[entity:Consignee, attribute:warrant_type, xml_node:warrant_type]
+			if (attribute != null)
+			{
+				XmlAttribute attribute_node = document.CreateAttribute("warrant_type");
+				attribute_node.Value = attribute.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(attribute_node);
+			} // if
+		} // WriteXmlConsignmentDocumentElementConsignmentAttachmentsConsigneeNodeCargoRecipientAttributeInsurance(XmlDocument, XmlElement, Consignee)
+		private void WriteXmlConsignmentDocumentElementConsignmentAttachmentsConsigneeNodeCargoRecipientAttributeRegistration(XmlDocument document, XmlElement parent_node, Consignee @object)
+		{
+			bool? attribute = @object.ByRecipientWarrant;
+
+			// \Dict[entity:Consignee, attribute:by_recipient_warrant, xml_node:use_recipient_warrant]
+			if (attribute != null)
+			{
+				XmlAttribute attribute_node = document.CreateAttribute("use_recipient_warrant");
+				attribute_node.Value = attribute.Value ? "1" : "0";
+				parent_node.Attributes.Append(attribute_node);
+			} // if
+		} // WriteXmlConsignmentDocumentElementConsignmentAttachmentsConsigneeNodeCargoRecipientAttributeRegistration(XmlDocument, XmlElement, Consignee)
 		/// <summary>
 		/// This wrapper passes the whole ConsignmentDocumentData, not the TransitWaybill, because
 		/// the sender attribute helper navigates Content and TW itself.

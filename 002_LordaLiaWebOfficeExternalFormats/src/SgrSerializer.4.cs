@@ -495,8 +495,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 		}
 
 		/// <summary>
-		/// The scrap-metal attributes are stored into the members a, b and c, not into the passed
-		/// object, so calling this reader leaves the object unchanged.
+		/// The scrap-metal attributes are stored into the scrap fields, not into the passed object;
+		/// Deserialize copies them onto every cargo afterwards.
 		/// </summary>
 		private void ReadAttributesOfSPECIAL_COND(XmlReader reader, ConsignmentDocumentData @object)
 		{
@@ -504,17 +504,17 @@ namespace LordaLia.WebOffice.ExternalFormats
 			{
 				if (reader.MoveToAttribute("scrap_metal_owner")) // moves to the attribute "scrap_metal_owner"
 				{
-					a = reader.Value;
+					scrapOwnerInGeneralList = reader.Value;
 				}
 
 				if (reader.MoveToAttribute("scrap_metal_name")) // moves to the attribute "scrap_metal_name"
 				{
-					b = reader.Value;
+					scrapTypeInList = reader.Value;
 				}
 
 				if (reader.MoveToAttribute("scrap_metal_code")) // moves to the attribute "scrap_metal_code"
 				{
-					c = reader.Value;
+					scrapTypeInGeneralList = reader.Value;
 				}
 
 				reader.MoveToElement(); // moves back to the element containing the attributes

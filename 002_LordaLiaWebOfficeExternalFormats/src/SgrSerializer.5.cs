@@ -783,10 +783,10 @@ namespace LordaLia.WebOffice.ExternalFormats
                             @object.Cargos = _Cargos;
                         }
                         Cargo _cargo = new Cargo();
-                        // The cargo is added to the list only after ReadCARGO returns, so the list
+                        // The cargo is added to the list only after ReadDangerAttributes returns, so the list
                         // holds it in document order with its attributes and children already
                         // read.
-                        ReadCARGO(reader, _cargo);
+                        ReadDangerAttributes(reader, _cargo);
                         _Cargos.Add(_cargo);
                     }
                     if ("SEAL".Equals(reader.LocalName))

@@ -877,7 +877,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                                     payment = new LordaLia.WebOffice.Dom.Payment();
                                     // The attribute reader ends with MoveToElement, so the reader
                                     // is back on the PAYMENT element before the next Read.
-                                    this.ReadAttributesOfDeparturePAYMENT(reader, payment);
+                                    this.ReadAttributesOfWAGON_RLD_DeparturePAYMENT(reader, payment);
                                     departurePayments.Add(payment);
                                 }
                             }
@@ -901,7 +901,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                                         }
                                         LordaLia.WebOffice.Dom.Payment payment;
                                         payment = new LordaLia.WebOffice.Dom.Payment();
-                                        this.ReadAttributesOfArrivalPAYMENT(reader, payment);
+                                        this.ReadAttributesOfWAGON_RLD_ArrivalPAYMENT(reader, payment);
                                         arrivalPayments.Add(payment);
                                     }
                                 }
@@ -943,9 +943,9 @@ namespace LordaLia.WebOffice.ExternalFormats
                             }
                             LordaLia.WebOffice.Dom.Cargo cargo;
                             cargo = new LordaLia.WebOffice.Dom.Cargo();
-                            // ReadCARGO receives the shared reader, so wherever it leaves the
+                            // ReadAttributesOfCargo receives the shared reader, so wherever it leaves the
                             // reader is where the next Read in this loop starts.
-                            this.ReadCARGO(reader, cargo);
+                            this.ReadAttributesOfCargo(reader, cargo);
                             cargos.Add(cargo);
                         }
                         if ("SEAL".Equals(reader.LocalName))
@@ -963,7 +963,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                             }
                             LordaLia.WebOffice.Dom.Seal seal;
                             seal = new LordaLia.WebOffice.Dom.Seal();
-                            this.ReadSEAL(reader, seal);
+                            this.ReadAttributesOfSeal(reader, seal);
                             seals.Add(seal);
                         }
                     }
@@ -974,10 +974,10 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         /// <summary>
         /// Copies a departure PAYMENT element's attributes into a payment. It must stay in step
-        /// with ReadAttributesOfArrivalPAYMENT, because the two differ only in which list the
+        /// with ReadAttributesOfWAGON_RLD_ArrivalPAYMENT, because the two differ only in which list the
         /// caller adds the payment to.
         /// </summary>
-        private void ReadAttributesOfDeparturePAYMENT(System.Xml.XmlReader reader, LordaLia.WebOffice.Dom.Payment @object)
+        private void ReadAttributesOfWAGON_RLD_DeparturePAYMENT(System.Xml.XmlReader reader, LordaLia.WebOffice.Dom.Payment @object)
         {
             {
                 // ReadAttributes
@@ -1073,7 +1073,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// Copies an arrival PAYMENT element's attributes. It parses exactly like the departure
         /// version, and a change to one should be made to both.
         /// </summary>
-        private void ReadAttributesOfArrivalPAYMENT(System.Xml.XmlReader reader, LordaLia.WebOffice.Dom.Payment @object)
+        private void ReadAttributesOfWAGON_RLD_ArrivalPAYMENT(System.Xml.XmlReader reader, LordaLia.WebOffice.Dom.Payment @object)
         {
             {
                 // ReadAttributes
