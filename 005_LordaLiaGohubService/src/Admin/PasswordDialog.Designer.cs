@@ -41,7 +41,7 @@ namespace LordaLia.Gohub.Service.Admin
             this.fileLabel.AutoEllipsis = true;
             this.fileLabel.Location = new System.Drawing.Point(12, 32);
             this.fileLabel.Name = "fileLabel";
-            this.fileLabel.Size = new System.Drawing.Size(376, 13);
+            this.fileLabel.Size = new System.Drawing.Size(376, 17);
             // 
             // Password
             // 
