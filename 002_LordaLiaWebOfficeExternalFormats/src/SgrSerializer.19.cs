@@ -219,12 +219,12 @@ namespace LordaLia.WebOffice.ExternalFormats
 		{
 			XmlElement internal_element_CONSIGNMENT = document.CreateElement("CONSIGNMENT");
 			WriteCustomsRegDate(document, internal_element_CONSIGNMENT, @object);
-			h(document, internal_element_CONSIGNMENT, @object);
-			i(document, internal_element_CONSIGNMENT, @object);
-			j(document, internal_element_CONSIGNMENT, @object);
+			WriteCustomsDeclarationNumber(document, internal_element_CONSIGNMENT, @object);
+			WriteCustomsDeclarationYear(document, internal_element_CONSIGNMENT, @object);
+			WriteCustomsDeclarationCustomsCode(document, internal_element_CONSIGNMENT, @object);
 			WriteArrivalRouteNumber(document, internal_element_CONSIGNMENT, @object);
 			WriteArrivalTransKind(document, internal_element_CONSIGNMENT, @object);
-			m(document, internal_element_CONSIGNMENT, @object);
+			WriteArrivalBookNumber(document, internal_element_CONSIGNMENT, @object);
 			WriteMessageTime(document, internal_element_CONSIGNMENT, @object);
 			WritePortalTime(document, internal_element_CONSIGNMENT, @object);
 			WriteCreateTime(document, internal_element_CONSIGNMENT, @object);
@@ -240,8 +240,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 			WriteCustomsNote(document, internal_element_CONSIGNMENT, @object);
 			WriteRailwayNote(document, internal_element_CONSIGNMENT, @object);
 			WriteCategory(document, internal_element_CONSIGNMENT, @object);
-			ac(document, internal_element_CONSIGNMENT, @object);
-			ad(document, internal_element_CONSIGNMENT, @object);
+			WriteBySenderWarrant(document, internal_element_CONSIGNMENT, @object);
+			WriteUseReservedNum(document, internal_element_CONSIGNMENT, @object);
 			WriteReissuanceTime(document, internal_element_CONSIGNMENT, @object);
 			WriteFinishTime(document, internal_element_CONSIGNMENT, @object);
 			WriteSetTimeBeforeReissuance(document, internal_element_CONSIGNMENT, @object);
@@ -249,81 +249,81 @@ namespace LordaLia.WebOffice.ExternalFormats
 			WriteNumberBeforeReissuance(document, internal_element_CONSIGNMENT, @object);
 			WriteReaddressationTime(document, internal_element_CONSIGNMENT, @object);
 			WriteReaddressationSeries(document, internal_element_CONSIGNMENT, @object);
-			al(document, internal_element_CONSIGNMENT, @object);
-			am(document, internal_element_CONSIGNMENT, @object);
-			an(document, internal_element_CONSIGNMENT, @object);
-			ao(document, internal_element_CONSIGNMENT, @object);
-			ap(document, internal_element_CONSIGNMENT, @object);
-			aq(document, internal_element_CONSIGNMENT, @object);
-			ar(document, internal_element_CONSIGNMENT, @object);
-			at(document, internal_element_CONSIGNMENT, @object);
-			au(document, internal_element_CONSIGNMENT, @object);
-			av(document, internal_element_CONSIGNMENT, @object);
-			aw(document, internal_element_CONSIGNMENT, @object);
-			ax(document, internal_element_CONSIGNMENT, @object);
-			ay(document, internal_element_CONSIGNMENT, @object);
-			az(document, internal_element_CONSIGNMENT, @object);
-			ba(document, internal_element_CONSIGNMENT, @object);
-			bb(document, internal_element_CONSIGNMENT, @object);
-			bc(document, internal_element_CONSIGNMENT, @object);
-			bd(document, internal_element_CONSIGNMENT, @object);
-			be(document, internal_element_CONSIGNMENT, @object);
-			bf(document, internal_element_CONSIGNMENT, @object);
-			bg(document, internal_element_CONSIGNMENT, @object);
-			bh(document, internal_element_CONSIGNMENT, @object);
-			bi(document, internal_element_CONSIGNMENT, @object);
-			bj(document, internal_element_CONSIGNMENT, @object);
-			bk(document, internal_element_CONSIGNMENT, @object);
-			bl(document, internal_element_CONSIGNMENT, @object);
-			bm(document, internal_element_CONSIGNMENT, @object);
-			bn(document, internal_element_CONSIGNMENT, @object);
-			bo(document, internal_element_CONSIGNMENT, @object);
-			bp(document, internal_element_CONSIGNMENT, @object);
-			bq(document, internal_element_CONSIGNMENT, @object);
-			br(document, internal_element_CONSIGNMENT, @object);
-			bs(document, internal_element_CONSIGNMENT, @object);
-			bt(document, internal_element_CONSIGNMENT, @object);
-			bu(document, internal_element_CONSIGNMENT, @object);
-			bv(document, internal_element_CONSIGNMENT, @object);
-			bw(document, internal_element_CONSIGNMENT, @object);
-			bx(document, internal_element_CONSIGNMENT, @object);
-			bz(document, internal_element_CONSIGNMENT, @object);
-			ca(document, internal_element_CONSIGNMENT, @object);
-			cb(document, internal_element_CONSIGNMENT, @object);
-			cc(document, internal_element_CONSIGNMENT, @object);
-			cd(document, internal_element_CONSIGNMENT, @object);
-			ce(document, internal_element_CONSIGNMENT, @object);
-			cf(document, internal_element_CONSIGNMENT, @object);
-			cn(document, internal_element_CONSIGNMENT, @object);
-			cu(document, internal_element_CONSIGNMENT, @object);
-			ex(document, internal_element_CONSIGNMENT, @object);
-			go(document, internal_element_CONSIGNMENT, @object);
-			hs(document, internal_element_CONSIGNMENT, @object);
-			ig(document, internal_element_CONSIGNMENT, @object);
-			il(document, internal_element_CONSIGNMENT, @object);
-			it(document, internal_element_CONSIGNMENT, @object);
-			jb(document, internal_element_CONSIGNMENT, @object);
-			jy(document, internal_element_CONSIGNMENT, @object);
-			ku(document, internal_element_CONSIGNMENT, @object);
-			lj(document, internal_element_CONSIGNMENT, @object);
-			mv(document, internal_element_CONSIGNMENT, @object);
-			na(document, internal_element_CONSIGNMENT, @object);
-			nf(document, internal_element_CONSIGNMENT, @object);
-			tf(document, internal_element_CONSIGNMENT, @object);
-			zd(document, internal_element_CONSIGNMENT, @object);
-			zr(document, internal_element_CONSIGNMENT, @object);
-			zw(document, internal_element_CONSIGNMENT, @object);
-			act(document, internal_element_CONSIGNMENT, @object);
-			ada(document, internal_element_CONSIGNMENT, @object);
-			adl(document, internal_element_CONSIGNMENT, @object);
-			adr(document, internal_element_CONSIGNMENT, @object);
-			ady(document, internal_element_CONSIGNMENT, @object);
-			aem(document, internal_element_CONSIGNMENT, @object);
-			aew(document, internal_element_CONSIGNMENT, @object);
-			afe(document, internal_element_CONSIGNMENT, @object);
-			afn(document, internal_element_CONSIGNMENT, @object);
-			agg(document, internal_element_CONSIGNMENT, @object);
-			agj(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll01(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll02(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll03(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll04(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll05(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll06(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll07(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll08(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll09(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll10(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll11(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll12(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll13(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll14(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll15(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll16(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll17(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll18(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll19(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll20(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll21(document, internal_element_CONSIGNMENT, @object);
+			WriteForeignNotAccept(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll22(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll23(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll24(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll25(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll26(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll27(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll28(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll29(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll30(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll31(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll32(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll33(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll34(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll35(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll36(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll37(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll38(document, internal_element_CONSIGNMENT, @object);
+			WriteTreatment(document, internal_element_CONSIGNMENT, @object);
+			WriteRevision(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll39(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll40(document, internal_element_CONSIGNMENT, @object);
+			AddAttrAll41(document, internal_element_CONSIGNMENT, @object);
+			AddElements01(document, internal_element_CONSIGNMENT, @object);
+			WriteXmlConsignmentDocumentElementConsignmentAttachmentsTransitWaybill(document, internal_element_CONSIGNMENT, @object);
+			WriteConsignment(document, internal_element_CONSIGNMENT, @object);
+			WriteCargoInfo(document, internal_element_CONSIGNMENT, @object);
+			WriteRoute(document, internal_element_CONSIGNMENT, @object);
+			WriteCarriers(document, internal_element_CONSIGNMENT, @object);
+			WriteConsignmentDocumentDataSpecialization16(document, internal_element_CONSIGNMENT, @object);
+			SerializePayer(document, internal_element_CONSIGNMENT, @object);
+			SerializeSenderRecipient(document, internal_element_CONSIGNMENT, @object);
+			SerializeProlongation(document, internal_element_CONSIGNMENT, @object);
+			Write_Cargo_DangerProperPacking(document, internal_element_CONSIGNMENT, @object);
+			SerializeSgrElementGu57(document, internal_element_CONSIGNMENT, @object);
+			WriteCargos(document, internal_element_CONSIGNMENT, @object);
+			AppendCarrierStatements(document, internal_element_CONSIGNMENT, @object);
+			WriteConsignmentDocumentDataSpecialization15(document, internal_element_CONSIGNMENT, @object);
+			WriteConsignmentDocumentDataSpecialization17(document, internal_element_CONSIGNMENT, @object);
+			AddXmlElementConsignmentDocumentData(document, internal_element_CONSIGNMENT, @object);
+			AddElements02(document, internal_element_CONSIGNMENT, @object);
+			SerializeCommercialActCollection(document, internal_element_CONSIGNMENT, @object);
+			AppendContainers(document, internal_element_CONSIGNMENT, @object);
+			SerializeSgrSender(document, internal_element_CONSIGNMENT, @object);
+			SerializeSgrElementPayInfo(document, internal_element_CONSIGNMENT, @object);
+			WriteStamps(document, internal_element_CONSIGNMENT, @object);
+			WriteEOrderLoads(document, internal_element_CONSIGNMENT, @object);
+			WriteActs(document, internal_element_CONSIGNMENT, @object);
+			WriteCoverDocs(document, internal_element_CONSIGNMENT, @object);
+			WritePassMarks(document, internal_element_CONSIGNMENT, @object);
+			WriteFrontierMarks(document, internal_element_CONSIGNMENT, @object);
+			WriteXmlConsignmentDocumentElementConsignmentAttachmentsConsignee(document, internal_element_CONSIGNMENT, @object);
+			WriteXmlConsignmentDocumentElementConsignmentAttachmentsTransitWaybillCarloadAgent(document, internal_element_CONSIGNMENT, @object);
+			WriteDestinationsOld(document, internal_element_CONSIGNMENT, @object);
 			// The element is built first and attached only afterwards, so an all-null record
 			// leaves no empty CONSIGNMENT element behind. An element with only children and no
 			// attributes is still kept.
@@ -809,6 +809,111 @@ namespace LordaLia.WebOffice.ExternalFormats
 
 			}
 
+		}
+
+		/// <summary>
+		/// The customs declaration number, year and customs code are uint? values: each is written in
+		/// invariant digits only when it has a value, so the reader's TryParse gets the same number back.
+		/// </summary>
+		private void WriteCustomsDeclarationNumber(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.ICD != null && @object.Content.ICD.Number != null)
+			{
+				XmlAttribute att = document.CreateAttribute("vmd_num");
+				att.Value = @object.Content.ICD.Number.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCustomsDeclarationYear(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.ICD != null && @object.Content.ICD.Year != null)
+			{
+				XmlAttribute att = document.CreateAttribute("vmd_year");
+				att.Value = @object.Content.ICD.Year.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCustomsDeclarationCustomsCode(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.ICD != null && @object.Content.ICD.CustomsCode != null)
+			{
+				XmlAttribute att = document.CreateAttribute("vmd_customs_num");
+				att.Value = @object.Content.ICD.CustomsCode.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteArrivalBookNumber(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.ArrivalBookNumber != null)
+			{
+				XmlAttribute att = document.CreateAttribute("arrival_book");
+				att.Value = @object.Content.ArrivalBookNumber.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// Flags are written as "1" for true and "0" for false, the only two strings the reader maps
+		/// back; a null flag writes nothing.
+		/// </summary>
+		private void WriteBySenderWarrant(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.BySenderWarrant != null)
+			{
+				XmlAttribute att = document.CreateAttribute("use_sender_warrant");
+				att.Value = @object.Content.BySenderWarrant.Value ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// UseReservedNum is a plain bool, so it is written whenever the TransitWaybill exists.
+		/// </summary>
+		private void WriteUseReservedNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.TW != null)
+			{
+				XmlAttribute att = document.CreateAttribute("use_reserved_num");
+				att.Value = @object.Content.TW.UseReservedNum ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteForeignNotAccept(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Content != null && @object.Content.ForeignNotAccept != null)
+			{
+				XmlAttribute att = document.CreateAttribute("foreign_not_accept");
+				att.Value = @object.Content.ForeignNotAccept.Value ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// The reader maps "1" to new and "0" to edit; other values (Trust) have no code and write
+		/// nothing.
+		/// </summary>
+		private void WriteTreatment(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			if (@object.Treatment == Treatment.@new || @object.Treatment == Treatment.edit)
+			{
+				XmlAttribute att = document.CreateAttribute("treatment");
+				att.Value = @object.Treatment == Treatment.@new ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// Revision is a plain int, so rel is always written; the reader parses it with int.Parse.
+		/// </summary>
+		private void WriteRevision(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		{
+			XmlAttribute att = document.CreateAttribute("rel");
+			att.Value = @object.Revision.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			parent_node.Attributes.Append(att);
 		}
 	}
 }

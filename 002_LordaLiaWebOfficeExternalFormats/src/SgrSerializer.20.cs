@@ -873,7 +873,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                     // by the argument type. It goes into parent_node after the SPECIAL_COND
                     // elements, so the order of child elements is conditions first, then loading
                     // structure.
-                    @dominant.AddElement(document, parent_node, loadingStructure);
+                    @dominant.WriteSpecialCondition(document, parent_node, loadingStructure);
                 }
             }
         }
@@ -886,8 +886,8 @@ namespace LordaLia.WebOffice.ExternalFormats
         {
             SgrSerializer @outer = this;
             XmlElement @private = document.CreateElement("SPECIAL_COND");
-            @outer.AddAttrAll(document, @private, @object);
-            @outer.AddAttrAll02(document, @private, @object);
+            @outer.WriteSpecialConditionParameter(document, @private, @object);
+            @outer.WriteSpecialConditionCode(document, @private, @object);
             XmlAttributeCollection attributes02;
             attributes02 = @private.Attributes;
             // This uses the same emptiness rule as PAY_INFO: a SPECIAL_COND element that gets

@@ -412,8 +412,8 @@ namespace LordaLia.WebOffice.ExternalFormats
             var node = document.CreateElement("CIM_INFO");
 
             // These run before the named writers and share the same element.
-            serializer.cw(document, node, obj);
-            serializer.cx(document, node, obj);
+            serializer.WriteExportMark(document, node, obj);
+            serializer.WriteTermsOfDeclaration(document, node, obj);
             //номер и дата таможенного приходного документа (MRN) (п.3.18.1)
             serializer.WriteMrnCode(document, node, obj);
             //код налоговой администрации - АRC (п.3.18.2)
@@ -473,27 +473,27 @@ namespace LordaLia.WebOffice.ExternalFormats
             //код станции назначения
             serializer.WriteDeliveryStation(document, node, obj);
             // These run after the station attributes on the same element.
-            serializer.ec(document, node, obj);
-            serializer.ed(document, node, obj);
-            serializer.ee(document, node, obj);
-            serializer.ef(document, node, obj);
-            serializer.eg(document, node, obj);
-            serializer.eh(document, node, obj);
-            serializer.ei(document, node, obj);
-            serializer.ej(document, node, obj);
-            serializer.ek(document, node, obj);
-            serializer.el(document, node, obj);
-            serializer.em(document, node, obj);
-            serializer.en(document, node, obj);
-            serializer.eo(document, node, obj);
-            serializer.ep(document, node, obj);
-            serializer.eq(document, node, obj);
-            serializer.er(document, node, obj);
-            serializer.es(document, node, obj);
-            serializer.et(document, node, obj);
-            serializer.eu(document, node, obj);
-            serializer.ev(document, node, obj);
-            serializer.ew(document, node, obj);
+            serializer.WritePrimaryAgent(document, node, obj);
+            serializer.WriteResponsiblePerson(document, node, obj);
+            serializer.WritePlaceDateFrom(document, node, obj);
+            serializer.WritePaymentBillDate(document, node, obj);
+            serializer.WritePaymentBillNum(document, node, obj);
+            serializer.WritePaymentCurrency(document, node, obj);
+            serializer.WriteCashOnDeliveryPrice(document, node, obj);
+            serializer.WriteOthersAgents(document, node, obj);
+            serializer.WriteIsNonExpertSystem(document, node, obj);
+            serializer.WriteInterestedInDeliveryPrice(document, node, obj);
+            serializer.WriteInterestCurrency(document, node, obj);
+            serializer.WriteIncotermsStation(document, node, obj);
+            serializer.WriteIncotermsCode(document, node, obj);
+            serializer.WriteIsExtraordinary(document, node, obj);
+            serializer.WriteAcceptsCuv(document, node, obj);
+            serializer.WriteCustomStationNameEn(document, node, obj);
+            serializer.WriteCustomStationNameDe(document, node, obj);
+            serializer.WriteCustomStationName(document, node, obj);
+            serializer.WriteCustomStationCode(document, node, obj);
+            serializer.WriteFrancoPriceMax(document, node, obj);
+            serializer.WriteFrancoPriceMin(document, node, obj);
 
             // The element is appended only if some writer produced an attribute or a child node.
             // When every source is null, the parent gets no empty CIM_INFO.
@@ -1021,5 +1021,103 @@ namespace LordaLia.WebOffice.ExternalFormats
         #endregion
 
         #endregion
+
+        private void WriteExportMark(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.ExportMark != null)
+            {
+                XmlAttribute att = document.CreateAttribute("export_mark");
+                att.Value = obj.ExportMark.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteTermsOfDeclaration(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.TermsOfDeclaration != null)
+            {
+                XmlAttribute att = document.CreateAttribute("mrn_condition");
+                att.Value = obj.TermsOfDeclaration.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        /// <summary>
+        /// Prices are decimal? values written in invariant form, which the reader parses with the
+        /// invariant culture.
+        /// </summary>
+        private void WriteCashOnDeliveryPrice(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.CashOnDeliveryPrice != null)
+            {
+                XmlAttribute att = document.CreateAttribute("payment");
+                att.Value = obj.CashOnDeliveryPrice.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteIsNonExpertSystem(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.IsNonExpertSystem != null)
+            {
+                XmlAttribute att = document.CreateAttribute("nonexpert_system");
+                att.Value = obj.IsNonExpertSystem.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteInterestedInDeliveryPrice(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.InterestedInDeliveryPrice != null)
+            {
+                XmlAttribute att = document.CreateAttribute("interest_value");
+                att.Value = obj.InterestedInDeliveryPrice.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteIsExtraordinary(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.IsExtraordinary != null)
+            {
+                XmlAttribute att = document.CreateAttribute("extraordinarily");
+                att.Value = obj.IsExtraordinary.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteAcceptsCuv(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.AcceptsCuv != null)
+            {
+                XmlAttribute att = document.CreateAttribute("cuv");
+                att.Value = obj.AcceptsCuv.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteFrancoPriceMax(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.FrancoPriceRange != null && obj.FrancoPriceRange.Max != null)
+            {
+                XmlAttribute att = document.CreateAttribute("fr_fracht_max");
+                att.Value = obj.FrancoPriceRange.Max.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        /// <summary>
+        /// The reader stores fr_fracht_sum in FrancoPriceRange.Min, so that is where it is written
+        /// from.
+        /// </summary>
+        private void WriteFrancoPriceMin(XmlDocument document, XmlElement parent_node, CimInfo obj)
+        {
+            if (obj.FrancoPriceRange != null && obj.FrancoPriceRange.Min != null)
+            {
+                XmlAttribute att = document.CreateAttribute("fr_fracht_sum");
+                att.Value = obj.FrancoPriceRange.Min.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
     }
 }

@@ -311,13 +311,13 @@ namespace LordaLia.WebOffice.ExternalFormats
             this.WriteRailwayMarks(document, _node, @object);
             this.WriteSigns(document, _node, @object);
             this.WriteCargoNotes(document, _node, @object);
-            this.ga(document, _node, @object);
-            this.gb(document, _node, @object);
+            this.WriteIsFrozen(document, _node, @object);
+            this.WriteDeclaredPrice(document, _node, @object);
             this.WriteCargoCurrency(document, _node, @object);
             this.WriteMountParagraph(document, _node, @object);
             this.WriteMountChapter(document, _node, @object);
-            this.gf(document, _node, @object);
-            this.gg(document, _node, @object);
+            this.WriteNettoWeight(document, _node, @object);
+            this.WriteBruttoWeight(document, _node, @object);
             this.WriteMeasureEquipmentNum(document, _node, @object);
             this.WriteWeighingMethod(document, _node, @object);
             this.WriteGuard(document, _node, @object);
@@ -989,8 +989,8 @@ namespace LordaLia.WebOffice.ExternalFormats
             // These three calls append to the same parent in this order, so their order sets the
             // order of the resulting route nodes in the output document.
             this.WriteFromToNode(document, parent_node, @object);
-            this.aii(document, parent_node, @object);
-            this.aij(document, parent_node, @object);
+            this.WriteFromTo(document, parent_node, @object);
+            this.WriteCurrentRouteFromTo(document, parent_node, @object);
         }
 
         /// <summary>
@@ -1031,11 +1031,671 @@ namespace LordaLia.WebOffice.ExternalFormats
                     for (Int32 i = 0; i < _elements.Count; i++)
                     {
                         Joint item = _elements[i];
-                        this.gr(document, parent_node, item);
+                        this.WriteJoint(document, parent_node, item);
                     }
                 }
             }
         }
         #endregion
+
+        private void WriteIsFrozen(XmlDocument document, XmlElement parent_node, Consignment @object)
+        {
+            if (@object.IsFrozen != null)
+            {
+                XmlAttribute att = document.CreateAttribute("freeze");
+                att.Value = @object.IsFrozen.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDeclaredPrice(XmlDocument document, XmlElement parent_node, Consignment @object)
+        {
+            if (@object.DeclaredPrice != null)
+            {
+                XmlAttribute att = document.CreateAttribute("cg_value");
+                att.Value = @object.DeclaredPrice.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteNettoWeight(XmlDocument document, XmlElement parent_node, Consignment @object)
+        {
+            if (@object.NettoWeight != null)
+            {
+                XmlAttribute att = document.CreateAttribute("place_netto");
+                att.Value = @object.NettoWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteBruttoWeight(XmlDocument document, XmlElement parent_node, Consignment @object)
+        {
+            if (@object.BruttoWeight != null)
+            {
+                XmlAttribute att = document.CreateAttribute("place_brutto");
+                att.Value = @object.BruttoWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        /// <summary>
+        /// One SHTEMPEL per stamp of Content.StampCollection, in list order. An element that gets
+        /// no attribute is left out.
+        /// </summary>
+        private void WriteStamps(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.StampCollection != null)
+            {
+                foreach (Stamp item in @object.Content.StampCollection)
+                {
+                    XmlElement element = document.CreateElement("SHTEMPEL");
+                    WriteStampNumPP(document, element, item);
+                    WriteStampColumnNum(document, element, item);
+                    WriteStampText(document, element, item);
+                    WriteStampCode(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One SENDER_DOC per document of Content.CoverDocs, in list order. An element that gets no
+        /// attribute is left out.
+        /// </summary>
+        private void WriteCoverDocs(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.CoverDocs != null)
+            {
+                foreach (CoverDocInfo item in @object.Content.CoverDocs)
+                {
+                    XmlElement element = document.CreateElement("SENDER_DOC");
+                    WriteCoverDocRailwaySmgs(document, element, item);
+                    WriteCoverDocCount(document, element, item);
+                    WriteCoverDocDescription(document, element, item);
+                    WriteCoverDocTypeName(document, element, item);
+                    WriteCoverDocTypeCode(document, element, item);
+                    WriteCoverDocRegistrationDate(document, element, item);
+                    WriteCoverDocRegistrationNumber(document, element, item);
+                    WriteCoverDocId(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One DESTINATION_OLD per former destination of Content.DestinationsOld, in list order. An
+        /// element that gets no attribute is left out.
+        /// </summary>
+        private void WriteDestinationsOld(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.DestinationsOld != null)
+            {
+                foreach (Destination item in @object.Content.DestinationsOld)
+                {
+                    XmlElement element = document.CreateElement("DESTINATION_OLD");
+                    WriteDestinationNumPP(document, element, item);
+                    WriteDestinationOperDate(document, element, item);
+                    WriteDestinationRailwaySmgs(document, element, item);
+                    WriteDestinationRailway(document, element, item);
+                    WriteDestinationEnglishName(document, element, item);
+                    WriteDestinationGermanName(document, element, item);
+                    WriteDestinationName(document, element, item);
+                    WriteDestinationStation(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One FRONTIER_MARK per mark of Content.FrontierMarks, in list order. The station name,
+        /// ESR code, cross date and carrier writers are the ones in SgrSerializer.35.cs. An element
+        /// that gets no attribute is left out.
+        /// </summary>
+        private void WriteFrontierMarks(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.FrontierMarks != null)
+            {
+                foreach (FrontierMark item in @object.Content.FrontierMarks)
+                {
+                    XmlElement element = document.CreateElement("FRONTIER_MARK");
+                    WriteFrontierMarkRailwaySmgs(document, element, item);
+                    WriteXmlFrontierMarkPropertyAttachmentsStationAttributeName(document, element, item);
+                    WriteXmlFrontierMarkPropertyAttachmentsStationAttributeEsrCode(document, element, item);
+                    WriteXmlFrontierMarkAttributeCrossDateTime(document, element, item);
+                    WriteFrontierMarkDirection(document, element, item);
+                    WriteXmlFrontierMarkAttributeCarrierName(document, element, item);
+                    WriteXmlFrontierMarkAttributeCarrierCode(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One PASS_MARK per mark of Content.PassMarks, in list order. An element that gets no
+        /// attribute is left out.
+        /// </summary>
+        private void WritePassMarks(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.PassMarks != null)
+            {
+                foreach (PassMark item in @object.Content.PassMarks)
+                {
+                    XmlElement element = document.CreateElement("PASS_MARK");
+                    WritePassMarkRailwaySmgs(document, element, item);
+                    WritePassMarkStationName(document, element, item);
+                    WritePassMarkStation(document, element, item);
+                    WritePassMarkDateTime(document, element, item);
+                    WritePassMarkCarrierName(document, element, item);
+                    WritePassMarkCarrierCode(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One ACT per act of Content.Acts, in list order. An element that gets no attribute is
+        /// left out.
+        /// </summary>
+        private void WriteActs(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.Acts != null)
+            {
+                foreach (Act item in @object.Content.Acts)
+                {
+                    XmlElement element = document.CreateElement("ACT");
+                    WriteActCarrierName(document, element, item);
+                    WriteActCarrierCode(document, element, item);
+                    WriteActNumPP(document, element, item);
+                    WriteActWagonNumber(document, element, item);
+                    WriteActOperDate(document, element, item);
+                    WriteActResponsiblePerson(document, element, item);
+                    WriteActReason(document, element, item);
+                    WriteActDate(document, element, item);
+                    WriteActNumber(document, element, item);
+                    WriteActType(document, element, item);
+                    WriteActStationName(document, element, item);
+                    WriteActStation(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One EORDER per loading order of Content.EOrderLoads, in list order. An element that gets
+        /// no attribute is left out.
+        /// </summary>
+        private void WriteEOrderLoads(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.EOrderLoads != null)
+            {
+                foreach (EOrderLoadInfo item in @object.Content.EOrderLoads)
+                {
+                    XmlElement element = document.CreateElement("EORDER");
+                    WriteEOrderLoadNumber(document, element, item);
+                    WriteEOrderLoadId(document, element, item);
+                    WriteEOrderIdMesplan(document, element, item);
+                    WriteEOrderNumber(document, element, item);
+                    WriteEOrderId(document, element, item);
+                    if (element.Attributes.Count != 0)
+                        parent_node.AppendChild(element);
+                }
+            }
+        }
+
+        private void WriteStampNumPP(XmlDocument document, XmlElement parent_node, Stamp @object)
+        {
+            if (@object.NumPP != null)
+            {
+                XmlAttribute att = document.CreateAttribute("npp_gr");
+                att.Value = @object.NumPP;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteStampColumnNum(XmlDocument document, XmlElement parent_node, Stamp @object)
+        {
+            if (@object.ColumnNum != null)
+            {
+                XmlAttribute att = document.CreateAttribute("column_num");
+                att.Value = @object.ColumnNum;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteStampText(XmlDocument document, XmlElement parent_node, Stamp @object)
+        {
+            if (@object.Text != null)
+            {
+                XmlAttribute att = document.CreateAttribute("info");
+                att.Value = @object.Text;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteStampCode(XmlDocument document, XmlElement parent_node, Stamp @object)
+        {
+            if (@object.Code != null)
+            {
+                XmlAttribute att = document.CreateAttribute("cod");
+                att.Value = @object.Code;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocRailwaySmgs(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.RailwaySmgs != null && @object.RailwaySmgs.Code != null)
+            {
+                XmlAttribute att = document.CreateAttribute("rw_smgs");
+                att.Value = @object.RailwaySmgs.Code;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocCount(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.Count != null)
+            {
+                XmlAttribute att = document.CreateAttribute("doc_count");
+                att.Value = @object.Count.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocDescription(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.Description != null)
+            {
+                XmlAttribute att = document.CreateAttribute("description");
+                att.Value = @object.Description;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocTypeName(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.TypeName != null)
+            {
+                XmlAttribute att = document.CreateAttribute("doc_type_name");
+                att.Value = @object.TypeName;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocTypeCode(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.TypeCode != null)
+            {
+                XmlAttribute att = document.CreateAttribute("doc_type");
+                att.Value = @object.TypeCode;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocRegistrationDate(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.RegistrationDate != null)
+            {
+                XmlAttribute att = document.CreateAttribute("doc_date");
+                att.Value = @object.RegistrationDate;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocRegistrationNumber(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.RegistrationNumber != null)
+            {
+                XmlAttribute att = document.CreateAttribute("doc_num");
+                att.Value = @object.RegistrationNumber;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteCoverDocId(XmlDocument document, XmlElement parent_node, CoverDocInfo @object)
+        {
+            if (@object.Id != null)
+            {
+                XmlAttribute att = document.CreateAttribute("id");
+                att.Value = @object.Id;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationNumPP(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.NumPP != null)
+            {
+                XmlAttribute att = document.CreateAttribute("npp");
+                att.Value = @object.NumPP.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationOperDate(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.OperDate != null)
+            {
+                XmlAttribute att = document.CreateAttribute("date_op");
+                att.Value = @object.OperDate;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationRailwaySmgs(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.EndStation != null && @object.EndStation.RailwaySmgs != null && @object.EndStation.RailwaySmgs.Code != null)
+            {
+                XmlAttribute att = document.CreateAttribute("rw_smgs_to");
+                att.Value = @object.EndStation.RailwaySmgs.Code;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationRailway(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.EndStation != null && @object.EndStation.RailwayAdministration != null && @object.EndStation.RailwayAdministration.Code != null)
+            {
+                XmlAttribute att = document.CreateAttribute("rw_to");
+                att.Value = @object.EndStation.RailwayAdministration.Code;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationEnglishName(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.EndStation != null && @object.EndStation.EnglishName != null)
+            {
+                XmlAttribute att = document.CreateAttribute("name_to_en");
+                att.Value = @object.EndStation.EnglishName;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationGermanName(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.EndStation != null && @object.EndStation.GermanName != null)
+            {
+                XmlAttribute att = document.CreateAttribute("name_to_de");
+                att.Value = @object.EndStation.GermanName;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationName(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.EndStation != null && @object.EndStation.Name != null)
+            {
+                XmlAttribute att = document.CreateAttribute("name_to");
+                att.Value = @object.EndStation.Name;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteDestinationStation(XmlDocument document, XmlElement parent_node, Destination @object)
+        {
+            if (@object.EndStation != null && @object.EndStation.EsrCode != null)
+            {
+                XmlAttribute att = document.CreateAttribute("stn_to");
+                att.Value = @object.EndStation.EsrCode;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteFrontierMarkRailwaySmgs(XmlDocument document, XmlElement parent_node, FrontierMark @object)
+        {
+            if (@object.Station != null && @object.Station.RailwaySmgs != null && @object.Station.RailwaySmgs.Code != null)
+            {
+                XmlAttribute att = document.CreateAttribute("rw_smgs");
+                att.Value = @object.Station.RailwaySmgs.Code;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteFrontierMarkDirection(XmlDocument document, XmlElement parent_node, FrontierMark @object)
+        {
+            if (@object.IsExit != null)
+            {
+                XmlAttribute att = document.CreateAttribute("direction");
+                att.Value = @object.IsExit.Value ? "0" : "1";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WritePassMarkRailwaySmgs(XmlDocument document, XmlElement parent_node, PassMark @object)
+        {
+            if (@object.Station != null && @object.Station.RailwaySmgs != null && @object.Station.RailwaySmgs.Code != null)
+            {
+                XmlAttribute att = document.CreateAttribute("rw_smgs");
+                att.Value = @object.Station.RailwaySmgs.Code;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WritePassMarkStationName(XmlDocument document, XmlElement parent_node, PassMark @object)
+        {
+            if (@object.Station != null && @object.Station.Name != null)
+            {
+                XmlAttribute att = document.CreateAttribute("esr_name");
+                att.Value = @object.Station.Name;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WritePassMarkStation(XmlDocument document, XmlElement parent_node, PassMark @object)
+        {
+            if (@object.Station != null && @object.Station.EsrCode != null)
+            {
+                XmlAttribute att = document.CreateAttribute("esr");
+                att.Value = @object.Station.EsrCode;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WritePassMarkDateTime(XmlDocument document, XmlElement parent_node, PassMark @object)
+        {
+            if (@object.PassDateTime != null)
+            {
+                XmlAttribute att = document.CreateAttribute("pass_date");
+                att.Value = @object.PassDateTime;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WritePassMarkCarrierName(XmlDocument document, XmlElement parent_node, PassMark @object)
+        {
+            if (@object.CarrierName != null)
+            {
+                XmlAttribute att = document.CreateAttribute("carrier_name");
+                att.Value = @object.CarrierName;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WritePassMarkCarrierCode(XmlDocument document, XmlElement parent_node, PassMark @object)
+        {
+            if (@object.CarrierCode != null)
+            {
+                XmlAttribute att = document.CreateAttribute("carrier_code");
+                att.Value = @object.CarrierCode;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActCarrierName(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.CarrierName != null)
+            {
+                XmlAttribute att = document.CreateAttribute("carrier_name");
+                att.Value = @object.CarrierName;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActCarrierCode(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.CarrierCode != null)
+            {
+                XmlAttribute att = document.CreateAttribute("carrier_code");
+                att.Value = @object.CarrierCode;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActNumPP(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.NumPP != null)
+            {
+                XmlAttribute att = document.CreateAttribute("nom_pp_act");
+                att.Value = @object.NumPP;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActWagonNumber(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.WagonNumber != null)
+            {
+                XmlAttribute att = document.CreateAttribute("wagon_num");
+                att.Value = @object.WagonNumber;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActOperDate(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.OperDate != null)
+            {
+                XmlAttribute att = document.CreateAttribute("oper_date");
+                att.Value = @object.OperDate;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActResponsiblePerson(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.ResponsiblePerson != null)
+            {
+                XmlAttribute att = document.CreateAttribute("responsible_fio");
+                att.Value = @object.ResponsiblePerson;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActReason(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.Reason != null)
+            {
+                XmlAttribute att = document.CreateAttribute("reason");
+                att.Value = @object.Reason;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActDate(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.Date != null)
+            {
+                XmlAttribute att = document.CreateAttribute("date");
+                att.Value = @object.Date;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActNumber(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.Number != null)
+            {
+                XmlAttribute att = document.CreateAttribute("act_num");
+                att.Value = @object.Number;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActType(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.Type != null)
+            {
+                XmlAttribute att = document.CreateAttribute("type");
+                att.Value = @object.Type == ActType.Arrival ? "5" : @object.Type == ActType.ModelAct ? "4" : @object.Type == ActType.Commercial ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActStationName(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.Station != null && @object.Station.Name != null)
+            {
+                XmlAttribute att = document.CreateAttribute("stn_name");
+                att.Value = @object.Station.Name;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteActStation(XmlDocument document, XmlElement parent_node, Act @object)
+        {
+            if (@object.Station != null && @object.Station.EsrCode != null)
+            {
+                XmlAttribute att = document.CreateAttribute("stn");
+                att.Value = @object.Station.EsrCode;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteEOrderLoadNumber(XmlDocument document, XmlElement parent_node, EOrderLoadInfo @object)
+        {
+            if (@object.EOrderLoadNumber != null)
+            {
+                XmlAttribute att = document.CreateAttribute("load_num");
+                att.Value = @object.EOrderLoadNumber;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteEOrderLoadId(XmlDocument document, XmlElement parent_node, EOrderLoadInfo @object)
+        {
+            if (@object.EOrderLoadId != null)
+            {
+                XmlAttribute att = document.CreateAttribute("load_id");
+                att.Value = @object.EOrderLoadId;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteEOrderIdMesplan(XmlDocument document, XmlElement parent_node, EOrderLoadInfo @object)
+        {
+            if (@object.EOrderIdMesplan != null)
+            {
+                XmlAttribute att = document.CreateAttribute("mesplan_id");
+                att.Value = @object.EOrderIdMesplan;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteEOrderNumber(XmlDocument document, XmlElement parent_node, EOrderLoadInfo @object)
+        {
+            if (@object.EOrderNumber != null)
+            {
+                XmlAttribute att = document.CreateAttribute("eorder_num");
+                att.Value = @object.EOrderNumber;
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteEOrderId(XmlDocument document, XmlElement parent_node, EOrderLoadInfo @object)
+        {
+            if (@object.EOrderId != null)
+            {
+                XmlAttribute att = document.CreateAttribute("eorder_id");
+                att.Value = @object.EOrderId;
+                parent_node.Attributes.Append(att);
+            }
+        }
     }
 }

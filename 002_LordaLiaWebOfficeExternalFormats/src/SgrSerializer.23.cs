@@ -9,6 +9,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 {
     public partial class SgrSerializer
     {
+#if false // The same JOINT writer (WriteJoint and its attribute and JOINT_LOC writers) is built once, in SgrSerializer.24.cs.
         /// <summary>
         /// Builds one JOINT element for a border crossing point and attaches it to parent_node.
         /// Attributes are appended in call order, so the order of the calls below fixes the
@@ -219,6 +220,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Builds FROM_TO from the consignment's current route. First come the transplan and
@@ -226,7 +228,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// attributes, and then the JOINT children followed by the FROM_TO_LOC children. Attributes
         /// are always written before child elements.
         /// </summary>
-        private void WriteFromTo(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void WriteCurrentRouteFromTo(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             XmlElement element = document.CreateElement("FROM_TO");
             this.WriteFromToTransplan(document, element, @object);
@@ -577,8 +579,8 @@ namespace LordaLia.WebOffice.ExternalFormats
         {
             XmlElement element = document.CreateElement("JOINT");
             this.WriteFromToJointPortName(document, element, @object);
-            this.aiq(document, element, @object);
-            this.ais(document, element, @object);
+            this.WriteJointNumber(document, element, @object);
+            this.WriteJointDirection(document, element, @object);
             this.WriteFromToJointCrossTime(document, element, @object);
             this.WriteFromToJointRailwaySmgs(document, element, @object);
             this.WriteFromToJointRailwayId(document, element, @object);

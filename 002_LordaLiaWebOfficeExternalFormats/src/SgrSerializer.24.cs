@@ -362,8 +362,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 		{
 			XmlElement element = document.CreateElement("JOINT");
 			WriteJointPortName(document, element, @object);
-			air(document, element, @object);
-			ait(document, element, @object);
+			WriteJointNumber(document, element, @object);
+			WriteJointDirection(document, element, @object);
 			WriteJointCrossTime(document, element, @object);
 			WriteJointRailwaySmgs(document, element, @object);
 			WriteJointRailwayId(document, element, @object);
@@ -719,12 +719,12 @@ namespace LordaLia.WebOffice.ExternalFormats
 			WriteCarrierEndStationCode(document, element, @object);
 			WriteCarrierStartRailwaySmgs(document, element, @object);
 			WriteCarrierStartStationName(document, element, @object);
-			hz(document, element, @object);
-			ia(document, element, @object);
-			ib(document, element, @object);
-			ic(document, element, @object);
-			id(document, element, @object);
-			ie(document, element, @object);
+			SerializeSgrAtributeEsrIn(document, element, @object);
+			SerializeSgrAtributeSectorNum(document, element, @object);
+			WriteCarrierStatus(document, element, @object);
+			SerializeSgrAtributeAddress(document, element, @object);
+			SerializeSgrAtributeName(document, element, @object);
+			SerializeSgrAtributeCode(document, element, @object);
 			XmlAttributeCollection attributes = element.Attributes;
 			XmlNodeList children = element.ChildNodes;
 			// An empty CARRIER is not appended, so the parent keeps only carriers that carry data.
@@ -818,6 +818,40 @@ namespace LordaLia.WebOffice.ExternalFormats
 				XmlAttribute attribute = document.CreateAttribute("esr_name_in");
 				attribute.Value = value;
 				parent_node.Attributes.Append(attribute);
+			}
+		}
+
+		private void WriteJointNumber(XmlDocument document, XmlElement parent_node, Joint @object)
+		{
+			if (@object.Number != null)
+			{
+				XmlAttribute att = document.CreateAttribute("npp");
+				att.Value = @object.Number.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// The reader maps direction "0" to IsExit true and "1" to false, so the flag is written the same
+		/// way round.
+		/// </summary>
+		private void WriteJointDirection(XmlDocument document, XmlElement parent_node, Joint @object)
+		{
+			if (@object.IsExit != null)
+			{
+				XmlAttribute att = document.CreateAttribute("direction");
+				att.Value = @object.IsExit.Value ? "0" : "1";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCarrierStatus(XmlDocument document, XmlElement parent_node, CarrierSmgs @object)
+		{
+			if (@object.Info != null && @object.Info.Status != null)
+			{
+				XmlAttribute att = document.CreateAttribute("status");
+				att.Value = @object.Info.Status.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
 			}
 		}
 	}

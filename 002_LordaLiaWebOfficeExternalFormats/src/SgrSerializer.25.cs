@@ -169,8 +169,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 		    // The attributes are written in the order of these calls, and that order is the order
 		    // they appear in the output.
 		    XmlElement node = document.CreateElement("PAYMENT");
-		    SerializeSgrAtributeArrivalPaymentFirst(document, node, @object);
-		    SerializeSgrAtributeArrivalPaymentSecond(document, node, @object);
+		    WritePaymentAmount(document, node, @object);
+		    WritePaymentVat(document, node, @object);
 		    SerializeSgrAtributeCurrency(document, node, @object);
 		    // This resolves to the Payment overload, which writes PaymentInfo.SgrCode. The same
 		    // name has separate overloads for carrier, Gu57 and sender data.
@@ -216,8 +216,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 	          Payment @object)
 	    {
 		    XmlElement node = document.CreateElement("PAYMENT");
-		    SerializeSgrAtributeDeparturePaymentFirst(document, node, @object);
-		    SerializeSgrAtributeDeparturePaymentSecond(document, node, @object);
+		    WritePaymentAmount(document, node, @object);
+		    WritePaymentVat(document, node, @object);
 		    SerializeSgrAtributeDepartureCurrency(document, node, @object);
 		    SerializeSgrAtributeDepartureCode(document, node, @object);
 	    	
@@ -281,8 +281,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 		    // attributes, series, num and code.
 		    XmlElement node = document.CreateElement("GU57");
 		    SerializeSgrAtributeType(document, node, @object);
-		    SerializeSgrAtributeArrivalGu57Second(document, node, @object);
-		    SerializeSgrAtributeArrivalGu57Third(document, node, @object);
+		    WriteGu57Vat(document, node, @object);
+		    WriteGu57Amount(document, node, @object);
 		    SerializeSgrAtributeSeries(document, node, @object);
 		    SerializeSgrAtributeNum(document, node, @object);
 		    // This resolves to the Gu57 overload, which reads Gu57.Code directly with no
@@ -347,8 +347,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 		    // Gu57. Which one is called is decided by the argument type.
 		    XmlElement node = document.CreateElement("GU57");
 		    SerializeSgrAtributeDepartureType(document, node, @object);
-		    SerializeSgrAtributeDepartureGu57Second(document, node, @object);
-		    SerializeSgrAtributeDepartureGu57Third(document, node, @object);
+		    WriteGu57Vat(document, node, @object);
+		    WriteGu57Amount(document, node, @object);
 		    SerializeSgrAtributeDepartureSeries(document, node, @object);
 		    SerializeSgrAtributeDepartureNum(document, node, @object);
 		    SerializeSgrAtributeDepartureCode(document, node, @object);
@@ -420,7 +420,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		    // Content.Sender is null.
 		    XmlElement node = document.CreateElement("SENDER");
 		    SerializeSgrAtributeFio(document, node, @object);
-		    SerializeSgrAtributeSenderSecond(document, node, @object);
+		    WriteSenderIsRailwayDepartment(document, node, @object);
 		    // This is the ConsignmentDocumentData overload, which reads Content.Sender. The
 		    // CommercialAct overload of the same name reads the act's own CarrierName.
 		    SerializeSgrAtributeCarrierName(document, node, @object);
@@ -440,7 +440,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		    // When Content or Content.Sender is null, every Sender-based attribute is skipped. The
 		    // element is dropped only if the remaining writers add nothing as well.
 		    SerializeSgrAtributeCode(document, node, @object);
-		    SerializeSgrAtributeSenderLast(document, node, @object);
+		    SerializeSenderLoc(document, node, @object);
 	    	
 	    	if((node.Attributes==null || node.Attributes.Count==0) && (node.ChildNodes == null || node.ChildNodes.Count==0) && (node.Value == null || node.Value.Length==0))
 	    	{
@@ -646,6 +646,63 @@ namespace LordaLia.WebOffice.ExternalFormats
 				attribute.Value = @object.Content.Sender.Code;
 				parent_node.Attributes.Append(attribute);
 		    }
+	    }
+
+	    /// <summary>
+	    /// Amount and VAT are decimal? values written in invariant form; every PAYMENT writer uses
+	    /// these two.
+	    /// </summary>
+	    private void WritePaymentAmount(XmlDocument document, XmlElement parent_node, Payment @object)
+	    {
+	    	if (@object.Amount != null)
+	    	{
+	    		XmlAttribute att = document.CreateAttribute("sum");
+	    		att.Value = @object.Amount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+	    		parent_node.Attributes.Append(att);
+	    	}
+	    }
+
+	    private void WritePaymentVat(XmlDocument document, XmlElement parent_node, Payment @object)
+	    {
+	    	if (@object.VAT != null)
+	    	{
+	    		XmlAttribute att = document.CreateAttribute("nds");
+	    		att.Value = @object.VAT.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+	    		parent_node.Attributes.Append(att);
+	    	}
+	    }
+
+	    private void WriteGu57Vat(XmlDocument document, XmlElement parent_node, Gu57 @object)
+	    {
+	    	if (@object.VAT != null)
+	    	{
+	    		XmlAttribute att = document.CreateAttribute("nds");
+	    		att.Value = @object.VAT.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+	    		parent_node.Attributes.Append(att);
+	    	}
+	    }
+
+	    private void WriteGu57Amount(XmlDocument document, XmlElement parent_node, Gu57 @object)
+	    {
+	    	if (@object.Amount != null)
+	    	{
+	    		XmlAttribute att = document.CreateAttribute("sum");
+	    		att.Value = @object.Amount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+	    		parent_node.Attributes.Append(att);
+	    	}
+	    }
+
+	    /// <summary>
+	    /// type is the IsRailwayDepartment flag of the client.
+	    /// </summary>
+	    private void WriteSenderIsRailwayDepartment(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+	    {
+	    	if (@object.Content != null && @object.Content.Sender != null && @object.Content.Sender.IsRailwayDepartment != null)
+	    	{
+	    		XmlAttribute att = document.CreateAttribute("type");
+	    		att.Value = @object.Content.Sender.IsRailwayDepartment.Value ? "1" : "0";
+	    		parent_node.Attributes.Append(att);
+	    	}
 	    }
 	}
 }

@@ -156,7 +156,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 
             // Calls are in output order, because XmlAttributeCollection.Append adds to the end.
             // Reordering these lines changes the attribute order in the written XML.
-            SerializeSenderDirectionAttribute(document, current_node, @object);
+            WriteRecipientIsRailwayDepartment(document, current_node, @object);
             SerializeSenderCarrier_nameAttribute(document, current_node, @object);
             SerializeSenderCarrier_codeAttribute(document, current_node, @object);
             SerializeSenderNds_pay_codeAttribute(document, current_node, @object);
@@ -381,7 +381,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             XmlElement current_node = document.CreateElement("RECIPIENT");
 
             // The order of these calls sets the attribute order, as in the ClientInfo overload.
-            SerializeSenderDirectionAttribute(document, current_node, @object);
+            WriteRecipientIsRailwayDepartment(document, current_node, @object);
             SerializeSenderCarrier_nameAttribute(document, current_node, @object);
             SerializeSenderCarrier_codeAttribute(document, current_node, @object);
             SerializeSenderNds_pay_codeAttribute(document, current_node, @object);
@@ -761,7 +761,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                     TransitPayer @item = @object.Content.TransitPayers[i];
                     // This resolves to the TransitPayer overload by the item's static type, not to
                     // this method.
-                    SerializePayer(document, parent_node, @item);
+                    WriteTransitPayer(document, parent_node, @item);
                     ++i;
                 }
             }
@@ -769,17 +769,37 @@ namespace LordaLia.WebOffice.ExternalFormats
             {
                 // The forwarding payer goes through the same SerializePayer name as the transit
                 // payers, chosen by its static type.
-                SerializePayer(document, parent_node, @object.Content.ForwardingPayer);
+                WritePayerDirection3(document, parent_node, @object.Content.ForwardingPayer);
             }
             // The whole chain from Content through Consignee to Payer is checked before the call.
             if (null != @object.Content && null != @object.Content.Consignee && null != @object.Content.Consignee.Payer)
             {
-                SerializeConsigneePayer(document, parent_node, @object.Content.Consignee.Payer);
+                WritePayerDirection1(document, parent_node, @object.Content.Consignee.Payer);
             }
             if (null != @object.Content && null != @object.Content.DeparturePayerClient)
             {
                 // DeparturePayerClient is written last, after every other payer source.
-                SerializeDeparturePayer(document, parent_node, @object.Content.DeparturePayerClient);
+                WritePayerDirection0(document, parent_node, @object.Content.DeparturePayerClient);
+            }
+        }
+
+        private void WriteRecipientIsRailwayDepartment(XmlDocument document, XmlElement parent_node, ClientInfo @object)
+        {
+            if (@object.IsRailwayDepartment != null)
+            {
+                XmlAttribute att = document.CreateAttribute("type");
+                att.Value = @object.IsRailwayDepartment.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteRecipientIsRailwayDepartment(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        {
+            if (@object.Content != null && @object.Content.Recipient != null && @object.Content.Recipient.IsRailwayDepartment != null)
+            {
+                XmlAttribute att = document.CreateAttribute("type");
+                att.Value = @object.Content.Recipient.IsRailwayDepartment.Value ? "1" : "0";
+                parent_node.Attributes.Append(att);
             }
         }
     }

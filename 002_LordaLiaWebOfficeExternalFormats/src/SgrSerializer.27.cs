@@ -625,7 +625,7 @@ private void WriteCargo(System.Xml.XmlDocument document, System.Xml.XmlElement p
 {
 var that = this;
 var xmlElement = document.CreateElement("CARGO");
-that.ll(document, xmlElement, @object);
+that.WriteCargoIsCardAttached(document, xmlElement, @object);
 // Most of the following writers read @object.Danger. With no Danger, all danger and insurance
 // attributes are left out together.
 that.WriteCargoDangerProperName(document, xmlElement, @object);
@@ -647,26 +647,26 @@ that.WriteCargoDangerClass(document, xmlElement, @object);
 // verbatim. No numeric parsing or unit conversion happens here.
 that.WriteCargoDevicesCount(document, xmlElement, @object);
 that.WriteCargoPacketCount(document, xmlElement, @object);
-that.mb(document, xmlElement, @object);
+that.WriteCargoInPackets(document, xmlElement, @object);
 that.WriteCargoDensity20Deg(document, xmlElement, @object);
 that.WriteCargoBallast(document, xmlElement, @object);
 that.WriteCargoWaterLevel(document, xmlElement, @object);
 that.WriteCargoDensity(document, xmlElement, @object);
 that.WriteCargoTemperature(document, xmlElement, @object);
-that.mh(document, xmlElement, @object);
-that.mi(document, xmlElement, @object);
-that.mj(document, xmlElement, @object);
-that.mk(document, xmlElement, @object);
-that.ml(document, xmlElement, @object);
-that.mm(document, xmlElement, @object);
-that.mn(document, xmlElement, @object);
-that.mo(document, xmlElement, @object);
-that.mp(document, xmlElement, @object);
-that.mq(document, xmlElement, @object);
-that.mr(document, xmlElement, @object);
-that.ms(document, xmlElement, @object);
-that.mt(document, xmlElement, @object);
-that.mu(document, xmlElement, @object);
+that.WriteCargoSpecialization6(document, xmlElement, @object);
+that.WriteCargoSpecialization7(document, xmlElement, @object);
+that.WriteCargoSpecialization8(document, xmlElement, @object);
+that.WriteCargoSpecialization9(document, xmlElement, @object);
+that.WriteCargoSpecialization10(document, xmlElement, @object);
+that.WriteCargoSpecialization11(document, xmlElement, @object);
+that.WriteCargoSpecialization12(document, xmlElement, @object);
+that.WriteCargoSpecialization13(document, xmlElement, @object);
+that.WriteCargoSpecialization14(document, xmlElement, @object);
+that.WriteCargoSpecialization15(document, xmlElement, @object);
+that.WriteCargoSpecialization16(document, xmlElement, @object);
+that.WriteCargoCalculationalWeight(document, xmlElement, @object);
+that.WriteCargoWeight(document, xmlElement, @object);
+that.WriteCargoPlacesCount(document, xmlElement, @object);
 var attributes = xmlElement.Attributes;
 // The omission test covers everything written above. A cargo with every field null produces no
 // CARGO element.

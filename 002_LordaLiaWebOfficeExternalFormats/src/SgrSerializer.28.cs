@@ -482,9 +482,9 @@ namespace LordaLia.WebOffice.ExternalFormats
 				self.WriteWagonSpecialization25(document, element, @object);
 				self.WriteWagonSpecialization26(document, element, @object);
 				self.WriteWagonSpecialization27(document, element, @object);
-				self.WriteWagonSpecialization28(document, element, @object);
+				self.WriteWagonTankResidualPressure(document, element, @object);
 				self.WriteWagonSpecialization29(document, element, @object);
-				self.WriteWagonSpecialization30(document, element, @object);
+				self.WriteWagonPromotedBy(document, element, @object);
 				self.WriteWagonSpecialization31(document, element, @object);
 				self.WriteWagonSpecialization32(document, element, @object);
 				self.WriteWagonSpecialization33(document, element, @object);
@@ -505,7 +505,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 				self.WriteWagonSpecialization48(document, element, @object);
 				self.WriteWagonSpecialization49(document, element, @object);
 				self.WriteWagonSpecialization50(document, element, @object);
-				self.WriteWagonSpecialization51(document, element, @object);
+				self.WriteWagonIsRemoved(document, element, @object);
 				self.WriteWagonSpecialization52(document, element, @object);
 				self.WriteWagonSpecialization53(document, element, @object);
 				self.WriteWagonSpecialization54(document, element, @object);
@@ -514,27 +514,27 @@ namespace LordaLia.WebOffice.ExternalFormats
 				self.WriteWagonSpecialization57(document, element, @object);
 				self.WriteWagonSpecialization58(document, element, @object);
 				self.WriteWagonSpecialization59(document, element, @object);
-				self.WriteWagonSpecialization60(document, element, @object);
-				self.WriteWagonSpecialization61(document, element, @object);
-				self.WriteWagonSpecialization62(document, element, @object);
+				self.WriteWagonVerifiedEmptyWeight(document, element, @object);
+				self.WriteWagonEmptyWeight(document, element, @object);
+				self.WriteWagonCarryingCapacity(document, element, @object);
 				self.WriteWagonSpecialization63(document, element, @object);
 				self.WriteWagonSpecialization64(document, element, @object);
-				self.WriteWagonSpecialization65(document, element, @object);
-				self.WriteWagonSpecialization66(document, element, @object);
-				self.WriteWagonSpecialization67(document, element, @object);
-				self.WriteWagonSpecialization68(document, element, @object);
-				self.WriteWagonSpecialization69(document, element, @object);
-				self.WriteWagonSpecialization70(document, element, @object);
-				self.WriteWagonSpecialization71(document, element, @object);
-				self.WriteWagonSpecialization72(document, element, @object);
-				self.WriteWagonSpecialization73(document, element, @object);
-				self.WriteWagonSpecialization74(document, element, @object);
-				self.WriteWagonSpecialization75(document, element, @object);
-				self.WriteWagonSpecialization76(document, element, @object);
-				self.WriteWagonSpecialization77(document, element, @object);
-				self.WriteWagonSpecialization90(document, element, @object);
-				self.WriteWagonSpecialization91(document, element, @object);
-				self.WriteWagonSpecialization92(document, element, @object);
+				self.WriteWagonAxesCount(document, element, @object);
+				self.WriteWagonConductorsCount(document, element, @object);
+				self.WagonPropertiesFormattingProcess(document, element, @object);
+				self.WriteWagonFrameLength(document, element, @object);
+				self.WriteWagonRailwayEmptyWeight(document, element, @object);
+				self.WagonTankTypeFormattingProcess(document, element, @object);
+				self.WriteWagonTechnicalNorm(document, element, @object);
+				self.WriteWagonUnremovableEquipmentWeight(document, element, @object);
+				self.WriteWagonRemovableEquipmentWeight(document, element, @object);
+				self.WriteWagonRollersWeight(document, element, @object);
+				self.WagonWagonNumberFormattingProcess(document, element, @object);
+				self.PaymentsFormattingProcess(document, element, @object);
+				self.ReportFormattingProcess(document, element, @object);
+				self.WagonReloadFormattingProcess(document, element, @object);
+				self.CargosFormattingProcess(document, element, @object);
+				self.AddXmlElementsWagonSeals(document, element, @object);
 
 			// Same emptiness rule as the other elements. A wagon with no non-null fields at all is
 			// omitted from the output entirely.
@@ -1095,6 +1095,206 @@ namespace LordaLia.WebOffice.ExternalFormats
 				XmlAttribute attr = document.CreateAttribute("rod_uch");
 				attr.Value = value;
 				parent_node.Attributes.Append(attr);
+			}
+		}
+
+		/// <summary>
+		/// These five are shared by every CARGO writer (consignment, wagon, reloaded wagon and container
+		/// cargo).
+		/// </summary>
+		private void WriteCargoIsCardAttached(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			if (@object.Danger != null && @object.Danger.IsCardAttached != null)
+			{
+				XmlAttribute att = document.CreateAttribute("attached_card_sign");
+				att.Value = @object.Danger.IsCardAttached.Value ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCargoInPackets(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			if (@object.InPackets != null)
+			{
+				XmlAttribute att = document.CreateAttribute("packet_sign");
+				att.Value = @object.InPackets.Value ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCargoCalculationalWeight(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			if (@object.CalculationalWeigth != null)
+			{
+				XmlAttribute att = document.CreateAttribute("calc_weight");
+				att.Value = @object.CalculationalWeigth.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCargoWeight(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			if (@object.Weight != null)
+			{
+				XmlAttribute att = document.CreateAttribute("send_weight");
+				att.Value = @object.Weight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteCargoPlacesCount(XmlDocument document, XmlElement parent_node, Cargo @object)
+		{
+			if (@object.PlacesCount != null)
+			{
+				XmlAttribute att = document.CreateAttribute("places");
+				att.Value = @object.PlacesCount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// Shared by the WAGON and WAGON_RLD writers.
+		/// </summary>
+		private void WriteWagonTankResidualPressure(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.TankResidualPressure != null)
+			{
+				XmlAttribute att = document.CreateAttribute("tank_residual_pressure");
+				att.Value = @object.TankResidualPressure.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		/// <summary>
+		/// The reader maps "1" to Requestor and "0" to Railway.
+		/// </summary>
+		private void WriteWagonPromotedBy(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.PromotedBy != null)
+			{
+				XmlAttribute att = document.CreateAttribute("promoted_by");
+				att.Value = @object.PromotedBy.Value == PromotedBy.Requestor ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonIsRemoved(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.IsRemoved != null)
+			{
+				XmlAttribute att = document.CreateAttribute("is_removed");
+				att.Value = @object.IsRemoved.Value ? "1" : "0";
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonVerifiedEmptyWeight(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.RollingStock != null && @object.RollingStock.VerifiedEmptyWeight != null)
+			{
+				XmlAttribute att = document.CreateAttribute("u_tare");
+				att.Value = @object.RollingStock.VerifiedEmptyWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonEmptyWeight(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.RollingStock != null && @object.RollingStock.EmptyWeight != null)
+			{
+				XmlAttribute att = document.CreateAttribute("tare");
+				att.Value = @object.RollingStock.EmptyWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonCarryingCapacity(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.RollingStock != null && @object.RollingStock.CarryingCapacity != null)
+			{
+				XmlAttribute att = document.CreateAttribute("max_weight");
+				att.Value = @object.RollingStock.CarryingCapacity.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonAxesCount(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.AxesCount != null)
+			{
+				XmlAttribute att = document.CreateAttribute("axis");
+				att.Value = @object.AxesCount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonConductorsCount(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.ConductorsCount != null)
+			{
+				XmlAttribute att = document.CreateAttribute("cond_cnt");
+				att.Value = @object.ConductorsCount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonFrameLength(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.FrameLength != null)
+			{
+				XmlAttribute att = document.CreateAttribute("frame");
+				att.Value = @object.FrameLength.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonRailwayEmptyWeight(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.RailwayEmptyWeight != null)
+			{
+				XmlAttribute att = document.CreateAttribute("rw_tare");
+				att.Value = @object.RailwayEmptyWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonTechnicalNorm(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.TechnicalNorm != null)
+			{
+				XmlAttribute att = document.CreateAttribute("tech_norm");
+				att.Value = @object.TechnicalNorm.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonUnremovableEquipmentWeight(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.UnremovableEquipmentWeight != null)
+			{
+				XmlAttribute att = document.CreateAttribute("tool_weight");
+				att.Value = @object.UnremovableEquipmentWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonRemovableEquipmentWeight(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.RemovableEquipmentWeigth != null)
+			{
+				XmlAttribute att = document.CreateAttribute("remove_weight");
+				att.Value = @object.RemovableEquipmentWeigth.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
+			}
+		}
+
+		private void WriteWagonRollersWeight(XmlDocument document, XmlElement parent_node, Wagon @object)
+		{
+			if (@object.RollersWeigth != null)
+			{
+				XmlAttribute att = document.CreateAttribute("roller_weight");
+				att.Value = @object.RollersWeigth.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				parent_node.Attributes.Append(att);
 			}
 		}
 	}

@@ -515,8 +515,8 @@ namespace LordaLia.WebOffice.ExternalFormats
             XmlElement element = document.CreateElement("RELOAD");
             this.ReloadRollingStockInfoFormattingProcess(document, element, @object);
             this.ReloadOwnerKindInfoFormattingProcess(document, element, @object);
-            this.ReloadAttribute1FormattingProcess(document, element, @object);
-            this.ReloadAttribute2FormattingProcess(document, element, @object);
+            this.WriteReloadEmptyWeight(document, element, @object);
+            this.WriteReloadCarryingCapacity(document, element, @object);
             this.ReloadRailwaySmgsOwnerFormattingProcess(document, element, @object);
             this.ReloadRailwayOwnerFormattingProcess(document, element, @object);
             this.ReloadOwnerCompanyNameFormattingProcess(document, element, @object);
@@ -524,7 +524,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             this.ReloadStationFormattingProcess(document, element, @object);
             this.ReloadUseAsKindInfoFormattingProcess(document, element, @object);
             this.ReloadWeightFormattingProcess(document, element, @object);
-            this.ReloadAttribute3FormattingProcess(document, element, @object);
+            this.WriteReloadTechnicalNorm(document, element, @object);
             this.ReloadAxesCountFormattingProcess(document, element, @object);
             this.ReloadWagonNumberFormattingProcess(document, element, @object);
             if ((element.Attributes?.Count ?? 0) == 0 && (element.ChildNodes?.Count ?? 0) == 0 && (element.Value?.Length ?? 0) == 0)
@@ -730,8 +730,8 @@ namespace LordaLia.WebOffice.ExternalFormats
         private void IncomingPaymentFormattingProcess(XmlDocument document, XmlElement parent_node, Payment @object)
         {
             XmlElement element = document.CreateElement("PAYMENT");
-            this.IncomingPaymentDirection1FormattingProcess(document, element, @object);
-            this.IncomingPaymentAttributeFormattingProcess(document, element, @object);
+            this.WritePaymentAmount(document, element, @object);
+            this.WritePaymentVat(document, element, @object);
             this.IncomingPaymentCurrencyFormattingProcess(document, element, @object);
             this.IncomingPaymentCodeFormattingProcess(document, element, @object);
             // The emptiness check runs before direction is set. A payment with no currency, code
@@ -792,8 +792,8 @@ namespace LordaLia.WebOffice.ExternalFormats
         private void InvoicePaymentFormattingProcess(XmlDocument document, XmlElement parent_node, Payment @object)
         {
             XmlElement element = document.CreateElement("PAYMENT");
-            this.InvoicePaymentDirection0FormattingProcess(document, element, @object);
-            this.InvoicePaymentAttributeFormattingProcess(document, element, @object);
+            this.WritePaymentAmount(document, element, @object);
+            this.WritePaymentVat(document, element, @object);
             this.InvoicePaymentCurrencyFormattingProcess(document, element, @object);
             this.InvoicePaymentCodeFormattingProcess(document, element, @object);
             // As with arrival payments, direction does not count toward emptiness. A departure
@@ -862,42 +862,42 @@ namespace LordaLia.WebOffice.ExternalFormats
         private void CargoFormattingProcess(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             XmlElement element = document.CreateElement("CARGO");
-            this.CargoConsignorNameFormattingProcess(document, element, @object);
-            this.CargoConsignorCodeFormattingProcess(document, element, @object);
-            this.CargoConsignorRailwayFormattingProcess(document, element, @object);
-            this.CargoConsignorStationFormattingProcess(document, element, @object);
-            this.CargoArticleFormattingProcess(document, element, @object);
-            this.CargoMassFormattingProcess(document, element, @object);
-            this.CargoMassDifferenceFormattingProcess(document, element, @object);
-            this.CargoColdFormattingProcess(document, element, @object);
-            this.CargoColdStartDateFormattingProcess(document, element, @object);
-            this.CargoConsigneeCodeFormattingProcess(document, element, @object);
-            this.CargoConsigneeNameFormattingProcess(document, element, @object);
-            this.CargoConsigneeRailwayFormattingProcess(document, element, @object);
-            this.CargoConsigneeStationFormattingProcess(document, element, @object);
-            this.CargoLawyerFormattingProcess(document, element, @object);
-            this.CargoWarrantNumberFormattingProcess(document, element, @object);
-            this.CargoWarrantDateFormattingProcess(document, element, @object);
-            this.CargoLoadFormattingProcess(document, element, @object);
-            this.CargoPackageTypeFormattingProcess(document, element, @object);
-            this.CargoPackageCountFormattingProcess(document, element, @object);
-            this.CargoLawyer2FormattingProcess(document, element, @object);
-            this.CargoWarrant2NumberFormattingProcess(document, element, @object);
-            this.CargoWarrant2DateFormattingProcess(document, element, @object);
-            this.CargoInvoiceFormattingProcess(document, element, @object);
-            this.CargoExportNumberFormattingProcess(document, element, @object);
-            this.CargoExportDateFormattingProcess(document, element, @object);
-            this.CargoExportName1FormattingProcess(document, element, @object);
-            this.CargoExportName2FormattingProcess(document, element, @object);
-            this.CargoExportName3FormattingProcess(document, element, @object);
-            this.CargoExportName4FormattingProcess(document, element, @object);
-            this.CargoStationFromFormattingProcess(document, element, @object);
-            this.CargoExportStationFormattingProcess(document, element, @object);
-            this.CargoStationDestFormattingProcess(document, element, @object);
-            this.CargoAttribute1FormattingProcess(document, element, @object);
-            this.CargoAttribute2FormattingProcess(document, element, @object);
-            this.CargoAttribute3FormattingProcess(document, element, @object);
-            this.CargoAttribute4FormattingProcess(document, element, @object);
+            this.WriteCargoIsCardAttached(document, element, @object);
+            this.AddXmlAttributesDanger(document, element, @object);
+            this.AddXmlAttributesDanger1(document, element, @object);
+            this.AddXmlAttributesDanger2(document, element, @object);
+            this.AddXmlAttributesDanger3(document, element, @object);
+            this.AddXmlAttributesDanger4(document, element, @object);
+            this.AddXmlAttributesDanger5(document, element, @object);
+            this.AddXmlAttributes(document, element, @object);
+            this.AddXmlAttributesDanger6(document, element, @object);
+            this.AddXmlAttributesDanger7(document, element, @object);
+            this.AddXmlAttributesDanger8(document, element, @object);
+            this.AddXmlAttributesDanger9(document, element, @object);
+            this.AddXmlAttributesDanger10(document, element, @object);
+            this.AddXmlAttributesDanger11(document, element, @object);
+            this.AddXmlAttributesCargo(document, element, @object);
+            this.AddXmlAttributesCargo1(document, element, @object);
+            this.WriteCargoInPackets(document, element, @object);
+            this.AddXmlAttributesCargo2(document, element, @object);
+            this.AddXmlAttributesCargo3(document, element, @object);
+            this.AddXmlAttributesCargo4(document, element, @object);
+            this.AddXmlAttributesCargo5(document, element, @object);
+            this.AddXmlAttributesCargo6(document, element, @object);
+            this.AddXmlAttributesCargo7(document, element, @object);
+            this.AddXmlAttributesCargo8(document, element, @object);
+            this.AddXmlAttributesCargo9(document, element, @object);
+            this.AddXmlAttributesCargo10(document, element, @object);
+            this.AddXmlAttributesCargo11(document, element, @object);
+            this.AddXmlAttributesCargo12(document, element, @object);
+            this.AddXmlAttributesCargo13(document, element, @object);
+            this.AddXmlAttributesCargo14(document, element, @object);
+            this.AddXmlAttributesCargo15(document, element, @object);
+            this.AddXmlAttributesCargo16(document, element, @object);
+            this.AddXmlAttributesCargo17(document, element, @object);
+            this.WriteCargoCalculationalWeight(document, element, @object);
+            this.WriteCargoWeight(document, element, @object);
+            this.WriteCargoPlacesCount(document, element, @object);
             // A cargo whose every source field is null is dropped. The cargo list in the XML can
             // then be shorter than Wagon.Cargos, so positions in the two do not always line up.
             if ((element.Attributes?.Count ?? 0) == 0 && (element.ChildNodes?.Count ?? 0) == 0 && (element.Value?.Length ?? 0) == 0)
@@ -905,6 +905,39 @@ namespace LordaLia.WebOffice.ExternalFormats
                 return;
             }
             parent_node.AppendChild(element);
+        }
+
+        /// <summary>
+        /// Shared by both RELOAD writers.
+        /// </summary>
+        private void WriteReloadEmptyWeight(XmlDocument document, XmlElement parent_node, Reload @object)
+        {
+            if (@object.RollingStock != null && @object.RollingStock.EmptyWeight != null)
+            {
+                XmlAttribute att = document.CreateAttribute("tare");
+                att.Value = @object.RollingStock.EmptyWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteReloadCarryingCapacity(XmlDocument document, XmlElement parent_node, Reload @object)
+        {
+            if (@object.RollingStock != null && @object.RollingStock.CarryingCapacity != null)
+            {
+                XmlAttribute att = document.CreateAttribute("max_weight");
+                att.Value = @object.RollingStock.CarryingCapacity.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void WriteReloadTechnicalNorm(XmlDocument document, XmlElement parent_node, Reload @object)
+        {
+            if (@object.TechnicalNorm != null)
+            {
+                XmlAttribute att = document.CreateAttribute("tech_norm");
+                att.Value = @object.TechnicalNorm.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
         }
     }
 }

@@ -498,7 +498,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             AddXmlAttributesSeal2(document, node, @object);
             AddXmlAttributesSeal3(document, node, @object);
             AddXmlAttributesSeal4(document, node, @object);
-            AddXmlAttributesSeal5(document, node, @object);
+            WriteSealCount(document, node, @object);
             // A SEAL that received no attributes is discarded rather than written as an empty
             // element. A seal whose fields are all null therefore leaves no trace in the output.
             if ((node.Attributes == null || node.Attributes.Count == 0) && (node.ChildNodes == null || node.ChildNodes.Count == 0) && (node.Value == null || node.Value.Length == 0))
@@ -627,9 +627,9 @@ namespace LordaLia.WebOffice.ExternalFormats
             AddXmlAttributesWagon2(document, node, @object);
             AddXmlAttributesWagon3(document, node, @object);
             AddXmlAttributesWagon4(document, node, @object);
-            AddXmlAttributesWagon5(document, node, @object);
+            WriteWagonTankResidualPressure(document, node, @object);
             AddXmlAttributesWagon6(document, node, @object);
-            AddXmlAttributesWagon7(document, node, @object);
+            WriteWagonPromotedBy(document, node, @object);
             AddXmlAttributesWagon8(document, node, @object);
             AddXmlAttributesWagon9(document, node, @object);
             AddXmlAttributesWagon10(document, node, @object);
@@ -643,43 +643,43 @@ namespace LordaLia.WebOffice.ExternalFormats
             AddXmlAttributesWagon18(document, node, @object);
             AddXmlAttributesWagon19(document, node, @object);
             AddXmlAttributesWagon20(document, node, @object);
-            AddXmlAttributesWagon21(document, node, @object);
-            AddXmlAttributesWagon22(document, node, @object);
-            AddXmlAttributesWagon23(document, node, @object);
-            AddXmlAttributesWagon24(document, node, @object);
-            AddXmlAttributesWagon25(document, node, @object);
-            AddXmlAttributesWagon26(document, node, @object);
-            AddXmlAttributesWagon27(document, node, @object);
-            AddXmlAttributesWagon28(document, node, @object);
-            AddXmlAttributesWagon29(document, node, @object);
-            AddXmlAttributesWagon30(document, node, @object);
-            AddXmlAttributesWagon31(document, node, @object);
-            AddXmlAttributesWagon32(document, node, @object);
-            AddXmlAttributesWagon33(document, node, @object);
-            AddXmlAttributesWagon34(document, node, @object);
-            AddXmlAttributesWagon35(document, node, @object);
-            AddXmlAttributesWagon36(document, node, @object);
-            AddXmlAttributesWagon37(document, node, @object);
-            AddXmlAttributesWagon38(document, node, @object);
-            AddXmlAttributesWagon39(document, node, @object);
-            AddXmlAttributesWagon40(document, node, @object);
-            AddXmlAttributesWagon41(document, node, @object);
-            AddXmlAttributesWagon42(document, node, @object);
-            AddXmlAttributesWagon43(document, node, @object);
-            AddXmlAttributesWagon44(document, node, @object);
-            AddXmlAttributesWagon45(document, node, @object);
-            AddXmlAttributesWagon46(document, node, @object);
-            AddXmlAttributesWagon47(document, node, @object);
-            AddXmlAttributesWagon48(document, node, @object);
-            AddXmlAttributesWagon49(document, node, @object);
-            AddXmlAttributesWagon50(document, node, @object);
-            AddXmlAttributesWagon51(document, node, @object);
-            AddXmlAttributesWagon52(document, node, @object);
-            AddXmlAttributesWagon53(document, node, @object);
-            AddXmlAttributesWagon54(document, node, @object);
-            AddXmlAttributesWagon55(document, node, @object);
-            AddXmlAttributesWagon56(document, node, @object);
-            AddXmlAttributesWagon57(document, node, @object);
+            SerializeWagon_CutDate(document, node, @object);
+            SerializeWagon_DetachmentStation(document, node, @object);
+            SerializeWagon_NextDocumentSer(document, node, @object);
+            SerializeWagon_NextDocumentNum(document, node, @object);
+            SerializeWagon_ActReason(document, node, @object);
+            SerializeWagon_ActDate(document, node, @object);
+            SerializeWagon_ActNumber(document, node, @object);
+            WriteWagonIsRemoved(document, node, @object);
+            SerializeWagon_EquipmentOverage(document, node, @object);
+            SerializeWagon_Overage(document, node, @object);
+            SerializeWagon_UnloadGngInfo(document, node, @object);
+            SerializeWagon_UnloadEtsngInfo(document, node, @object);
+            SerializeWagon_UseAsKindInfo(document, node, @object);
+            SerializeWagon_RollingStock_SubmittedInsteadKindInfo(document, node, @object);
+            SerializeWagon_RollingStock_RollingStockInfo(document, node, @object);
+            SerializeWagon_RollingStock_OwnerKindInfo(document, node, @object);
+            WriteWagonVerifiedEmptyWeight(document, node, @object);
+            WriteWagonEmptyWeight(document, node, @object);
+            WriteWagonCarryingCapacity(document, node, @object);
+            SerializeWagon_RailwayAdministration(document, node, @object);
+            SerializeWagon_KRSCode(document, node, @object);
+            WriteWagonAxesCount(document, node, @object);
+            WriteWagonConductorsCount(document, node, @object);
+            SerializeWagon_RefrigeratorSectionNumber(document, node, @object);
+            WriteWagonFrameLength(document, node, @object);
+            WriteWagonRailwayEmptyWeight(document, node, @object);
+            SerializeWagon_TankKindName(document, node, @object);
+            WriteWagonTechnicalNorm(document, node, @object);
+            WriteWagonUnremovableEquipmentWeight(document, node, @object);
+            WriteWagonRemovableEquipmentWeight(document, node, @object);
+            WriteWagonRollersWeight(document, node, @object);
+            SerializeWagon_Number(document, node, @object);
+            SerializeWagonListPayment(document, node, @object);
+            SerializeWagon_ForwardDoc(document, node, @object);
+            SerializeWagon_Reload(document, node, @object);
+            SerializeWagonListCargo(document, node, @object);
+            SerializeWagonListSeal(document, node, @object);
             // As with SEAL, a WAGON_RLD with no attributes, children or value is dropped. A wagon
             // whose every mapped field is null yields nothing under the parent.
             if ((node.Attributes == null || node.Attributes.Count == 0) && (node.ChildNodes == null || node.ChildNodes.Count == 0) && (node.Value == null || node.Value.Length == 0))
@@ -916,6 +916,19 @@ namespace LordaLia.WebOffice.ExternalFormats
                 XmlAttribute attr = document.CreateAttribute("double_oper");
                 attr.Value = DoubleOperType;
                 parent_node.Attributes.Append(attr);
+            }
+        }
+
+        /// <summary>
+        /// Shared by every SEAL writer.
+        /// </summary>
+        private void WriteSealCount(XmlDocument document, XmlElement parent_node, Seal @object)
+        {
+            if (@object.Count != null)
+            {
+                XmlAttribute att = document.CreateAttribute("count");
+                att.Value = @object.Count.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
             }
         }
     }

@@ -653,8 +653,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 			// first and the date and reason come last.
 			SerializeReload_RollingStock_RollingStockInfo(document, element0, cur_object);
 			SerializeReload_RollingStock_OwnerKindInfo(document, element0, cur_object);
-			SerializeReload_RollingStock_Number(document, element0, cur_object);
-			SerializeReload_RollingStock_Capacity(document, element0, cur_object);
+			WriteReloadEmptyWeight(document, element0, cur_object);
+			WriteReloadCarryingCapacity(document, element0, cur_object);
 			// rw_smgs_owner and rw_owner are separate attributes taken from RailwaySmgs and
 			// RailwayAdministration. Either can be present without the other.
 			SerializeReload_RailwaySmgs(document, element0, cur_object);
@@ -664,9 +664,9 @@ namespace LordaLia.WebOffice.ExternalFormats
 			SerializeReload_Station(document, element0, cur_object);
 			SerializeReload_UseAsKindInfo(document, element0, cur_object);
 			SerializeReload_Weight(document, element0, cur_object);
-			SerializeReload_AxisCount(document, element0, cur_object);
-			SerializeReload_Date(document, element0, cur_object);
-			SerializeReload_Reason(document, element0, cur_object);
+			WriteReloadTechnicalNorm(document, element0, cur_object);
+			SerializeReloadAtributes(document, element0, cur_object);
+			SerializeReloadWagonNumber(document, element0, cur_object);
 
 			// IMPLIED TAG: 
 			if (element0.Attributes.Count == 0 &&

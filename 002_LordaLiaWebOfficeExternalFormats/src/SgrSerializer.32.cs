@@ -76,8 +76,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 			XmlElement recordNode;
 			// The element is created inline so every helper below writes its attributes onto the
 			// same detached node. The call order sets the order of attributes in the output.
-			this.SerializePaymentInAtributes(document, recordNode = document.CreateElement("PAYMENT"), @object);
-			this.SerializePaymentMoneyIn(document, recordNode, @object);
+			this.WritePaymentAmount(document, recordNode = document.CreateElement("PAYMENT"), @object);
+			this.WritePaymentVat(document, recordNode, @object);
 			this.SerializePaymentCurrencyIn(document, recordNode, @object);
 			this.SerializePaymentCalculationIn(document, recordNode, @object);
 			XmlAttributeCollection attributes;
@@ -134,8 +134,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 		void SerializePaymentOutList(XmlDocument document, XmlElement parent_node, Payment @object) 
 		{
 			XmlElement recordNode;
-			this.SerializePaymentOutAtributes(document, recordNode = document.CreateElement("PAYMENT"), @object);
-			this.SerializePaymentMoneyOut(document, recordNode, @object);
+			this.WritePaymentAmount(document, recordNode = document.CreateElement("PAYMENT"), @object);
+			this.WritePaymentVat(document, recordNode, @object);
 			this.SerializePaymentCurrencyOut(document, recordNode, @object);
 			this.SerializePaymentCalculationOut(document, recordNode, @object);
 			XmlAttributeCollection attributes;
@@ -205,7 +205,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		void SerializeCargoInList(XmlDocument document, XmlElement parent_node, Cargo @object) 
 		{
 			XmlElement recordNode;
-			this.SerializeCargoAtributes(document, recordNode = document.CreateElement("CARGO"), @object);
+			this.WriteCargoIsCardAttached(document, recordNode = document.CreateElement("CARGO"), @object);
 			this.SerializeCargoDangerProperName(document, recordNode, @object);
 			this.SerializeCargoDangerPackGroup(document, recordNode, @object);
 			this.SerializeCargoDangerSigns(document, recordNode, @object);
@@ -221,7 +221,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			this.SerializeCargoDangerClass(document, recordNode, @object);
 			this.SerializeCargoDevicesCount(document, recordNode, @object);
 			this.SerializeCargoPacketCount(document, recordNode, @object);
-			this.SerializeCargoPackageKind(document, recordNode, @object);
+			this.WriteCargoInPackets(document, recordNode, @object);
 			this.SerializeCargoDensity20Deg(document, recordNode, @object);
 			this.SerializeCargoBallast(document, recordNode, @object);
 			this.SerializeCargoWaterLevel(document, recordNode, @object);
@@ -238,9 +238,9 @@ namespace LordaLia.WebOffice.ExternalFormats
 			this.SerializeCargoGngId(document, recordNode, @object);
 			this.SerializeCargoEtsngName(document, recordNode, @object);
 			this.SerializeCargoEtsngId(document, recordNode, @object);
-			this.SerializeCargoWeight(document, recordNode, @object);
-			this.SerializeCargoWeightDeclared(document, recordNode, @object);
-			this.SerializeCargoWeightMethod(document, recordNode, @object);
+			this.WriteCargoCalculationalWeight(document, recordNode, @object);
+			this.WriteCargoWeight(document, recordNode, @object);
+			this.WriteCargoPlacesCount(document, recordNode, @object);
 			XmlAttributeCollection attributes;
 			// Unlike PAYMENT and PROLONGATION, CARGO gets no fixed marker attribute, so it is
 			// appended only when at least one field wrote something.
@@ -731,7 +731,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			this.SerializeSealCode(document, recordNode, @object);
 			this.SerializeSealOwnerKindInfo(document, recordNode, @object);
 			this.SerializeSealControlSign(document, recordNode, @object);
-			this.SerializeSealAtributes(document, recordNode, @object);
+			this.WriteSealCount(document, recordNode, @object);
 			XmlAttributeCollection attributes;
 			// SEAL records follow the same rule: a seal that produced no attribute is left out of
 			// the wagon.
@@ -855,7 +855,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 					for (int i = 0, count = enumerable1.Count; i < count; ++i)
 					{
 						DeliveryDateChange item = enumerable1[i];
-					    this.SerializeProlongationInList(document, parent_node, item);
+					    this.AppendProlongation(document, parent_node, item);
 					}
 				}
 			}
@@ -868,14 +868,14 @@ namespace LordaLia.WebOffice.ExternalFormats
 		{
 			XmlElement recordNode;
 			this.SerializeProlongationRailwaySmgs(document, recordNode = document.CreateElement("PROLONGATION"), @object);
-			this.SerializeProlongationEsrCodeStation(document, recordNode, @object);
-			this.SerializeProlongationDate(document, recordNode, @object);
-			this.SerializeProlongationFormerDate(document, recordNode, @object);
-			this.SerializeProlongationRoute(document, recordNode, @object);
-			this.SerializeProlongationPersonName(document, recordNode, @object);
-			this.SerializeProlongationPhone(document, recordNode, @object);
-			this.SerializeProlongationCause(document, recordNode, @object);
-			this.SerializeProlongationSpeedCategory(document, recordNode, @object);
+			this.AppendStationName(document, recordNode, @object);
+			this.AppendStationEsrCode(document, recordNode, @object);
+			this.AppendCarrierName(document, recordNode, @object);
+			this.AppendCarrierCode(document, recordNode, @object);
+			this.AppendEndDateTime(document, recordNode, @object);
+			this.AppendStartDateTime(document, recordNode, @object);
+			this.AppendUserReasonName(document, recordNode, @object);
+			this.AppendDeliveryDateChangeCode(document, recordNode, @object);
 			XmlAttributeCollection attributes;
 			// The emptiness test comes before "type_pr" is set, so the fixed marker alone never
 			// keeps an empty PROLONGATION record.

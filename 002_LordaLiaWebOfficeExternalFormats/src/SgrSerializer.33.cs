@@ -415,17 +415,17 @@ namespace LordaLia.WebOffice.ExternalFormats
             // appear on one container.
             AppendContainerCarriageNumberReload(document, xmlElement, @object);
             AppendContainerCarriageNumber(document, xmlElement, @object);
-            AppendContainerCarriageInfo(document, xmlElement, @object);
+            AppendContainerOrdinalCarriageNumber(document, xmlElement, @object);
             // The CIM name, German name and size type all come from
             // CimTypicalContainerCapacityInfo; when it is null none of the three is written.
             AppendContainerCimGermanName(document, xmlElement, @object);
             AppendContainerCimName(document, xmlElement, @object);
             AppendContainerCimSizeType(document, xmlElement, @object);
             AppendContainerOwnerKind(document, xmlElement, @object);
-            AppendContainerRollingStockDetails(document, xmlElement, @object);
-            AppendContainerOwnerInfo(document, xmlElement, @object);
+            AppendContainerVerifiedEmptyWeight(document, xmlElement, @object);
+            AppendContainerEmptyWeight(document, xmlElement, @object);
             AppendContainerRailwayOwner(document, xmlElement, @object);
-            AppendContainerRailwayInfo(document, xmlElement, @object);
+            AppendContainerGrossWeight(document, xmlElement, @object);
             // size_type_code comes from TypicalContainerCapacityInfo, which is separate from the
             // CIM capacity info behind cim_size_type.
             AppendContainerSizeTypeCode(document, xmlElement, @object);
@@ -435,7 +435,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             AppendContainerNumber(document, xmlElement, @object);
             AppendContainerPayments(document, xmlElement, @object);
             AppendContainerCargos(document, xmlElement, @object);
-            AppendContainerNestedElements(document, xmlElement, @object);
+            Write_Cargo_Container(document, xmlElement, @object);
             // A CONTAINER with no attributes and no child elements is left out; payments and
             // cargos count as children, so a container that has only those is still written.
             if ((xmlElement.Attributes == null || xmlElement.Attributes.Count == 0)
@@ -704,8 +704,8 @@ namespace LordaLia.WebOffice.ExternalFormats
         private void AppendArrivalPayment(XmlDocument document, XmlElement parent_node, Payment @object)
         {
             var xmlElement = document.CreateElement("PAYMENT");
-            AppendArrivalPaymentAmount(document, xmlElement, @object);
-            AppendArrivalPaymentDetails(document, xmlElement, @object);
+            WritePaymentAmount(document, xmlElement, @object);
+            WritePaymentVat(document, xmlElement, @object);
             AppendArrivalPaymentCurrency(document, xmlElement, @object);
             AppendArrivalPaymentCode(document, xmlElement, @object);
             // Arrival and departure payments share the element name PAYMENT and the same attribute
@@ -757,8 +757,8 @@ namespace LordaLia.WebOffice.ExternalFormats
         private void AppendDeparturePayment(XmlDocument document, XmlElement parent_node, Payment @object)
         {
             var xmlElement = document.CreateElement("PAYMENT");
-            AppendDeparturePaymentAmount(document, xmlElement, @object);
-            AppendDeparturePaymentDetails(document, xmlElement, @object);
+            WritePaymentAmount(document, xmlElement, @object);
+            WritePaymentVat(document, xmlElement, @object);
             AppendDeparturePaymentCurrency(document, xmlElement, @object);
             AppendDeparturePaymentCode(document, xmlElement, @object);
             if ((xmlElement.Attributes == null || xmlElement.Attributes.Count == 0)
@@ -811,8 +811,48 @@ namespace LordaLia.WebOffice.ExternalFormats
                 for (int i = 0; i < cargos.Count; ++i)
                 {
                     var item = cargos[i];
-                    AppendCargo(document, parent_node, item);
+                    Write_Cargo(document, parent_node, item);
                 }
+            }
+        }
+
+        private void AppendContainerOrdinalCarriageNumber(XmlDocument document, XmlElement parent_node, Container @object)
+        {
+            if (@object.OrdinalCarriageNumber != null)
+            {
+                XmlAttribute att = document.CreateAttribute("wagon_npp");
+                att.Value = @object.OrdinalCarriageNumber.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void AppendContainerVerifiedEmptyWeight(XmlDocument document, XmlElement parent_node, Container @object)
+        {
+            if (@object.RollingStock != null && @object.RollingStock.VerifiedEmptyWeight != null)
+            {
+                XmlAttribute att = document.CreateAttribute("u_tare");
+                att.Value = @object.RollingStock.VerifiedEmptyWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void AppendContainerEmptyWeight(XmlDocument document, XmlElement parent_node, Container @object)
+        {
+            if (@object.RollingStock != null && @object.RollingStock.EmptyWeight != null)
+            {
+                XmlAttribute att = document.CreateAttribute("tare");
+                att.Value = @object.RollingStock.EmptyWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
+            }
+        }
+
+        private void AppendContainerGrossWeight(XmlDocument document, XmlElement parent_node, Container @object)
+        {
+            if (@object.TypicalContainerCapacityInfo != null && @object.TypicalContainerCapacityInfo.GrossWeight != null)
+            {
+                XmlAttribute att = document.CreateAttribute("max_weight");
+                att.Value = @object.TypicalContainerCapacityInfo.GrossWeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parent_node.Attributes.Append(att);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 
             // Свойства ----------
             
-            Write_Cargo_Danger(document, subroot, @object);
+            WriteCargoIsCardAttached(document, subroot, @object);
             Write_Cargo_Attr_DangerProperName(document, subroot, @object);
             Write_Cargo_Attr_DangerPackGroup(document, subroot, @object);
             Write_Cargo_Attr_DangerSigns(document, subroot, @object);
@@ -39,7 +39,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             Write_Cargo_Attr_DangCls(document, subroot, @object);
             Write_Cargo_Attr_DevicesCount(document, subroot, @object);
             Write_Cargo_Attr_PacketCount(document, subroot, @object); 
-            Write_Cargo_Attr_Mass(document, subroot, @object);
+            WriteCargoInPackets(document, subroot, @object);
             Write_Cargo_Attr_Density20Deg(document, subroot, @object);
             Write_Cargo_Attr_Ballast(document, subroot, @object);
             Write_Cargo_Attr_Waterlevel(document, subroot, @object);
@@ -56,9 +56,9 @@ namespace LordaLia.WebOffice.ExternalFormats
             Write_Cargo_Attr_GngId(document, subroot, @object);
             Write_Cargo_Attr_CgName(document, subroot, @object);
             Write_Cargo_Attr_CgId(document, subroot, @object);
-            Write_Cargo_Containers(document, subroot, @object);
-            Write_Cargo_Wagons(document, subroot, @object);
-            Write_Cargo_Documents(document, subroot, @object);
+            WriteCargoCalculationalWeight(document, subroot, @object);
+            WriteCargoWeight(document, subroot, @object);
+            WriteCargoPlacesCount(document, subroot, @object);
 
             // XmlElement.Value is always null, so the third test always sees length zero. Only
             // attributes and child nodes decide whether the element is kept. An attribute with an
@@ -555,7 +555,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             Write_Cargo_Container_Seal_Attr_ZpuId(document, subroot, @object);
             Write_Cargo_Container_Seal_Attr_OwnerZpu(document, subroot, @object);
             Write_Cargo_Container_Seal_Attr_CheckSign(document, subroot, @object);
-            Write_Cargo_Container_Seal_Attr_Number(document, subroot, @object);
+            WriteSealCount(document, subroot, @object);
 
             if ((subroot.Attributes?.Count ?? 0) == 0 && (subroot.ChildNodes?.Count ?? 0) == 0 && (subroot.Value?.Length ?? 0) == 0)
                 return;
