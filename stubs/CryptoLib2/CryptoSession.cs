@@ -16,16 +16,12 @@ namespace LordaLia.CryptoLib2
         private readonly string _certificatesDir;
         private readonly CertificateValidationMode _mode;
 
-        internal CryptoSession(string serverName, string certificatesDir, ProxyServerParameters proxy, CertificateValidationMode mode)
+        internal CryptoSession(string serverName, string certificatesDir, CertificateValidationMode mode)
         {
             _serverName = serverName;
             _certificatesDir = certificatesDir;
-            Proxy = proxy;
             _mode = mode;
         }
-
-        /// <summary>Kept as given: this stand-in's CA issues certificates itself and reaches no server.</summary>
-        public ProxyServerParameters Proxy { get; private set; }
 
         /// <summary>Opens the key of the first device of the first medium (see CryptoSystem).</summary>
         public SignerSession Logon(string password)

@@ -20,7 +20,7 @@ namespace LordaLia.CryptoLib2
         EndCertOnly,
     }
 
-    /// <summary>The proxy the CA server is reached through; kept with the session.</summary>
+    /// <summary>The proxy the CA server is reached through; unused here, as this stand-in's CA is local.</summary>
     public class ProxyServerParameters
     {
         public ProxyServerParameters(string host, int port, string user, string password)
@@ -63,12 +63,12 @@ namespace LordaLia.CryptoLib2
         /// </summary>
         public CryptoSession CreateServer(string serverName, string certificatesDir, CertificateValidationMode mode)
         {
-            return new CryptoSession(serverName, certificatesDir, null, mode);
+            return new CryptoSession(serverName, certificatesDir, mode);
         }
 
         public CryptoSession CreateServer(string serverName, string certificatesDir, ProxyServerParameters proxy, CertificateValidationMode mode)
         {
-            return new CryptoSession(serverName, certificatesDir, proxy, mode);
+            return new CryptoSession(serverName, certificatesDir, mode);
         }
 
         /// <summary>Media type 0 is "File System"; its devices are the mounted key folders in name order.</summary>
