@@ -1,8 +1,10 @@
 // Stand-in for the maker's LordaLia.WebOffice.Dom.Nsi: the consignment data model that
-// 002's SgrSerializer fills and writes. Plain classes with only the members the callers use.
+// 002's SgrSerializer fills and writes and 001/006 read. Plain classes with only the members
+// the callers use.
 using System.Collections.Generic;
 using LordaLia.WebOffice.Dom;
 using LordaLia.WebOffice.Dom.Core;
+using LordaLia.WebOffice.Dom.Utils;
 
 namespace LordaLia.WebOffice.Dom.Nsi
 {
@@ -113,18 +115,6 @@ namespace LordaLia.WebOffice.Dom.Nsi
     public class Country
     {
         public string Code { get; set; }
-    }
-
-    public class CoverDocInfo
-    {
-        public uint? Count { get; set; }
-        public string Description { get; set; }
-        public string Id { get; set; }
-        public RailwaySmgs RailwaySmgs { get; set; }
-        public string RegistrationDate { get; set; }
-        public string RegistrationNumber { get; set; }
-        public string TypeCode { get; set; }
-        public string TypeName { get; set; }
     }
 
     public class Currency
@@ -323,5 +313,34 @@ namespace LordaLia.WebOffice.Dom.Nsi
     public class WeighingMethodKindInfo
     {
         public string Code { get; set; }
+    }
+
+    public class DocumentStateInfo
+    {
+        public string Identifier { get; set; }
+    }
+
+    public class DbClientInfo
+    {
+        public string Code { get; set; }
+        public string PayerCode { get; set; }
+    }
+
+    public class DispatchInfo
+    {
+        public string Date { get; set; }
+        public string Number { get; set; }
+        public string TypeText { get; set; }
+        public string WagOwnerText { get; set; }
+        public string Description { get; set; }
+        public string IsEmptyText { get; set; }
+    }
+
+    public class ReqsInfo
+    {
+        public string ArrivalDate { get; set; }
+        public string DepartureDate { get; set; }
+        public string Number { get; set; }
+        public string ReqDate { get; set; }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for the maker's LordaLia.WebOffice.Dom: the consignment data model that
-// 002's SgrSerializer fills and writes. Plain classes with only the members the callers use.
+// 002's SgrSerializer fills and writes and 001/006 read. Plain classes with only the members
+// the callers use.
 using System.Collections.Generic;
 using LordaLia.WebOffice.Dom.Core;
 using LordaLia.WebOffice.Dom.Nsi;
+using LordaLia.WebOffice.Dom.Utils;
 
 namespace LordaLia.WebOffice.Dom
 {
@@ -261,6 +263,18 @@ namespace LordaLia.WebOffice.Dom
         public RollingStock RollingStock { get; set; }
         public List<Seal> SealCollection { get; set; }
         public TypicalContainerCapacityInfo TypicalContainerCapacityInfo { get; set; }
+    }
+
+    public class CoverDocInfo
+    {
+        public uint? Count { get; set; }
+        public string Description { get; set; }
+        public string Id { get; set; }
+        public RailwaySmgs RailwaySmgs { get; set; }
+        public string RegistrationDate { get; set; }
+        public string RegistrationNumber { get; set; }
+        public string TypeCode { get; set; }
+        public string TypeName { get; set; }
     }
 
     public class Danger
@@ -613,5 +627,25 @@ namespace LordaLia.WebOffice.Dom
     {
         public string Date { get; set; }
         public string Number { get; set; }
+    }
+
+    public class CoverDoc
+    {
+        public CoverDocHeader Header { get; set; }
+        public byte[] Data { get; set; }
+    }
+
+    public class CoverDocHeader
+    {
+        public string Id { get; set; }
+        public int Revision { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string RegistrationDate { get; set; }
+        public string RegistrationNumber { get; set; }
+        public string TypeCode { get; set; }
+        public string TypeCodeSmgs { get; set; }
+        public string ValidFrom { get; set; }
+        public string ValidTo { get; set; }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for namespaces of the maker's libraries that 002's files import (`using`) without using any
-// of their types: a namespace exists in an assembly only through a type, so each gets one empty type.
+// Stand-in for namespaces of the maker's libraries that 002's and 006's files import (`using`)
+// without using any of their types: a namespace exists in an assembly only through a type, so each
+// gets one empty type.
 namespace LordaLia.WebOffice.Dom.Nsi
 {
     // Target of SgrSerializer.4.cs's alias `EnumParsers`.
@@ -7,6 +8,11 @@ namespace LordaLia.WebOffice.Dom.Nsi
 }
 
 namespace LordaLia.WebOffice.Dom.Nsi.Numks
+{
+    internal static class NamespaceAnchor { }
+}
+
+namespace LordaLia.WebOffice.Dom.UzDocuments
 {
     internal static class NamespaceAnchor { }
 }
