@@ -12,7 +12,7 @@ namespace LordaLia.Gohub.Service
         /// <summary>
         /// Реализует интерфейс ITransport для работы с памятью.
         /// </summary>
-        private class Transport : ITransport
+        private class Transport : ITransport, IDisposable
         {
             #region Fields
             private MemoryStream _input;
