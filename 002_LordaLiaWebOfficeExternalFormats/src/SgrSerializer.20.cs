@@ -869,9 +869,8 @@ namespace LordaLia.WebOffice.ExternalFormats
                 loadingStructure = content.LoadingStructure;
                 if (loadingStructure != null)
                 {
-                    // LoadingStructure is passed to an AddElement overload picked at compile time
-                    // by the argument type. It goes into parent_node after the SPECIAL_COND
-                    // elements, so the order of child elements is conditions first, then loading
+                    // The loading structure's scrap-metal block goes into parent_node after the
+                    // SPECIAL_COND elements, so the order of child elements is conditions first, then loading
                     // structure.
                     @dominant.WriteSpecialCondition(document, parent_node, loadingStructure);
                 }
@@ -879,8 +878,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         }
 
         /// <summary>
-        /// This builds one SPECIAL_COND element from a single special condition, using the
-        /// SpecialCondition overloads of AddAttrAll and AddAttrAll02.
+        /// This builds one SPECIAL_COND element from a single special condition: val, then code.
         /// </summary>
         private void AddElement(XmlDocument document, XmlElement parent_node, SpecialCondition @object)
         {

@@ -572,8 +572,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         }
 
         /// <summary>
-        /// Writes a joint inside FROM_TO. Its attribute set and order match WriteJoint, but it
-        /// calls aiq and ais in place of gt and gu.
+        /// Writes a joint inside FROM_TO. Its attribute set and order match WriteJoint.
         /// </summary>
         private void WriteFromToJoint(XmlDocument document, XmlElement parent_node, Joint @object)
         {

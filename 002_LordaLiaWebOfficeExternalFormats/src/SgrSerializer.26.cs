@@ -174,8 +174,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             SerializeSenderNameAttribute(document, current_node, @object);
             SerializeSenderCodeAttribute(document, current_node, @object);
 
-            // If SerializeSenderDirectionAttribute added a direction attribute, it counts toward
-            // non-emptiness here.
+            // The type attribute written first counts toward non-emptiness here.
             if ((null != current_node.Attributes && current_node.Attributes.Count != 0) || (null != current_node.ChildNodes && current_node.ChildNodes.Count != 0) || (null != current_node.Value && current_node.Value.Length != 0))
             {
                 // SetAttribute replaces any existing direction value. Once the element is
