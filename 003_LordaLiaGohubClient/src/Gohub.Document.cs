@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using LordaLia.Gohub.Client.Core;
+using GohubDocumentStatus = LordaLia.Gohub.DocumentStatus;
 using System.IO;
 
 namespace LordaLia.Gohub.Client
@@ -273,7 +274,7 @@ namespace LordaLia.Gohub.Client
                 }
                 catch (ClientException err)
                 {
-                    if (err.Code == ClientError.Code.SignatureNotPresent)
+                    if (err.Code == ClientError.Code.gohub_document_has_not_signature)
                         return null;
                     throw new GohubException(err);
                 }
@@ -304,7 +305,7 @@ namespace LordaLia.Gohub.Client
                 catch (ClientException err)
                 {
                     // A missing signature gives null rather than an empty list.
-                    if (err.Code == ClientError.Code.SignatureNotPresent)
+                    if (err.Code == ClientError.Code.gohub_document_has_not_signature)
                         return null;
                     throw new GohubException(err);
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml;
 using LordaLia.Gohub.Client.Core;
+using GohubGu45Status = LordaLia.Gohub.Gu45Status;
 
 namespace LordaLia.Gohub.Client
 {
@@ -95,7 +96,7 @@ namespace LordaLia.Gohub.Client
                 {
                     // An unsigned form yields null; all other core errors are rethrown as
                     // GohubException.
-                    if (err.Code == ClientError.Code.SignatureNotPresent)
+                    if (err.Code == ClientError.Code.gohub_gu45_has_no_signature)
                         return null;
                     throw new GohubException(err);
                 }

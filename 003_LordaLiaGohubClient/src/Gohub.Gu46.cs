@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml;
 using LordaLia.Gohub.Client.Core;
+using GohubGu46Status = LordaLia.Gohub.Gu46Status;
 
 namespace LordaLia.Gohub.Client
 {
@@ -101,7 +102,7 @@ namespace LordaLia.Gohub.Client
                 {
                     // A missing signature is reported as null instead of an exception; any other
                     // core error still becomes GohubException.
-                    if (err.Code == ClientError.Code.SignatureNotPresent)
+                    if (err.Code == ClientError.Code.gohub_gu46_has_no_signature)
                         return null;
                     throw new GohubException(err);
                 }

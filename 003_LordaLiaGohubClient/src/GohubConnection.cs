@@ -735,11 +735,16 @@ namespace LordaLia.Gohub.Client
         }
 
 
-        /// <summary>
-        /// Has an empty body and does nothing.
-        /// </summary>
         public void SignGu27(GohubGu27 gu27)
         {
+            try
+            {
+                gu27.CoreDoc.Sign(m);
+            }
+            catch (ClientException ex)
+            {
+                throw new GohubException(ex);
+            }
         }
 
         public void ReclaimDocument(string docId)

@@ -3,6 +3,7 @@ using ClientException = LordaLia.Gohub.Client.Core.ClientException;
 using ClientError = LordaLia.Gohub.Client.Core.ClientError;
 using ASClientException = LordaLia.Gohub.Client.Core.PdService.ASClientException;
 using LordaLia.Gohub.Client.Agent;
+using GohubErrCode = LordaLia.Gohub.Client.Core.ClientError.Code;
 
 namespace LordaLia.Gohub.Client
 {

@@ -1,5 +1,6 @@
 using System;
 using Core = LordaLia.Gohub.Client.Core;
+using GohubFdu92Status = LordaLia.Gohub.Fdu92Status;
 
 namespace LordaLia.Gohub.Client
 {
@@ -123,7 +124,7 @@ namespace LordaLia.Gohub.Client
                 catch (Core.ClientException ex)
                 {
                     //Ни одной цифровой подписи нет, поэтому информации о подписанте нет
-                    if (ex.Code == Core.ClientError.Code.documentNotContainSignature) return null;
+                    if (ex.Code == Core.ClientError.Code.gohub_fdu92_has_no_signature) return null;
                     throw new GohubException(ex);
                 }
             }

@@ -86,7 +86,7 @@ namespace LordaLia.Gohub.Client
                 catch (Core.ClientException ex)
                 {
                     //Ни одной цифровой подписи нет, поэтому информации о подписанте нет
-                    if (ex.Code == Core.ClientError.Code.documentNotContainSignature) return null;
+                    if (ex.Code == Core.ClientError.Code.gohub_document_has_not_signature) return null;
                     // Every error other than "no signature" is raised as GohubException.
                     throw new GohubException(ex);
                 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace LordaLia.Gohub
+namespace LordaLia.Gohub.Client.Core.PdService
 {
     /// <summary>
     /// Every message starts with the numeric code and its title, so the code can be read from logs

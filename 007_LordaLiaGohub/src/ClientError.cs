@@ -1,6 +1,6 @@
 using System;
 
-namespace LordaLia.Gohub
+namespace LordaLia.Gohub.Client.Core
 {
   /// <summary>
   /// Maps numeric client error codes to readable titles. Each enum member carries its title in a

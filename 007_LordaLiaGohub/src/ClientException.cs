@@ -1,6 +1,6 @@
 using System;
 
-namespace LordaLia.Gohub
+namespace LordaLia.Gohub.Client.Core
 {
     /// <summary>
     /// Carries a numeric error code along with the message, so callers can branch on Code instead

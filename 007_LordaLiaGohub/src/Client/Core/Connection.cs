@@ -7,6 +7,7 @@ using LordaLia.Gohub.Common;
 using LordaLia.Gohub.Protocol;
 using System.IO;
 using System.Collections;
+using System.Linq;
 
 namespace LordaLia.Gohub.Client.Core
 {
@@ -823,7 +824,7 @@ namespace LordaLia.Gohub.Client.Core
                         }
                     }
                 }
-                while ((_gu27_changes = QueryFdu92Changes(revision)).Count != 0);
+                while ((_gu27_changes = new SortedDictionary<int, string>(QueryGu27Changes((ulong)revision).ToDictionary(p => (int)p.Key, p => p.Value))).Count != 0);
                 return null;
             }
             catch (Exception e)
@@ -1443,7 +1444,7 @@ namespace LordaLia.Gohub.Client.Core
             }
             catch (Exception e)
             {
-                throw new ClientException(ClientError.Code.gohub_next_gu46_query_failed, e);
+                throw new ClientException(ClientError.Code.gohub_gu46_query_failed, e);
             }
         }
         #endregion
@@ -1469,7 +1470,7 @@ namespace LordaLia.Gohub.Client.Core
             }
             catch (Exception e)
             {
-                throw new ClientException(ClientError.Code.gohub_next_gu45_query_failed, e);
+                throw new ClientException(ClientError.Code.gohub_gu45_query_failed, e);
             }
         }
 

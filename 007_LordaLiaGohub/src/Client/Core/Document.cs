@@ -12,6 +12,7 @@ namespace LordaLia.Gohub.Client.Core
     using Asfpd = LordaLia.CryptoLib2.Asfpd.Canonicals2;
     using LordaLia.CryptoLib2;
 	using Protocol = LordaLia.Gohub.Protocol;
+	using LordaLia.Gohub.Client.Core.PdService;
 
 	/// <summary>
 	/// Wraps one parsed consignment document (_xml) with its local send state, per-wagon weights,

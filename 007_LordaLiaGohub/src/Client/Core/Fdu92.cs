@@ -186,9 +186,9 @@ namespace LordaLia.Gohub.Client.Core
 
                 object answer = connection.Query(query);
 
-                // The cast assumes the server answers this request with raw bytes. Any other type
-                // ends up as a sending failure.
-                return (byte[]) answer;
+                // The server answers this request with a QueryFdu92Response; the document bytes
+                // are its Data.
+                return ((Protocol.QueryFdu92Response) answer).Data;
             }
             catch (ClientException)
             {

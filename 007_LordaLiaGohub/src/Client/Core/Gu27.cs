@@ -558,3 +558,6 @@ namespace LordaLia.Gohub.Client.Core
         }
     }
 }
+
+// Gu27.cs opens this namespace and takes no type from it.
+namespace LordaLia.Gohub.Proxy.Common.Common { }
