@@ -929,8 +929,8 @@ namespace LordaLia.Gohub.Service
               {
                   break;
               }
-              // The next window's start is advanced by this fixed step after each full page.
-              i += 26;
+              // The next window starts right after this page of 25.
+              i += 25;
           }
           return result;
       }
@@ -2398,7 +2398,7 @@ namespace LordaLia.Gohub.Service
                FileBody = root.FileBody,
                FileName = root.FileName,
                FileBodyXML = root.FileBodyXml,
-               IsEmpty = DocIsNotEmpty(root),
+               IsEmpty = !DocIsNotEmpty(root),
             };
          }
          catch (Exception ex)
