@@ -85,7 +85,10 @@ public static class TestCertificates
 
     static readonly object Lock = new object();
 
-    /// <summary>The certificate with this subject from its store; made and added first if missing.</summary>
+    /// <summary>
+    /// The certificate with this subject from its store; made and added first, with its private
+    /// key, if missing.
+    /// </summary>
     public static X509Certificate2 Ensure(string subject, bool isUserCert)
     {
         lock (Lock)
@@ -99,6 +102,15 @@ public static class TestCertificates
             store.Open(OpenFlags.ReadWrite);
             store.Add(made);
             store.Close();
+            // Mono's store keeps the certificate only; it gives a stored certificate the key kept
+            // in the machine key store under the hex of the certificate's hash.
+            var key = new RSACryptoServiceProvider(new CspParameters
+            {
+                KeyContainerName = Mono.Security.Cryptography.CryptoConvert.ToHex(new Mono.Security.X509.X509Certificate(made.RawData).Hash),
+                Flags = CspProviderFlags.UseMachineKeyStore,
+            });
+            key.ImportParameters(((RSA)made.PrivateKey).ExportParameters(true));
+            key.PersistKeyInCsp = true;
             return made;
         }
     }
