@@ -128,6 +128,7 @@ public class RequestTests : IClassFixture<RequestTests.Services>
             Assert.True(queried.Revision > sent.Revision);
             Assert.Equal("W-7", queried.AdInfo.MeasureEquipNum);
             Assert.Contains("num=\"710001\"", Text(queried.Data));
+            Assert.Contains("num=\"710001\"", Text(session.Ask<GetDocumentInfoResponse>(new GetDocumentInfoRequest { Bytes = Consignment("710001") }).Data));
             Assert.Equal(Gu27Status.Sending, session.Ask<QueryGu27Response>(new QueryGu27Request { Id = sent.Id }).Status);
 
             var listed = session.Ask<IEnumerable<KeyValuePair<int, string>>>(new DocumentListRequest { Revision = sent.Revision });
