@@ -93,10 +93,10 @@ public class RequestTests : IClassFixture<RequestTests.Services>
     }
 
     /// <summary>
-    /// The ARMGO sample as the unsigned UZ_RWC_DOC a client sends, with its own document number;
-    /// a receiver's adds its part (CARGO_RECIPIENT).
+    /// The ARMGO sample as the UZ_RWC_DOC a client sends, with its own document number; a
+    /// receiver's adds its part (CARGO_RECIPIENT); a signed one carries a (base64) SIGNATURE.
     /// </summary>
-    static byte[] Consignment(string number, bool receiver = false, [CallerFilePath] string source = "")
+    static byte[] Consignment(string number, bool receiver = false, string signature = null, [CallerFilePath] string source = "")
     {
         var consignment = XDocument.Load(Path.Combine(Path.GetDirectoryName(source), "Data", "armgo_consignment.xml")).Root.Element("CONSIGNMENT");
         consignment.Name = "OTPR";
@@ -106,7 +106,7 @@ public class RequestTests : IClassFixture<RequestTests.Services>
             wagon.Name = "VAGON";
         if (receiver)
             consignment.Add(new XElement("CARGO_RECIPIENT", new XAttribute("position", "Storekeeper")));
-        return Encoding.UTF8.GetBytes(new XElement("UZ_RWC_DOC", new XAttribute("version", "1.13"), consignment).ToString());
+        return Encoding.UTF8.GetBytes(new XElement("UZ_RWC_DOC", new XAttribute("version", "1.13"), consignment, signature == null ? null : new XElement("SIGNATURE", signature)).ToString());
     }
 
     static string Text(byte[] bytes)
@@ -157,9 +157,12 @@ public class RequestTests : IClassFixture<RequestTests.Services>
         using (var session = Connect())
         {
             var sent = session.Ask<SendDocumentResponse>(new SendDocumentRequest(Consignment("710002"), null, null) { AdInfo = new DocumentAdditionalInfo() });
-            var receipt = session.Ask<SendDocumentResponse>(new SendArrivedDocumentRequest { DocId = sent.Id, Bytes = Consignment("710002", true), AdInfo = new ArrivedDocumentAdditionalInfo { WarrantType = 2 } });
+            byte[] signed = Consignment("710002", true, "AQID");
+            var receipt = session.Ask<SendDocumentResponse>(new SendArrivedDocumentRequest { DocId = sent.Id, Bytes = signed, ReceiverName = "I. Petrenko", AdInfo = new ArrivedDocumentAdditionalInfo { WarrantType = 2 } });
             Assert.Equal(DocumentStatus.Receiving, receipt.Status);
-            Assert.Equal(2, session.Ask<QueryDocumentResponse>(sent.Id).AdInfo.WarrantType);
+            var received = session.Ask<QueryDocumentResponse>(sent.Id);
+            Assert.Equal(2, received.AdInfo.WarrantType);
+            Assert.Equal(signed, received.Data);
 
             // A sent document is not deleted: the hub's fault comes back as the error reply.
             var refused = Assert.IsType<RemotingException>(session.Ask(new DeleteDocumentRequest(sent.Id)));

@@ -115,8 +115,7 @@ namespace LordaLia.WebOffice.Client
             {
                 var stored = Consignment(oid);
                 Change(stored, Draft, Sending);
-                stored.SignedDocument = signedDocument;
-                stored.SignerName = signerName;
+                stored.Data.DocumentBytes = signedDocument;
             }
         }
 
@@ -136,6 +135,8 @@ namespace LordaLia.WebOffice.Client
                 var stored = Consignment(oid);
                 Change(stored, string.Join(",", Sending, Registered, Accepted, RecDraft), RecDraft);
                 stored.Data.Content.Consignee = Hub.Copy(consignee);
+                // What was signed no longer matches the content.
+                stored.Data.DocumentBytes = null;
                 return Hub.Copy(stored.Data);
             }
         }
@@ -147,7 +148,7 @@ namespace LordaLia.WebOffice.Client
             {
                 var stored = Consignment(oid);
                 Change(stored, RecDraft, RecSending);
-                stored.SignedDocument = signedDocument;
+                stored.Data.DocumentBytes = signedDocument;
             }
         }
 
@@ -158,7 +159,7 @@ namespace LordaLia.WebOffice.Client
                 Change(Consignment(oid), RecDraft, RecSending);
         }
 
-        /// <summary>The stored consignment, or null when there is none.</summary>
+        /// <summary>The stored consignment (with the signed document it was last sent as, if any), or null when there is none.</summary>
         public ConsignmentDocumentData GetConsignment(string oid)
         {
             CheckLogin();
@@ -189,9 +190,9 @@ namespace LordaLia.WebOffice.Client
                 {
                     using (var zip = new ZipArchive(stream, ZipArchiveMode.Create))
                     {
-                        Add(zip, "consignment.xml", Hub.ToXml(stored.Data));
-                        if (stored.SignedDocument != null)
-                            Add(zip, "signed.xml", stored.SignedDocument);
+                        Add(zip, "consignment.xml", Hub.ToXml(Unsigned(stored.Data)));
+                        if (stored.Data.DocumentBytes != null)
+                            Add(zip, "signed.xml", stored.Data.DocumentBytes);
                         Add(zip, "visual.html", ConsignmentForm(stored.Data));
                     }
                     return stream.ToArray();
@@ -207,7 +208,15 @@ namespace LordaLia.WebOffice.Client
 
         static byte[] ConsignmentForm(ConsignmentDocumentData data)
         {
-            return Hub.VisualForm("Consignment", data.OID, data.StateName, (ulong)data.Revision, Hub.ToXml(data));
+            return Hub.VisualForm("Consignment", data.OID, data.StateName, (ulong)data.Revision, Hub.ToXml(Unsigned(data)));
+        }
+
+        /// <summary>The data without the signed document it was sent as.</summary>
+        static ConsignmentDocumentData Unsigned(ConsignmentDocumentData data)
+        {
+            var copy = Hub.Copy(data);
+            copy.DocumentBytes = null;
+            return copy;
         }
 
         public byte[] GetVisualForm(string oid)
@@ -216,6 +225,10 @@ namespace LordaLia.WebOffice.Client
             return document == null ? null : ConsignmentForm(document);
         }
 
+        /// <summary>
+        /// The consignments changed after MinRevision (a client asks with the last revision it has)
+        /// that match the search, in the order asked, windowed by IndexRange.
+        /// </summary>
         public PagedArray<PartialConsignmentDocumentData> FindAll(DocumentQuery query)
         {
             CheckLogin();

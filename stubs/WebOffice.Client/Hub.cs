@@ -187,9 +187,6 @@ namespace LordaLia.WebOffice.Client
     internal class StoredConsignment
     {
         public ConsignmentDocumentData Data;
-        /// <summary>The signed document the sender or receiver sent, if any.</summary>
-        public byte[] SignedDocument;
-        public string SignerName;
     }
 
     internal class StoredCoverDoc
