@@ -590,9 +590,11 @@ namespace LordaLia.gohubtest
 				return null;
 			}
 
-			// Only the length is taken from this ANSI read. It is the count up to the terminating
-			// zero, which is then used as the number of bytes to copy.
-			int length = Marshal.PtrToStringAnsi(source).Length;
+			// The length is the count of bytes up to the terminating zero, which is then used as
+			// the number of bytes to copy.
+			int length = 0;
+			while (Marshal.ReadByte(source, length) != 0)
+				length++;
 
 			// The raw bytes are copied out so they can be decoded with the library's code page
 			// below. An empty native string gives a zero-length array and an empty result.
