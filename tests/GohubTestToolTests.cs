@@ -117,6 +117,23 @@ public class GohubTestToolTests : IDisposable
     }
 
     [Fact]
+    public void EDataIsSentAndQueriedBack()
+    {
+        lock (Hub.Lock)
+            Hub.CoverDocTypesSmgs["325"] = "СС-22";
+        File.WriteAllText(Path.Combine(_dir, "edata.xml"), "<SS22/>");
+        File.WriteAllText(Path.Combine(_dir, "certificate.pdf"), "%PDF-1.4 certificate of quality");
+        string sent = RunScript("GohubTestSendEData.txt");
+        string id = Regex.Match(sent, @"EData sended: .*\bId='([^']+)'").Groups[1].Value;
+        Assert.True(id != "", sent);
+
+        string queried = RunScript("GohubTestQueryEData.txt", "id", id);
+        Assert.Contains("EData received: ", queried);
+        Assert.Contains("Id='" + id + "'", queried);
+        Assert.Matches("AttachmentId='[^']+'", queried);
+    }
+
+    [Fact]
     public void ReferenceQueryPrintsWhatTheHubHolds()
     {
         lock (Hub.Lock)

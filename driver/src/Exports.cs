@@ -348,7 +348,7 @@ namespace LordaLia.Gohub.Client.Driver
         static int gohub_close_edata(IntPtr e) { return Close(e); }
         static IntPtr gohub_edata_id(IntPtr e) { return Str(() => EDat(e).Id); }
         static ulong gohub_edata_revision(IntPtr e) { return Call(() => EDat(e).Revision ?? 0); }
-        static IntPtr gohub_edata_revision_date(IntPtr e) { return Str(() => Date(EDat(e).RevisionDate)); }
+        static IntPtr gohub_edata_revision_date(IntPtr e) { return Str(() => AttachmentInfo.ToString(EDat(e).RevisionDate)); }
         static uint gohub_edata_doc_type(IntPtr e) { return Call(() => EDat(e).DocType); }
         static int gohub_edata_status(IntPtr e) { return Call(() => EDat(e).Status ?? 0); }
         static IntPtr gohub_edata_version(IntPtr e) { return Str(() => EDat(e).Version); }
@@ -361,7 +361,7 @@ namespace LordaLia.Gohub.Client.Driver
         static int gohub_close_pi_package(IntPtr p) { return Close(p); }
         static IntPtr gohub_pi_package_id(IntPtr p) { return Str(() => Pkg(p).Id); }
         static ulong gohub_pi_package_revision(IntPtr p) { return Call(() => Pkg(p).Revision ?? 0); }
-        static IntPtr gohub_pi_package_revision_date(IntPtr p) { return Str(() => Date(Pkg(p).RevisionDate)); }
+        static IntPtr gohub_pi_package_revision_date(IntPtr p) { return Str(() => AttachmentInfo.ToString(Pkg(p).RevisionDate)); }
         static IntPtr gohub_pi_package_consignment_id(IntPtr p) { return Str(() => Pkg(p).ConsignmentId); }
         static int gohub_pi_package_status(IntPtr p) { return Call(() => Pkg(p).Status ?? 0); }
         static int gohub_pi_package_pipacktoed_count(IntPtr p) { return Call(() => Pkg(p).PiPackageToEDataList.Count); }
