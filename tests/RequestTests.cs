@@ -29,7 +29,7 @@ using Fdu92Status = LordaLia.Gohub.Fdu92Status;
 /// Each request family from a client's request to its reply, behind the licence: the service's
 /// MessageLoop over a real TCP connection (GohubServiceHost), its ASClientCommutator calling the
 /// hub stand-in (LordaLia.WebOffice.Client, whose railway-side records the tests put in Hub), the
-/// information-services stand-in over WCF (Reporter.Server on the settings' addresses) and the
+/// information-services stand-in over WCF (Reporter.Server at the settings' addresses) and the
 /// CA stand-in (CryptoLib2).
 /// </summary>
 public class RequestTests : IClassFixture<RequestTests.Services>
@@ -37,7 +37,16 @@ public class RequestTests : IClassFixture<RequestTests.Services>
     public sealed class Services : IDisposable
     {
         public readonly GohubServiceHost Host = new GohubServiceHost();
-        public readonly InformServer Reporter = new InformServer();
+        public readonly InformServer Reporter;
+
+        /// <summary>The information services on free loopback ports, which the service's settings then give.</summary>
+        public Services()
+        {
+            var settings = LordaLia.Gohub.Service.Properties.Settings.Default;
+            settings.UtlcHubServiceUri = "https://localhost:" + ProtocolTests.FreePort() + "/UtlcHubService";
+            settings.UZInformServicesServiceUri = "https://localhost:" + ProtocolTests.FreePort() + "/InformServices";
+            Reporter = new InformServer(settings.UtlcHubServiceUri, settings.UZInformServicesServiceUri);
+        }
 
         public void Dispose()
         {

@@ -60,7 +60,10 @@ namespace Reporter.Server
         public void Dispose()
         {
             foreach (var host in _hosts)
+            {
+                Https.Forget(host.BaseAddresses[0].Port);
                 host.Close();
+            }
         }
 
         static void Main(string[] args)
@@ -132,29 +135,47 @@ namespace Reporter.Server
         }
     }
 
-    /// <summary>The https certificate Mono's HttpListener serves on a port, trusted by this user.</summary>
+    /// <summary>
+    /// The https certificate Mono's HttpListener serves on a port, trusted by this user: one
+    /// self-signed localhost certificate (localhost.cer/.pvk), made once and copied for each port.
+    /// </summary>
     public static class Https
     {
         public static void Prepare(int port)
         {
             string mono = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
             string listener = Path.Combine(mono, "httplistener");
-            string cer = Path.Combine(listener, port + ".cer"), pvk = Path.Combine(listener, port + ".pvk");
-            if (File.Exists(cer) && File.Exists(pvk))
-                return;
-            string trust = Path.Combine(mono, "new-certs", "Trust");
-            Directory.CreateDirectory(listener);
-            Directory.CreateDirectory(trust);
-            string pem = Path.Combine(listener, port + ".pem"), key = Path.Combine(listener, port + ".key");
-            OpenSsl("req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost -keyout \"" + key + "\" -out \"" + pem + "\"");
-            OpenSsl("x509 -in \"" + pem + "\" -outform DER -out \"" + cer + "\"");
-            OpenSsl("rsa -in \"" + key + "\" -outform PVK -pvk-none -out \"" + pvk + "\"");
-            string hash = OpenSsl("x509 -in \"" + pem + "\" -subject_hash -noout").Trim();
-            int n = 0;
-            while (File.Exists(Path.Combine(trust, hash + "." + n)))
-                n++;
-            File.Copy(pem, Path.Combine(trust, hash + "." + n));
-            File.Delete(key);
+            string cer = Path.Combine(listener, "localhost.cer"), pvk = Path.Combine(listener, "localhost.pvk");
+            lock (typeof(Https))
+            {
+                if (!File.Exists(cer) || !File.Exists(pvk))
+                {
+                    string trust = Path.Combine(mono, "new-certs", "Trust");
+                    Directory.CreateDirectory(listener);
+                    Directory.CreateDirectory(trust);
+                    string pem = Path.Combine(listener, "localhost.pem"), key = Path.Combine(listener, "localhost.key");
+                    OpenSsl("req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost -keyout \"" + key + "\" -out \"" + pem + "\"");
+                    OpenSsl("rsa -in \"" + key + "\" -outform PVK -pvk-none -out \"" + pvk + "\"");
+                    OpenSsl("x509 -in \"" + pem + "\" -outform DER -out \"" + cer + "\"");
+                    // The trust directory is looked up by subject hash, <hash>.0, .1, ... in turn.
+                    string hash = OpenSsl("x509 -in \"" + pem + "\" -subject_hash -noout").Trim();
+                    int n = 0;
+                    while (File.Exists(Path.Combine(trust, hash + "." + n)))
+                        n++;
+                    File.Copy(pem, Path.Combine(trust, hash + "." + n));
+                    File.Delete(key);
+                }
+                File.Copy(cer, Path.Combine(listener, port + ".cer"), true);
+                File.Copy(pvk, Path.Combine(listener, port + ".pvk"), true);
+            }
+        }
+
+        /// <summary>Drops the port's copy of the certificate.</summary>
+        public static void Forget(int port)
+        {
+            string listener = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener");
+            File.Delete(Path.Combine(listener, port + ".cer"));
+            File.Delete(Path.Combine(listener, port + ".pvk"));
         }
 
         static string OpenSsl(string arguments)
