@@ -115,6 +115,8 @@ public class ClientTests : IDisposable
 
             GohubDocument queried = connection.QueryDocument(document.Id);
             Assert.Contains("num=\"" + _number + "\"", queried.GetOTPRString());
+            Assert.Equal("Gohub Test Signer", queried.SignerInfo.FullName);
+            Assert.Equal(UzRwcDocChangeKind.Project, Assert.Single(queried.SignatureInfos).Status);
             Assert.Contains(connection.QueryDocuments(0), d => d.Id == document.Id);
             connection.QueryAndSaveDocumentPrintableForm(document.Id, Temp("form.pdf"));
             Assert.NotEmpty(System.IO.File.ReadAllBytes(Temp("form.pdf")));
@@ -196,6 +198,23 @@ public class ClientTests : IDisposable
             connection.RejectGu46(other);
             Assert.Equal(Gu46Status.Canceled, connection.QueryGu46(other).Status);
         }
+    }
+
+    [Fact]
+    public void Gu27AndFdu92FilesValidateAgainstTheSchemasAndGu27IsSigned()
+    {
+        System.IO.File.WriteAllText(Temp("gu27.xml"), "<GU27 status=\"0\" num=\"27-1\"><STATION esr=\"320006\" /></GU27>");
+        System.IO.File.WriteAllText(Temp("fdu92.xml"), "<FDU92 state=\"WaitOtherSide\"><payer code=\"1001\" /></FDU92>");
+        using (GohubConnection connection = Connect())
+        {
+            GohubGu27 gu27 = GohubGu27.Load(Temp("gu27.xml"));
+            Assert.Null(gu27.SignerInfo);
+            connection.SignGu27(gu27);
+            Assert.Equal("Gohub Test Signer", gu27.SignerInfo.FullName);
+            Assert.Equal("F-1", GohubFdu92.Load(Temp("fdu92.xml"), "F-1").Id);
+        }
+        System.IO.File.WriteAllText(Temp("other.xml"), "<OTHER />");
+        Assert.Equal(ClientError.Code.gohub_document_loading_failed, Assert.Throws<GohubException>(() => GohubGu27.Load(Temp("other.xml"))).ErrCode);
     }
 
     [Fact]
