@@ -227,7 +227,7 @@ public class ClientTests : IDisposable
             Assert.Equal(Gu45Status.Confirmed, connection.QueryGu45(id).Status);
             Assert.Equal(id, connection.QueryGu45_ByNumber("320006", number, "2026-12-01").Id);
             Assert.Contains(connection.QueryGu45s(0), g => g.Id == id);
-            Assert.False(connection.QueryGu45(id).HasSignature);
+            Assert.Null(connection.QueryGu45(id).SignerInfo);
             connection.QueryAndSaveGu45PrintableForm(id, Temp("gu45.pdf"));
             Assert.NotEmpty(System.IO.File.ReadAllBytes(Temp("gu45.pdf")));
             var unknown = Assert.Throws<GohubException>(() => connection.QueryGu45_ByNumber("320006", "none", "2026-12-01"));
