@@ -20,12 +20,19 @@ using Reporter.Server;
 using Xunit;
 
 /// <summary>
-/// The client (003's facade over 007) against the service's message loop behind the licence
-/// (GohubServiceHost) over real TCP, with the hub stand-in holding what the railway issues. It
-/// shares RequestTests' collection: both point the service's settings at their own information
-/// services server, so they must not run at the same time.
+/// Runs alone: the client's key holder is one per process (every connection replaces it), and the
+/// reference test points the service's settings at its own information services server.
 /// </summary>
-[Collection("Test collection for RequestTests")]
+[CollectionDefinition("Client", DisableParallelization = true)]
+public class ClientCollection
+{
+}
+
+/// <summary>
+/// The client (003's facade over 007) against the service's message loop behind the licence
+/// (GohubServiceHost) over real TCP, with the hub stand-in holding what the railway issues.
+/// </summary>
+[Collection("Client")]
 public class ClientTests : IDisposable
 {
     const string KeyPassword = "key-password";
