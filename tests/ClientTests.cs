@@ -19,20 +19,14 @@ using Reporter.Client.Interface;
 using Reporter.Server;
 using Xunit;
 
-/// <summary>
-/// Runs alone: the client's key holder is one per process (every connection replaces it), and the
-/// reference test points the service's settings at its own information services server.
-/// </summary>
-[CollectionDefinition("Client", DisableParallelization = true)]
-public class ClientCollection
-{
-}
+// The tests run one at a time: the client's key holder is one per process (every connection replaces
+// it), the hub stand-in and the service's settings are process-wide, and gohubtest shares the key media.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// The client (003's facade over 007) against the service's message loop behind the licence
 /// (GohubServiceHost) over real TCP, with the hub stand-in holding what the railway issues.
 /// </summary>
-[Collection("Client")]
 public class ClientTests : IDisposable
 {
     const string KeyPassword = "key-password";
@@ -171,7 +165,9 @@ public class ClientTests : IDisposable
             Assert.Equal("Gohub Test Signer", fdu92.SignerInfo.FullName);
             connection.SendFdu92(fdu92);
             Assert.Equal(Fdu92Status.AgreedSending, fdu92.Status);
-            Assert.Equal(Fdu92Status.AgreedSending, connection.QueryFdu92(id).Status);
+            GohubFdu92 sent = connection.QueryFdu92(id);
+            Assert.Equal(Fdu92Status.AgreedSending, sent.Status);
+            Assert.Equal("Gohub Test Signer", sent.SignerInfo.FullName);
             Assert.Contains(connection.QueryFdu92s(0), f => f.Id == id);
             connection.QueryAndSaveFdu92PrintableForm(id, Temp("fdu92.pdf"));
             Assert.NotEmpty(System.IO.File.ReadAllBytes(Temp("fdu92.pdf")));
@@ -196,7 +192,7 @@ public class ClientTests : IDisposable
             Assert.Equal("Gohub Test Signer", gu46.SignerInfo.FullName);
             connection.SendGu46(gu46);
             Assert.Equal(Gu46Status.AgreedSending, gu46.Status);
-            Assert.True(connection.QueryGu46(id).HasSignature);
+            Assert.Equal("Gohub Test Signer", connection.QueryGu46(id).SignerInfo.FullName);
             Assert.Contains(connection.QueryGu46s(0), g => g.Id == id);
             connection.QueryAndSaveGu46PrintableForm(id, Temp("gu46.pdf"));
             Assert.NotEmpty(System.IO.File.ReadAllBytes(Temp("gu46.pdf")));

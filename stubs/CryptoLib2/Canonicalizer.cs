@@ -1,7 +1,7 @@
 // Stand-in for the canonical-form part of LordaLia.CryptoLib2 (namespace CryptoLib2.Asfpd.Canonicals,
 // a library of another product that can't be had): the bytes a signed document's signature covers.
 // They are the Exclusive XML Canonicalization (W3C exc-c14n, no comments) of the document as
-// XmlParser writes it, without whitespace-only text and without the root's signature element, so
+// XmlParser writes it, without whitespace-only text, the root's signature element and its state, so
 // they don't change when a document is written out and read back.
 using System.IO;
 using System.Linq;
@@ -24,6 +24,8 @@ namespace CryptoLib2.Asfpd.Canonicals
             XmlElement root = xml.DocumentElement;
             foreach (XmlElement signature in root.ChildNodes.OfType<XmlElement>().Where(e => e.LocalName == signatureElement).ToList())
                 root.RemoveChild(signature);
+            // The document's stage (its root's state) moves on as the document travels: it is not signed.
+            root.RemoveAttribute("state");
 
             using (var result = new MemoryStream())
             {
