@@ -38,7 +38,7 @@ public class ClientTests : IDisposable
     {
         Directory.CreateDirectory(_dir);
         _keyFile = Path.Combine(_dir, "Key-6.dat");
-        System.IO.File.WriteAllBytes(_keyFile, TestCertificates.Make("CN=Gohub Test Signer").Export(X509ContentType.Pkcs12, KeyPassword));
+        System.IO.File.WriteAllBytes(_keyFile, TestCertificates.SignerKey);
     }
 
     public void Dispose()

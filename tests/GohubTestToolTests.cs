@@ -28,7 +28,7 @@ public class GohubTestToolTests : IDisposable
     public GohubTestToolTests()
     {
         Directory.CreateDirectory(_dir);
-        File.WriteAllBytes(Path.Combine(_dir, "Key-6.dat"), TestCertificates.Make("CN=Gohub Test Signer").Export(X509ContentType.Pkcs12, KeyPassword));
+        File.WriteAllBytes(Path.Combine(_dir, "Key-6.dat"), TestCertificates.SignerKey);
     }
 
     public void Dispose()

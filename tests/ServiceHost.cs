@@ -115,6 +115,9 @@ public static class TestCertificates
         }
     }
 
+    /// <summary>The signer's PFX key (password "key-password"), made once a run.</summary>
+    public static readonly byte[] SignerKey = Make("CN=Gohub Test Signer").Export(X509ContentType.Pkcs12, "key-password");
+
     /// <summary>A self-signed certificate valid for a year, with its private key.</summary>
     public static X509Certificate2 Make(string subject)
     {
