@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -115,8 +117,16 @@ public static class TestCertificates
         }
     }
 
-    /// <summary>The signer's PFX key (password "key-password"), made once a run.</summary>
-    public static readonly byte[] SignerKey = Make("CN=Gohub Test Signer").Export(X509ContentType.Pkcs12, "key-password");
+    /// <summary>
+    /// The signer's PFX key (password "key-password", made with openssl): a key Mono makes and exports
+    /// itself is now and then read back without its private key.
+    /// </summary>
+    public static readonly byte[] SignerKey = File.ReadAllBytes(Path.Combine(DataDirectory(), "SignerKey.pfx"));
+
+    static string DataDirectory([CallerFilePath] string source = "")
+    {
+        return Path.Combine(Path.GetDirectoryName(source), "Data");
+    }
 
     /// <summary>A self-signed certificate valid for a year, with its private key.</summary>
     public static X509Certificate2 Make(string subject)
