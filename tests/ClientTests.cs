@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using EFdu92 = LordaLia.CryptoDoc.Fdu92.EFdu92;
@@ -47,10 +46,6 @@ public class ClientTests : IDisposable
         Directory.Delete(_dir, true);
     }
 
-    static string DataFile(string name, [CallerFilePath] string source = "")
-    {
-        return Path.Combine(Path.GetDirectoryName(source), "Data", name);
-    }
 
     GohubConnection Connect()
     {
@@ -70,7 +65,7 @@ public class ClientTests : IDisposable
     GohubDocument LoadConsignment()
     {
         string path = Temp("consignment.xml");
-        System.IO.File.WriteAllText(path, System.IO.File.ReadAllText(DataFile("ClientConsignment.xml"))
+        System.IO.File.WriteAllText(path, System.IO.File.ReadAllText(TestCertificates.DataFile("ClientConsignment.xml"))
             .Replace("OID-77", Guid.NewGuid().ToString()).Replace("510077", _number));
         return GohubDocument.Load(path);
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -37,10 +36,6 @@ public class GohubTestToolTests : IDisposable
         Directory.Delete(_dir, true);
     }
 
-    static string DataFile(string name, [CallerFilePath] string source = "")
-    {
-        return Path.Combine(Path.GetDirectoryName(source), "Data", name);
-    }
 
     /// <summary>
     /// Runs a script of tests/Data (code page 1251, as gohubtest reads it) with its {placeholders}
@@ -52,7 +47,7 @@ public class GohubTestToolTests : IDisposable
         var fill = new Dictionary<string, string> { { "port", _host.Port.ToString() }, { "dir", _dir }, { "password", KeyPassword } };
         for (int i = 0; i < values.Length; i += 2)
             fill[values[i]] = values[i + 1];
-        string script = Regex.Replace(File.ReadAllText(DataFile(name), Cp1251), @"\{(\w+)\}", m => fill[m.Groups[1].Value]);
+        string script = Regex.Replace(File.ReadAllText(TestCertificates.DataFile(name), Cp1251), @"\{(\w+)\}", m => fill[m.Groups[1].Value]);
         string path = Path.Combine(_dir, name);
         File.WriteAllText(path, script, Cp1251);
         return RunTool("\"" + path + "\"", "");
@@ -85,7 +80,7 @@ public class GohubTestToolTests : IDisposable
     public void ConsignmentIsLoadedSignedSentAndQueriedBackWithItsCyrillicText()
     {
         string number = new Random().Next(100000, 999999).ToString();
-        File.WriteAllText(Path.Combine(_dir, "накладна.xml"), File.ReadAllText(DataFile("GohubTestConsignment.xml")).Replace("{number}", number));
+        File.WriteAllText(Path.Combine(_dir, "накладна.xml"), File.ReadAllText(TestCertificates.DataFile("GohubTestConsignment.xml")).Replace("{number}", number));
 
         string sent = RunScript("GohubTestSendConsignment.txt");
         Assert.Contains("Document is loaded. Size = ", sent);

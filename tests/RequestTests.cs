@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Text;
 using System.Xml.Linq;
@@ -105,9 +104,9 @@ public class RequestTests : IClassFixture<RequestTests.Services>
     /// The ARMGO sample as the UZ_RWC_DOC a client sends, with its own document number; a
     /// receiver's adds its part (CARGO_RECIPIENT); a signed one carries a (base64) SIGNATURE.
     /// </summary>
-    static byte[] Consignment(string number, bool receiver = false, string signature = null, [CallerFilePath] string source = "")
+    static byte[] Consignment(string number, bool receiver = false, string signature = null)
     {
-        var consignment = XDocument.Load(Path.Combine(Path.GetDirectoryName(source), "Data", "armgo_consignment.xml")).Root.Element("CONSIGNMENT");
+        var consignment = XDocument.Load(TestCertificates.DataFile("armgo_consignment.xml")).Root.Element("CONSIGNMENT");
         consignment.Name = "OTPR";
         consignment.Attribute("ident").Remove();
         consignment.SetAttributeValue("num", number);

@@ -121,11 +121,12 @@ public static class TestCertificates
     /// The signer's PFX key (password "key-password", made with openssl): a key Mono makes and exports
     /// itself is now and then read back without its private key.
     /// </summary>
-    public static readonly byte[] SignerKey = File.ReadAllBytes(Path.Combine(DataDirectory(), "SignerKey.pfx"));
+    public static readonly byte[] SignerKey = File.ReadAllBytes(DataFile("SignerKey.pfx"));
 
-    static string DataDirectory([CallerFilePath] string source = "")
+    /// <summary>A file of tests/Data.</summary>
+    public static string DataFile(string name, [CallerFilePath] string source = "")
     {
-        return Path.Combine(Path.GetDirectoryName(source), "Data");
+        return Path.Combine(Path.GetDirectoryName(source), "Data", name);
     }
 
     /// <summary>A self-signed certificate valid for a year, with its private key.</summary>

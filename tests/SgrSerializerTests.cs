@@ -1,5 +1,4 @@
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using LordaLia.WebOffice.Dom;
 using LordaLia.WebOffice.Dom.Core;
@@ -13,14 +12,10 @@ namespace Gohub.Tests
     /// </summary>
     public class SgrSerializerTests
     {
-        static string DataFile(string name, [CallerFilePath] string source = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(source), "Data", name);
-        }
 
         static ConsignmentDocumentData ReadSample()
         {
-            using (var stream = File.OpenRead(DataFile("armgo_consignment.xml")))
+            using (var stream = File.OpenRead(TestCertificates.DataFile("armgo_consignment.xml")))
                 return new SgrSerializer().Deserialize(stream);
         }
 
