@@ -15,6 +15,19 @@ namespace LordaLia.Gohub.Service.Properties
             get { return defaultInstance; }
         }
 
+        // Mono's settings provider gives the defaults of user-scoped settings even where the
+        // .exe.config holds values (seen with Mono 6.8), so under Mono they are read from the
+        // file's section, as .NET reads them.
+        protected override void OnSettingsLoaded(object sender, SettingsLoadedEventArgs e)
+        {
+            base.OnSettingsLoaded(sender, e);
+            var section = System.Type.GetType("Mono.Runtime") == null ? null : ConfigurationManager.GetSection("userSettings/" + GetType().FullName) as ClientSettingsSection;
+            if (section != null)
+                foreach (SettingElement setting in section.Settings)
+                    if (PropertyValues[setting.Name] != null)
+                        PropertyValues[setting.Name].SerializedValue = setting.SerializeAs == SettingsSerializeAs.Xml ? setting.Value.ValueXml.InnerXml : setting.Value.ValueXml.InnerText;
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("Logs")]
         public string LogDirectory
