@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
@@ -66,6 +67,59 @@ public class AdminTests : IDisposable
 
         var hub = (ClientSettingsSection)saved.SectionGroups["applicationSettings"].Sections["LordaLia.WebOffice.Client.Properties.Settings"];
         Assert.Equal("https://localhost:8443/GoBridge", hub.Settings.Get("HubServiceUri").Value.ValueXml.InnerText);
+    }
+
+    [Fact]
+    public void CaOnlySaveThenEndpointSaveKeepEveryOtherValue()
+    {
+        var expected = SavedValues();
+        var config = new ServiceConfiguration();
+        config.CAServer = "ca.localhost";
+        config.UseDefaultWebProxy = true;
+        config.Save();
+        config.SaveServicesInConf();
+        string hash = CertificateManager.MakePasswordHash("secret");
+        config.SetUsersInfo("2030", "2031", "CN=Gohub Test Instance", "CN=Gohub Test User", hash,
+            "https://localhost/GoBridge", "https://localhost:44302/UtlcHubService");
+        config.Save();
+        config.SaveServicesInConf();
+
+        expected["CAServer"] = "ca.localhost";
+        expected["LordaLia.WebOffice.Client.Properties.Settings/UseDefaultWebProxy"] = "True";
+        expected["LordaLia.TicketServer.Client.Properties.Settings/UseDefaultWebProxy"] = "True";
+        Assert.Equal("CN=Gohub Test Instance CN=Gohub Test User  https://localhost/GoBridge https://localhost:44302/UtlcHubService", expected["endpoint 2030"]);
+        expected.Remove("endpoint 2030");
+        expected["endpoint 2031"] = "CN=Gohub Test Instance CN=Gohub Test User " + hash + " https://localhost/GoBridge https://localhost:44302/UtlcHubService";
+        Assert.Equal(expected, SavedValues());
+    }
+
+    // The saved file as the service reads it: its own settings (Properties.Settings, in a domain
+    // whose config is that file), the hub and ticket clients' settings, and LoadConnections.
+    static SortedDictionary<string, string> SavedValues()
+    {
+        var domain = AppDomain.CreateDomain("service", null, new AppDomainSetup
+            { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = ServiceConfiguration.ConfigPath + ".config" });
+        domain.DoCallBack(ReadServiceSettings);
+        var values = (SortedDictionary<string, string>)domain.GetData("settings");
+        AppDomain.Unload(domain);
+        var saved = ConfigurationManager.OpenExeConfiguration(ServiceConfiguration.ConfigPath);
+        foreach (var section in saved.SectionGroups["applicationSettings"].Sections.OfType<ClientSettingsSection>())
+            foreach (SettingElement setting in section.Settings)
+                values[section.SectionInformation.Name + "/" + setting.Name] = setting.Value.ValueXml.InnerText;
+        var endpoints = (ServicesSettingsSection)saved.SectionGroups["userSettings"].Sections["LordaLia.Gohub.Servs.Properties.Settings"];
+        foreach (var connect in Utility.LoadConnections(endpoints))
+            values["endpoint " + connect.Port] = string.Join(" ", connect.InstanceCertificateSubject, connect.UserCertificateSubject,
+                connect.UserPasswordHash, connect.HubServiceUri, connect.UtlcHubServiceUri);
+        return values;
+    }
+
+    static void ReadServiceSettings()
+    {
+        var settings = LordaLia.Gohub.Service.Properties.Settings.Default;
+        var values = new SortedDictionary<string, string>();
+        foreach (SettingsProperty property in settings.Properties)
+            values[property.Name] = Convert.ToString(settings[property.Name]);
+        AppDomain.CurrentDomain.SetData("settings", values);
     }
 
     [Fact]

@@ -628,8 +628,13 @@ namespace LordaLia.Gohub.Service.Settings
 		public void SaveServicesInConf()
 		{
 			// Writes only modified sections, and forcing the save also writes sections that were
-			// added but never loaded from the file.
-			_configuration.Save(ConfigurationSaveMode.Modified, true);
+			// added but never loaded from the file. Mono drops every loaded section that holds no
+			// modified value from a Modified save, and a later save of the same object writes the
+			// values as loaded again, so under Mono the whole file is written and then reopened.
+			bool mono = Type.GetType("Mono.Runtime") != null;
+			_configuration.Save(mono ? ConfigurationSaveMode.Full : ConfigurationSaveMode.Modified, true);
+			if (mono)
+				Load();
 			_changed = false;
 		}
 		private static string GetConfigPath()
