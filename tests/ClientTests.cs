@@ -250,9 +250,15 @@ public class ClientTests : IDisposable
             connection.SendEData(eData);
             Assert.Equal("<SS22/>", Encoding.UTF8.GetString(connection.QueryEData(eData.Id).Data));
             Assert.Contains(connection.QueryEDatas(0), e => e.Id == eData.Id);
+            eData.Data = Encoding.UTF8.GetBytes("<SS22 v='2'/>");
+            connection.UpdateEData(eData);
             string package = Hub.OpenPiPackage("OID-1");
             Assert.Equal(package, connection.AddEDataToPiPackage(eData, package).Id);
             Assert.Contains(connection.QueryPiPackage(package).PiPackageToEDataList, p => p.EDataId == eData.Id);
+            // The latest version is queried and still listed.
+            GohubEData latest = connection.QueryEData(eData.Id);
+            Assert.Equal("3 <SS22 v='2'/>", latest.Version + " " + Encoding.UTF8.GetString(latest.Data));
+            Assert.Contains(connection.QueryEDatas(0), e => e.Id == eData.Id);
             Assert.Contains(connection.QueryPiPackages(0), p => p.Id == package);
 
             connection.DeleteAttachment(attachment.Id);

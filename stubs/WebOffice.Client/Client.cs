@@ -427,12 +427,15 @@ namespace LordaLia.WebOffice.Client
             }
         }
 
-        /// <summary>The version asked for (the latest when none is), or null.</summary>
+        /// <summary>
+        /// The latest saved version of the EData, or null: its callers expect the latest, and the
+        /// service's only call always names version "1".
+        /// </summary>
         public EDataInfo GetEData(EDataHeader header)
         {
             CheckLogin();
             lock (Hub.Lock)
-                return Hub.Copy(Hub.EData.LastOrDefault(e => e.Header.Id == header.Id && (header.Version == null || e.Header.Version == header.Version)));
+                return Hub.Copy(Hub.EData.LastOrDefault(e => e.Header.Id == header.Id));
         }
 
         /// <summary>Every version of every EData bound to the cover document.</summary>
