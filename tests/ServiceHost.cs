@@ -23,14 +23,16 @@ public sealed class GohubServiceHost : IDisposable
     readonly Thread _thread;
     volatile bool _stopping;
 
-    public GohubServiceHost()
+    /// <param name="remote">A remote endpoint: its clients hand in their own user certificates, and
+    /// every connection starts from one empty certificate, as the service's listener gives it.</param>
+    public GohubServiceHost(bool remote = false)
     {
         MakeServiceTheEntryAssembly();
         X509Certificate2 instance = TestCertificates.Ensure(TestCertificates.InstanceSubject, false);
-        X509Certificate2 user = TestCertificates.Ensure(TestCertificates.UserSubject, true);
+        X509Certificate2 user = remote ? new X509Certificate2() : TestCertificates.Ensure(TestCertificates.UserSubject, true);
         Port = ProtocolTests.FreePort();
         Endpoint = new GohubConnect(TestCertificates.InstanceSubject, TestCertificates.UserSubject, Port.ToString(),
-            null, "https://localhost/GoBridge", false, null);
+            null, "https://localhost/GoBridge", remote, null);
         _crypto = new Crypto();
         _listener = new TcpConnectionListener(Port);
         _thread = new Thread(() =>
@@ -50,7 +52,7 @@ public sealed class GohubServiceHost : IDisposable
     /// <summary>The loopback port clients connect to.</summary>
     public int Port { get; }
 
-    /// <summary>The local endpoint each connection is served for.</summary>
+    /// <summary>The endpoint each connection is served for.</summary>
     public GohubConnect Endpoint { get; }
 
     /// <summary>
@@ -132,20 +134,26 @@ public static class TestCertificates
     /// <summary>A self-signed certificate valid for a year, with its private key.</summary>
     public static X509Certificate2 Make(string subject)
     {
+        return new X509Certificate2(MakePfx(subject, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddYears(1)), "gohub", X509KeyStorageFlags.Exportable);
+    }
+
+    /// <summary>A self-signed certificate with its private key, as PKCS#12 with the password "gohub".</summary>
+    public static byte[] MakePfx(string subject, DateTime notBefore, DateTime notAfter)
+    {
         var key = new RSACryptoServiceProvider(2048);
         var builder = new Mono.Security.X509.X509CertificateBuilder(3)
         {
             SerialNumber = Guid.NewGuid().ToByteArray(),
             IssuerName = subject,
             SubjectName = subject,
-            NotBefore = DateTime.UtcNow.AddDays(-1),
-            NotAfter = DateTime.UtcNow.AddYears(1),
+            NotBefore = notBefore,
+            NotAfter = notAfter,
             SubjectPublicKey = key,
             Hash = "SHA256",
         };
         var pkcs12 = new Mono.Security.X509.PKCS12 { Password = "gohub" };
         pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
         pkcs12.AddPkcs8ShroudedKeyBag(key);
-        return new X509Certificate2(pkcs12.GetBytes(), "gohub", X509KeyStorageFlags.Exportable);
+        return pkcs12.GetBytes();
     }
 }

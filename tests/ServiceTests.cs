@@ -3,7 +3,9 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.Remoting;
+using System.Security.Cryptography.X509Certificates;
 using LordaLia.Gohub;
+using LordaLia.Gohub.Client;
 using LordaLia.Gohub.Service;
 using LordaLia.Gohub.Service.Settings;
 using LordaLia.TicketServer;
@@ -61,6 +63,35 @@ public class ServiceTests
             var error = Assert.IsType<RemotingException>(commutator.Receive());
             Assert.Contains("Used Gohub Client version is 1.15.415 not supported by Gohub Server", error.Message);
             Assert.ThrowsAny<Exception>(() => commutator.Receive());
+        }
+    }
+
+    [Fact]
+    public void RemoteEndpointServesWithTheCertificateItsClientHandsInAndRefusesAnExpiredOne()
+    {
+        const string subject = "CN=Remote User, DC=hub, DC=example";
+        byte[] valid = TestCertificates.MakePfx(subject, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(1));
+        string handedIn = new X509Certificate2(valid, "gohub").Subject;
+        using (var host = new GohubServiceHost(true))
+        {
+            using (var connection = new GohubConnection("127.0.0.1", host.Port, valid, "gohub"))
+            {
+                connection.QueryMPMonths();
+                // The session's user and hub address come from the handed-in certificate.
+                Assert.Equal(handedIn, host.Endpoint.UserCertificateSubject);
+                Assert.Equal("https://hub.example/GoBridge", host.Endpoint.HubServiceUri);
+            }
+            // An expired one is refused after the handshake, before any request.
+            byte[] expired = TestCertificates.MakePfx(subject, DateTime.UtcNow.AddDays(-10), DateTime.UtcNow.AddDays(-1));
+            using (var connection = new TcpConnection("127.0.0.1", host.Port))
+            {
+                ICommutator commutator = new Commutator(new BinarySerializer(), connection.Stream);
+                commutator.Send(GohubComponent.CurrentVersion);
+                commutator.Receive();
+                commutator.Send(new UserServiceCert(expired, "gohub"));
+                Assert.Equal(true, commutator.Receive());
+                Assert.Contains("Certificate is expired", Assert.IsType<RemotingException>(commutator.Receive()).Message);
+            }
         }
     }
 }

@@ -65,7 +65,9 @@ namespace LordaLia.Gohub.Service
 
                         if (usercert != null)
                         {
-                            cuCert.Import(usercert.UzerCert, usercert.UzPswd, X509KeyStorageFlags.Exportable);
+                            // The connection's own certificate: Mono can't import into an existing one,
+                            // and the one passed in is shared by the listener's connections.
+                            cuCert = new X509Certificate2(usercert.UzerCert, usercert.UzPswd, X509KeyStorageFlags.Exportable);
 
                             gohubConnect.UserPasswordHash = usercert.UzPswd;
                             gohubConnect.UserCertificateSubject = (string)cuCert.Subject;
