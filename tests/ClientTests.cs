@@ -201,7 +201,7 @@ public class ClientTests : IDisposable
     [Fact]
     public void Gu27AndFdu92FilesValidateAgainstTheSchemasAndGu27IsSigned()
     {
-        System.IO.File.WriteAllText(Temp("gu27.xml"), "<GU27 status=\"0\" num=\"27-1\"><STATION esr=\"320006\" /></GU27>");
+        System.IO.File.WriteAllText(Temp("gu27.xml"), "<UZ_RWC_DOC status=\"0\" num=\"27-1\"><STATION esr=\"320006\" /></UZ_RWC_DOC>");
         System.IO.File.WriteAllText(Temp("fdu92.xml"), "<FDU92 state=\"WaitOtherSide\"><payer code=\"1001\" /></FDU92>");
         using (GohubConnection connection = Connect())
         {

@@ -1,6 +1,7 @@
 // Stand-in for LordaLia.CryptoDoc.Gu27 (a library of another product that can't be had): the signed
-// GU-27 document, XML <GU27 status="0" ...>...<SIGNATURE>base64</SIGNATURE></GU27> (see Common.cs),
-// and the library's XmlParser for it.
+// GU-27 document, XML <UZ_RWC_DOC status="0" ...>...<SIGNATURE>base64</SIGNATURE></UZ_RWC_DOC> (see
+// Common.cs), and the library's XmlParser for it. Its root is the railway document's: the client reads
+// a GU-27's data, the service's UZ_RWC_DOC conversion of the hub's record, as a GU-27 too.
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using LordaLia.CryptoDoc.Common;
@@ -18,7 +19,7 @@ namespace LordaLia.CryptoDoc.Gu27
         Item1,
     }
 
-    [XmlRoot("GU27")]
+    [XmlRoot("UZ_RWC_DOC")]
     public class EGU27 : SignedDocument
     {
         [XmlAttribute("status")]
