@@ -199,6 +199,32 @@ public class ClientTests : IDisposable
     }
 
     [Fact]
+    public void Gu27TheHubHoldsIsQueriedPrintedReclaimedAndDeleted()
+    {
+        System.IO.File.WriteAllText(Temp("gu27.xml"), "<UZ_RWC_DOC status=\"1\" num=\"27-2\"><STATION esr=\"320006\" /></UZ_RWC_DOC>");
+        using (GohubConnection connection = Connect())
+        {
+            GohubGu27 gu27 = GohubGu27.Load(Temp("gu27.xml"));
+            connection.SignGu27(gu27);
+            byte[] signed = Encoding.UTF8.GetBytes(gu27.GetXmlText());
+            var content = new LordaLia.WebOffice.Dom.Core.ConsignmentDocumentData { Content = new LordaLia.WebOffice.Dom.Consignment { DocumentNumber = "27-2" } };
+            string id = Hub.IssueGu27(signed, "AcceptedStateName", content);
+
+            GohubGu27 queried = connection.QueryGu27(id);
+            Assert.Equal(id + " " + Gu27Status.Accepted, queried.Id + " " + queried.Status);
+            Assert.Equal("Gohub Test Signer", queried.SignerInfo.FullName);
+            connection.QueryAndSaveGu27PrintableForm(id, Temp("gu27.html"));
+            Assert.Contains("27-2", System.IO.File.ReadAllText(Temp("gu27.html")));
+            connection.ReclaimGu27(id);
+            Assert.Equal(Gu27Status.Revoking, connection.QueryGu27(id).Status);
+
+            string draft = Hub.IssueGu27(signed, "DraftStateName", content);
+            connection.DeleteGu27(draft);
+            Assert.Throws<GohubException>(() => connection.QueryGu27(draft));
+        }
+    }
+
+    [Fact]
     public void Gu27AndFdu92FilesValidateAgainstTheSchemasAndGu27IsSigned()
     {
         System.IO.File.WriteAllText(Temp("gu27.xml"), "<UZ_RWC_DOC status=\"0\" num=\"27-1\"><STATION esr=\"320006\" /></UZ_RWC_DOC>");

@@ -214,6 +214,23 @@ namespace LordaLia.Gohub.Service {
             return true;
         }
 
+        /// <summary>
+        /// A GU-27 is a consignment record of the hub, so it is reclaimed as a document is.
+        /// </summary>
+        public bool Handle(ReclaimGu27Request request) {
+            _Storage.ReclaimDocument(request.Gu27Id);
+            return true;
+        }
+
+        public bool Handle(DeleteGu27Request request) {
+            _Storage.DeleteDocument(request.Gu27Id);
+            return true;
+        }
+
+        public byte[] Handle(Gu27PrintableFormRequest request) {
+            return _Storage.QueryDocumentPrintableForm(request.Id);
+        }
+
         public AttachmentInfo Handle(AttachmentInfo request) {
             return _Storage.SendAttachment(request);
         }

@@ -1,6 +1,6 @@
 // Stand-in for the railway hub behind LordaLia.WebOffice.Client, which can't be had: what the hub
 // holds, kept in this process and shared by every Client of it. Each change takes the next
-// revision of one counter. The railway's own records (FDU-92/GU-46/GU-45 documents it issues,
+// revision of one counter. The railway's own records (GU-27/FDU-92/GU-46/GU-45 documents it issues,
 // PI packages it opens, planning and reference data, month plans, cover-document types) are put
 // here by whoever plays the railway: the Issue/Open methods and the public lists.
 using System;
@@ -84,6 +84,25 @@ namespace LordaLia.WebOffice.Client
         public static string IssueGu45(EGu45 document, string registrationEsr, string registrationNumber, string registrationDate)
         {
             return Issue(document, registrationEsr, registrationNumber, registrationDate, 2);
+        }
+
+        /// <summary>
+        /// The railway puts in a GU-27, a consignment record as the service's QueryGu27 reads it: the
+        /// signed GU-27 document as its document bytes, its state name (e.g. "AcceptedStateName",
+        /// "DraftStateName") and the consignment data its conversion reads; returns its id.
+        /// </summary>
+        public static string IssueGu27(byte[] gu27, string stateName, ConsignmentDocumentData content)
+        {
+            lock (Lock)
+            {
+                var data = Copy(content);
+                data.OID = Guid.NewGuid().ToString();
+                data.StateName = stateName;
+                data.DocumentBytes = gu27;
+                data.Revision = (int)NextRevision();
+                Consignments.Add(data.OID, new StoredConsignment { Data = data });
+                return data.OID;
+            }
         }
 
         static string Issue(SignedDocument document, string esr, string number, string date, int state)
