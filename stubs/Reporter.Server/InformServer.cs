@@ -6,16 +6,19 @@
 // wagons, saldo entries and railway documents, loaded from a data file or put there by the tests.
 // Under Mono, HttpListener takes its https certificate from ~/.config/.mono/httplistener/<port>.cer
 // and .pvk, and the client trusts roots in ~/.config/.mono/new-certs/Trust/<subject hash>.0:
-// Https.Prepare makes a self-signed localhost certificate with openssl and puts it there.
+// Https.Prepare makes a self-signed localhost certificate with openssl and puts it there, made
+// anew while the pair doesn't load with its private key as HttpListener loads it.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Text;
+using Mono.Security.Authenticode;
 using Reporter.Client.Interface;
 using Reporter.Dom;
 
@@ -137,7 +140,8 @@ namespace Reporter.Server
 
     /// <summary>
     /// The https certificate Mono's HttpListener serves on a port, trusted by this user: one
-    /// self-signed localhost certificate (localhost.cer/.pvk), made once and copied for each port.
+    /// self-signed localhost certificate (localhost.cer/.pvk), made once (anew when HttpListener can't
+    /// use its key) and copied for each port.
     /// </summary>
     public static class Https
     {
@@ -148,7 +152,7 @@ namespace Reporter.Server
             string cer = Path.Combine(listener, "localhost.cer"), pvk = Path.Combine(listener, "localhost.pvk");
             lock (typeof(Https))
             {
-                if (!File.Exists(cer) || !File.Exists(pvk))
+                while (!File.Exists(cer) || !File.Exists(pvk) || !Serves(cer, pvk))
                 {
                     string trust = Path.Combine(mono, "new-certs", "Trust");
                     Directory.CreateDirectory(listener);
@@ -168,6 +172,17 @@ namespace Reporter.Server
                 File.Copy(cer, Path.Combine(listener, port + ".cer"), true);
                 File.Copy(pvk, Path.Combine(listener, port + ".pvk"), true);
             }
+        }
+
+        /// <summary>
+        /// Whether HttpListener, which attaches the key with CopyWithPrivateKey, serves the pair with
+        /// its private key: Mono's TLS library refuses a key whose parts Mono encodes with a leading zero.
+        /// </summary>
+        static bool Serves(string cer, string pvk)
+        {
+            using (var certificate = new X509Certificate2(cer))
+            using (var served = certificate.CopyWithPrivateKey(PrivateKey.CreateFromFile(pvk).RSA))
+                return served.HasPrivateKey;
         }
 
         /// <summary>Drops the port's copy of the certificate.</summary>
