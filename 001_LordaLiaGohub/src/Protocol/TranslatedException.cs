@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace LordaLia.Gohub.Protocol
 {
@@ -7,5 +8,6 @@ namespace LordaLia.Gohub.Protocol
   {
     public TranslatedException() { }
     public TranslatedException(Exception ex) : base(ex.ToString()) { }
+    protected TranslatedException(SerializationInfo info, StreamingContext context) : base(info, context) { }
   }
 }
