@@ -26,14 +26,26 @@ namespace LordaLia.Gohub {
         /// </summary>
         /// <returns>Экземпляр класса IConnection, с которым была создана связь</returns>
         public IConnection WaitConnection() {
-            lock (_listener) {
-                IAsyncResult asyncResult = _listener.BeginAcceptTcpClient(v => {
-                    lock (_listener)
-                        Monitor.PulseAll(_listener);
+            TcpListener listener = _listener;
+            lock (listener) {
+                bool abandoned = false;
+                IAsyncResult asyncResult = listener.BeginAcceptTcpClient(v => {
+                    lock (listener) {
+                        if (abandoned) {
+                            try {
+                                listener.EndAcceptTcpClient(v).Close();
+                            } catch (ObjectDisposedException) {
+                            } catch (SocketException) {
+                            }
+                        } else
+                            Monitor.PulseAll(listener);
+                    }
                 }, null);
                 if (!asyncResult.IsCompleted)
-                    Monitor.Wait(_listener);  
-                return asyncResult.IsCompleted ? new TcpConnection(_listener.EndAcceptTcpClient(asyncResult)) : null;
+                    Monitor.Wait(listener);  
+                if (!asyncResult.IsCompleted)
+                    abandoned = true;
+                return asyncResult.IsCompleted ? new TcpConnection(listener.EndAcceptTcpClient(asyncResult)) : null;
             }
         }
 
