@@ -75,8 +75,8 @@ namespace LordaLia.Gohub.Client
 
         /// <summary>
         /// Opens a key from a token. The indexes select a key type and a device, and appear to
-        /// correspond to positions in the list returned by GetKeysList. This overload neither
-        /// clears the cached signer nor closes a previously open key first.
+        /// correspond to positions in the list returned by GetKeysList. This overload clears the
+        /// cached signer but does not close a previously open key first.
         /// </summary>
         public void OpenPrivateKey(string password,
                                    int key_type_index,
@@ -84,6 +84,7 @@ namespace LordaLia.Gohub.Client
         {
             try
             {
+                _signerInfo = null;
                 m.OpenPrivateKeyToken(password, key_type_index, key_device_index);
             }
             catch (ClientException ex)
