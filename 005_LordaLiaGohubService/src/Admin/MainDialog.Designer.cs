@@ -216,7 +216,7 @@ namespace LordaLia.Gohub.Service.Admin
             // 
             // checkConnectionBtn
             // 
-            this.checkConnectionBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.checkConnectionBtn.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.checkConnectionBtn, "checkConnectionBtn");
             this.checkConnectionBtn.Name = "checkConnectionBtn";
             this.toolTip1.SetToolTip(this.checkConnectionBtn, resources.GetString("checkConnectionBtn.ToolTip"));
