@@ -16,13 +16,13 @@ namespace LordaLia.Gohub.Service
     {
         /// <summary>
         /// Binds a delegate of type T to the method on adaptee that has the same name as
-        /// facadeMethod's target and the same parameter types as T's method of that name. If no
+        /// facadeMethod's target and the same parameter types as T's Invoke method. If no
         /// such method exists, mi is null and CreateDelegate throws.
         /// </summary>
         public static T CreateDelegate<T>(object adaptee, T facadeMethod)
         {
             Delegate d = (Delegate)(object)facadeMethod;
-            ParameterInfo[] parameters = typeof(T).GetMethod(d.Method.Name).GetParameters();
+            ParameterInfo[] parameters = typeof(T).GetMethod("Invoke").GetParameters();
             Type[] types = new Type[parameters.Length];
             for (int i = 0; i < parameters.Length; i++)
             {
