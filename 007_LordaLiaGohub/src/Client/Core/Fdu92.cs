@@ -67,8 +67,8 @@ namespace LordaLia.Gohub.Client.Core
                 }
                 try
                 {
-                    // The verification result is cached. A later SetSignature in Sign does not
-                    // clear it, so after re-signing this can return the previous signer.
+                    // The verification result is cached. Sign clears it when it sets a new
+                    // signature.
                     if (_SignerInfo == null)
                     {
                         byte[] canonical = _edoc.GetCanonicalData();
@@ -161,6 +161,7 @@ namespace LordaLia.Gohub.Client.Core
                 // The signature covers the canonical data, not the serialized bytes. Verification
                 // must use the same canonical form.
                 _edoc.SetSignature(SignerManager.Instance.SignData(_edoc.GetCanonicalData()));
+                _SignerInfo = null;
                 _status = Fdu92Status.Signed;
 
             }
@@ -302,11 +303,12 @@ namespace LordaLia.Gohub.Client.Core
 
         /// <summary>
         /// Validation problems do not stop parsing. They are collected by ValidationCallBack and
-        /// thrown afterwards. Error wins over Warning, and only the thrown one is cleared, so a
-        /// pending warning can surface on a later load.
+        /// thrown afterwards. Error wins over Warning, and both are cleared before each load.
         /// </summary>
         public static Fdu92 Load(string id, string path)
         {
+            Error = null;
+            Warning = null;
             Fdu92 fdu92 = Load(id, path, ValidationCallBack);
             if (!string.IsNullOrEmpty(Error))
             {
@@ -429,14 +431,31 @@ namespace LordaLia.Gohub.Client.Core
         {
             try
             {
-                // The text is re-encoded as UTF-8 whatever encoding its XML declaration names.
-                byte[] content = Encoding.UTF8.GetBytes(textReader.ReadToEnd());
+                // The text is encoded with the encoding its XML declaration names, or UTF-8.
+                string text = textReader.ReadToEnd();
+                byte[] content = GetDeclaredEncoding(text).GetBytes(text);
                 return Deserialize(id, content, status);
             }
             catch (Exception e)
             {
                 throw new ClientException(ClientError.Code.gohub_document_creation_failed, e);
             }
+        }
+
+        internal static Encoding GetDeclaredEncoding(string text)
+        {
+            using (XmlReader reader = XmlReader.Create(new StringReader(text)))
+            {
+                if (reader.Read() && reader.NodeType == XmlNodeType.XmlDeclaration)
+                {
+                    string name = reader.GetAttribute("encoding");
+                    if (!string.IsNullOrEmpty(name))
+                    {
+                        return Encoding.GetEncoding(name);
+                    }
+                }
+            }
+            return Encoding.UTF8;
         }
 
         public XmlDocument ToXml()
