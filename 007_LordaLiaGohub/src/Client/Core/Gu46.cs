@@ -183,6 +183,7 @@ namespace LordaLia.Gohub.Client.Core
                 // when this check rejects the call.
                 CheckStateForSign();
                 _edoc.SetSignature(SignerManager.Instance.SignData(ToCanonical()));
+                _SignerInfo = null;
                 _status = Gu46Status.Signed;
 
             }
@@ -370,7 +371,9 @@ namespace LordaLia.Gohub.Client.Core
         {
             try
             {
-                byte[] content = Encoding.UTF8.GetBytes(textReader.ReadToEnd());
+                // The text is encoded with the encoding its XML declaration names, or UTF-8.
+                string text = textReader.ReadToEnd();
+                byte[] content = Fdu92.GetDeclaredEncoding(text).GetBytes(text);
                 return Deserialize(id, content, status);
             }
             catch (Exception e)
