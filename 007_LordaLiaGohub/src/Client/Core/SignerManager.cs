@@ -510,17 +510,19 @@ namespace LordaLia.Gohub.Client.Core
 
         public void Dispose()
         {
-            // Nested using blocks dispose all three objects even if one of the Dispose calls
+            // Nested using blocks dispose all four objects even if one of the Dispose calls
             // throws.
             using (_cryptoSession)
             {
                 using (_cryptoClient)
                 {
                     using (_signer)
+                    using (_signerSession)
                     {
                         _cryptoSession = null;
                         _cryptoClient = null;
                         _signer = null;
+                        _signerSession = null;
                     }
                 }
             }
