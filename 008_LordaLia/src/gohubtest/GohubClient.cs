@@ -640,7 +640,7 @@ namespace LordaLia.gohubtest
 
 		public static string gohub_document_get_otpr_str_w(IntPtr document)
 		{
-			return ToString(_gohub_document_get_otpr_str_w(document));
+			return Marshal.PtrToStringUni(_gohub_document_get_otpr_str_w(document));
 		}
 
 		public static string gohub_document_info_description(IntPtr document, int index)
@@ -979,7 +979,7 @@ namespace LordaLia.gohubtest
 
 		public static string gohub_document_warning_w(IntPtr document)
 		{
-			return ToString(_gohub_document_warning_w(document));
+			return Marshal.PtrToStringUni(_gohub_document_warning_w(document));
 		}
 
 		[DllImport("lordalia.gohub.client.dll")]
