@@ -1122,11 +1122,16 @@ namespace LordaLia.gohubtest
         }
 
         /// <summary>
-        /// Closes the native handle directly without clearing the field.
+        /// Clears the field before closing the native handle, so a second call does nothing.
         /// </summary>
         public void Dispose()
         {
-            GohubClient.gohub_close_pi_package(m);
+            if (m != IntPtr.Zero)
+            {
+                var t = m;
+                m = IntPtr.Zero;
+                GohubClient.gohub_close_pi_package(t);
+            }
         }
 
         internal IntPtr Impl
