@@ -39,10 +39,12 @@ namespace LordaLia.gohubtest
                 while (true)
                 {
                     Console.Write("> ");
-                    // ReadLine returns null at end of input; Trim in the handler below then throws
-                    // NullReferenceException inside the catch block, which ends the loop and
-                    // reaches the handler in Main.
+                    // ReadLine returns null at end of input, which ends the loop.
                     cmdLine = Console.ReadLine();
+                    if (cmdLine == null)
+                    {
+                        return;
+                    }
 
                     try
                     {
