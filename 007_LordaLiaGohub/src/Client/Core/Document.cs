@@ -197,8 +197,8 @@ namespace LordaLia.Gohub.Client.Core
 
         private SignerInfo _SignerInfo;
 		/// <summary>
-		/// Verifies the single signature in _xml.Signature on first access and caches the result,
-		/// so a later change to the signature is not reflected here.
+		/// Verifies the single signature in _xml.Signature on first access and caches the result;
+		/// Sign clears it when it sets a new signature.
 		/// </summary>
 		public SignerInfo SignerInfo
 		{
@@ -341,6 +341,7 @@ namespace LordaLia.Gohub.Client.Core
 			try
             {
                 _xml.Signature = SignerManager.Instance.SignData(ToCanonical());
+                _SignerInfo = null;
             }
 			catch (Exception e)
 			{

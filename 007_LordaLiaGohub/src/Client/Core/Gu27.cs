@@ -116,6 +116,7 @@ namespace LordaLia.Gohub.Client.Core
 
                 // Подписываем данные
                 _xml.Signature = SignerManager.Instance.SignData(canonicalData);
+                _SignerInfo = null;
             }
             catch (Exception ex)
             {
