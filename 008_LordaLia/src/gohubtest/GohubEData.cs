@@ -131,9 +131,13 @@ namespace LordaLia.gohubtest
 
         public void Dispose()
         {
-            // Dispose does not clear the handle, so a second Dispose passes the same handle to the
-            // native close call again.
-            GohubClient.gohub_close_edata(m);
+            // The field is cleared before the native handle is closed, so a second call does nothing.
+            if (m != IntPtr.Zero)
+            {
+                var t = m;
+                m = IntPtr.Zero;
+                GohubClient.gohub_close_edata(t);
+            }
         }
 
         //
@@ -347,8 +351,13 @@ namespace LordaLia.gohubtest
 
         public void Dispose()
         {
-            // Same as GohubEData: the handle is not cleared, so disposing twice closes it twice.
-            GohubClient.gohub_close_attachment(m);
+            // Same as GohubEData: a second call does nothing.
+            if (m != IntPtr.Zero)
+            {
+                var t = m;
+                m = IntPtr.Zero;
+                GohubClient.gohub_close_attachment(t);
+            }
         }
 
         //
