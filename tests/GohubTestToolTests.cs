@@ -69,10 +69,13 @@ public class GohubTestToolTests : IDisposable
         {
             process.StandardInput.Write(input);
             process.StandardInput.Close();
-            string output = process.StandardOutput.ReadToEnd();
-            Assert.True(process.WaitForExit(60000));
+            var output = process.StandardOutput.ReadToEndAsync();
+            bool exited = process.WaitForExit(60000);
+            if (!exited)
+                process.Kill();
+            Assert.True(exited);
             Assert.Equal(0, process.ExitCode);
-            return output.Replace("\r\n", "\n");
+            return output.Result.Replace("\r\n", "\n");
         }
     }
 
@@ -158,5 +161,8 @@ public class GohubTestToolTests : IDisposable
         Assert.Equal(2, parts.Length);
         Assert.Equal(3, parts[0].Split(new[] { "    Connect host port" }, StringSplitOptions.None).Length);
         Assert.Contains("Type 'exit' or 'quit' to exit.", parts[1]);
+
+        // The end of its input ends the loop as quit does.
+        Assert.EndsWith("    UpdateEData\n> ", RunTool("", "help\n"));
     }
 }
