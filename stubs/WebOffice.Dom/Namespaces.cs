@@ -3,7 +3,7 @@
 // gets one empty type.
 namespace LordaLia.WebOffice.Dom.Nsi
 {
-    // Target of SgrSerializer.4.cs's alias `EnumParsers`.
+    // Target of SgrSerializer.ConditionAndPaymentReaders.cs's alias `EnumParsers`.
     public static class EnumParsers { }
 }
 

@@ -1151,7 +1151,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         /// <summary>
         /// One FRONTIER_MARK per mark of Content.FrontierMarks, in list order. The station name,
-        /// ESR code, cross date and carrier writers are the ones in SgrSerializer.35.cs. An element
+        /// ESR code, cross date and carrier writers are the ones in SgrSerializer.AttachmentWriters.cs. An element
         /// that gets no attribute is left out.
         /// </summary>
         private void WriteFrontierMarks(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)

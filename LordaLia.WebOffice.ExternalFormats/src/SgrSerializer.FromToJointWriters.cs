@@ -9,7 +9,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 {
     public partial class SgrSerializer
     {
-#if false // The same JOINT writer (WriteJoint and its attribute and JOINT_LOC writers) is built once, in SgrSerializer.24.cs.
+#if false // The same JOINT writer (WriteJoint and its attribute and JOINT_LOC writers) is built once, in SgrSerializer.RouteWriters.cs.
         /// <summary>
         /// Builds one JOINT element for a border crossing point and attaches it to parent_node.
         /// Attributes are appended in call order, so the order of the calls below fixes the
