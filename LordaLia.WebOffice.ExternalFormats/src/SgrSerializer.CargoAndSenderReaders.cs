@@ -43,15 +43,11 @@ namespace LordaLia.WebOffice.ExternalFormats
                     if (text != null)
                         if ("0".Equals(text))
                         {
-                            bool flag;
-                            flag = false;
-                            isCardAttached = flag;
+                            isCardAttached = false;
                         }
                         else if ("1".Equals(text))
                         {
-                            bool flag;
-                            flag = true;
-                            isCardAttached = flag;
+                            isCardAttached = true;
                         }
                         else
                         {
@@ -259,15 +255,11 @@ namespace LordaLia.WebOffice.ExternalFormats
                     if (text != null)
                         if ("0".Equals(text))
                         {
-                            bool flag;
-                            flag = false;
-                            inPackets = flag;
+                            inPackets = false;
                         }
                         else if ("1".Equals(text))
                         {
-                            bool flag;
-                            flag = true;
-                            inPackets = flag;
+                            inPackets = true;
                         }
                         else
                         {
