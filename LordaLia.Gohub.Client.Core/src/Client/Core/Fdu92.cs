@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Schema;
 using LordaLia.CryptoDoc.Fdu92;
+using LordaLia.CryptoLib2;
 
 namespace LordaLia.Gohub.Client.Core
 {
@@ -211,7 +212,7 @@ namespace LordaLia.Gohub.Client.Core
                 string signerName = ExtractSignerName();
 
                 // Always sent as UTF-8 without a byte order mark.
-                byte[] content = Serialize(Document.MakeEncoding(65001) /* UTF8 */);
+                byte[] content = Serialize(Document.MakeEncoding(CodePages.UNICODE_UTF8));
 
                 var request = new Protocol.SendFdu92Request(
                     Id, content, signerName,
@@ -481,7 +482,7 @@ namespace LordaLia.Gohub.Client.Core
             try
             {
                 // The strict UTF-8 decoder throws on invalid bytes instead of substituting them.
-                return MakeEncoding(65001 /* UTF8 */).GetString(_edoc.ToBytes(Encoding.UTF8, true, false));
+                return MakeEncoding(CodePages.UNICODE_UTF8).GetString(_edoc.ToBytes(Encoding.UTF8, true, false));
             }
             catch (Exception e)
             {
@@ -495,7 +496,7 @@ namespace LordaLia.Gohub.Client.Core
             {
                 // For 65001 a BOM-free UTF-8 that throws on invalid bytes is used instead of
                 // Encoding.UTF8. An unknown code page becomes gohub_invalid_code_page.
-                return codePage == 65001 ? new UTF8Encoding(false, true) : Encoding.GetEncoding(codePage);
+                return codePage == CodePages.UNICODE_UTF8 ? new UTF8Encoding(false, true) : Encoding.GetEncoding(codePage);
             }
             catch (Exception e)
             {

@@ -6,6 +6,7 @@ using ClientError = LordaLia.Gohub.Client.Core.ClientError;
 using System.Xml;
 using System.Linq.Expressions;
 using LordaLia.CryptoDoc.Common;
+using LordaLia.CryptoLib2;
 using LordaLia.Gohub.Proxy.Common.Common;
 
 
@@ -434,7 +435,7 @@ namespace LordaLia.Gohub.Client.Core
                 // Send and SendReceived rely on this through Encoding.UTF8.CodePage.
                 switch (codePage)
                 {
-                    case 65001:
+                    case CodePages.UNICODE_UTF8:
                         return new UTF8Encoding(false, true);
                     default:
                         return Encoding.GetEncoding(codePage);

@@ -9,6 +9,7 @@ using LordaLia.CryptoDoc.Gu27;
 using LordaLia.CryptoDoc.Fdu92;
 using LordaLia.CryptoDoc.Gu46;
 using LordaLia.CryptoDoc.Gu45;
+using LordaLia.CryptoLib2;
 
 namespace LordaLia.Gohub.Client.Core
 {
@@ -184,7 +185,7 @@ namespace LordaLia.Gohub.Client.Core
                 {
                     // Code page 65001 is built directly so no byte order mark is written and
                     // invalid characters throw instead of being replaced.
-                    case 65001:
+                    case CodePages.UNICODE_UTF8:
                         encoding = new UTF8Encoding(false, true);
                         break;
                     default:
@@ -235,8 +236,8 @@ namespace LordaLia.Gohub.Client.Core
                 // declaration matches the string content.
                 using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
                 {
-                    SerializeToStream(MakeEncoding(65001 /* UTF8 */), stream);
-                    return MakeEncoding(65001 /* UTF8 */).GetString(stream.ToArray());
+                    SerializeToStream(MakeEncoding(CodePages.UNICODE_UTF8), stream);
+                    return MakeEncoding(CodePages.UNICODE_UTF8).GetString(stream.ToArray());
                 }
             }
             catch (Exception ex)

@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Schema;
 using LordaLia.Gohub.Protocol;
 using LordaLia.CryptoDoc.Gu46;
+using LordaLia.CryptoLib2;
 
 namespace LordaLia.Gohub.Client.Core
 {
@@ -122,7 +123,7 @@ namespace LordaLia.Gohub.Client.Core
         {
             try
             {
-                return codePage == 65001 ? new UTF8Encoding(false, true) : Encoding.GetEncoding(codePage);
+                return codePage == CodePages.UNICODE_UTF8 ? new UTF8Encoding(false, true) : Encoding.GetEncoding(codePage);
             }
             catch (Exception e)
             {
@@ -202,7 +203,7 @@ namespace LordaLia.Gohub.Client.Core
                 string signerName = ExtractSignerName();
 
                 // Always sent as UTF-8 without a byte order mark.
-                byte[] content = Serialize(Document.MakeEncoding(65001) /* UTF8 */);
+                byte[] content = Serialize(Document.MakeEncoding(CodePages.UNICODE_UTF8));
 
                 var request = new SendGu46Request(
                     Id, content, signerName,
@@ -481,7 +482,7 @@ namespace LordaLia.Gohub.Client.Core
             try
             {
                 // The strict UTF-8 decoder throws on invalid bytes instead of substituting them.
-                return MakeEncoding(65001 /* UTF8 */).GetString(EGu46Helper.Serialize(_edoc, Encoding.UTF8, true, false));
+                return MakeEncoding(CodePages.UNICODE_UTF8).GetString(EGu46Helper.Serialize(_edoc, Encoding.UTF8, true, false));
             }
             catch (Exception e)
             {
