@@ -17,23 +17,23 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// </summary>
         private void AddAttrAll01(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                ReaddressationInfo @internal = @current.ReaddressationInfo;
-                if (@internal != null)
+                ReaddressationInfo readdressationInfo = content.ReaddressationInfo;
+                if (readdressationInfo != null)
                 {
-                    string @attr = @internal.DocumentNumber;
-                    if (@attr != null)
+                    string value = readdressationInfo.DocumentNumber;
+                    if (value != null)
                     {
                         // num_old holds the number of the document before readdressing. It is kept
                         // apart from "num", which AddAttrAll37 writes from Content.DocumentNumber.
-                        XmlAttribute @dominant = document.CreateAttribute("num_old");
-                        @dominant.Value = @attr;
+                        XmlAttribute attribute = document.CreateAttribute("num_old");
+                        attribute.Value = value;
                         // Attributes.Append replaces any existing attribute with the same name.
                         // Because of this, calling the method twice leaves one attribute, not a
                         // duplicate.
-                        parent_node.Attributes.Append(@dominant);
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -41,35 +41,35 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll02(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.ReloadTime;
-                if (@attr != null)
+                string value = content.ReloadTime;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("reload_time");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("reload_time");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll03(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                Station @internal = @current.ReloadStation;
-                if (@internal != null)
+                Station station = content.ReloadStation;
+                if (station != null)
                 {
                     // The station is written by its EsrCode only. A station without a code is left
                     // out entirely, even when the station object itself is present.
-                    string @attr = @internal.EsrCode;
-                    if (@attr != null)
+                    string value = station.EsrCode;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("reload_stn");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("reload_stn");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -77,18 +77,18 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll04(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                Station @internal = @current.MountStation;
-                if (@internal != null)
+                Station station = content.MountStation;
+                if (station != null)
                 {
-                    string @attr = @internal.EsrCode;
-                    if (@attr != null)
+                    string value = station.EsrCode;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("stn_mount");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("stn_mount");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -96,35 +96,35 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll05(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.SenderTrackNumber;
-                if (@attr != null)
+                string value = content.SenderTrackNumber;
+                if (value != null)
                 {
                     // The attribute name "branch" does not follow the property name. The value
                     // written is SenderTrackNumber.
-                    XmlAttribute @dominant = document.CreateAttribute("branch");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("branch");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll06(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                Gu3ReportKindInfo @internal = @current.Gu3ReportKindInfo;
-                if (@internal != null)
+                Gu3ReportKindInfo gu3ReportKindInfo = content.Gu3ReportKindInfo;
+                if (gu3ReportKindInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = gu3ReportKindInfo.Code;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("gu3");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("gu3");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -132,125 +132,125 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll07(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.DoubleOperCount;
-                if (@attr != null)
+                string value = content.DoubleOperCount;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("double_op_cnt");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("double_op_cnt");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll08(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
                 // Wagon counts are copied as strings without parsing, so the output holds whatever
                 // text the source held, and no numeric range is checked.
-                string @attr = @current.UZWagonsCountByUZ;
-                if (@attr != null)
+                string value = content.UZWagonsCountByUZ;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("uz_wags_cnt_by_uz");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("uz_wags_cnt_by_uz");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll09(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.UZWagonsCountBySender;
-                if (@attr != null)
+                string value = content.UZWagonsCountBySender;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("uz_wags_cnt_by_sender");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("uz_wags_cnt_by_sender");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll10(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.UZWagonsRodByUZ;
-                if (@attr != null)
+                string value = content.UZWagonsRodByUZ;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("uz_wags_rod_by_uz");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("uz_wags_rod_by_uz");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll11(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.UZWagonsRodBySender;
-                if (@attr != null)
+                string value = content.UZWagonsRodBySender;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("uz_wags_rod_by_sender");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("uz_wags_rod_by_sender");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll12(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.WagonsSignBySender;
-                if (@attr != null)
+                string value = content.WagonsSignBySender;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("wags_sign_by_sender");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("wags_sign_by_sender");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll13(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.ImporterExporterContractNumber;
-                if (@attr != null)
+                string value = content.ImporterExporterContractNumber;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("expimp_contract");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("expimp_contract");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll14(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                LoadSignKindInfo @internal = @current.LoadSignKindInfo;
-                if (@internal != null)
+                LoadSignKindInfo loadSignKindInfo = content.LoadSignKindInfo;
+                if (loadSignKindInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = loadSignKindInfo.Code;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("disload");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("disload");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -258,67 +258,67 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll15(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
                 // The date is passed through as a string with no formatting. Any date layout
                 // required by the exchange format must already be in the source value.
-                string @attr = @current.DateOfContract;
-                if (@attr != null)
+                string value = content.DateOfContract;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("create_date");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("create_date");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll16(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
                 // create_place_de and create_place are independent attributes, and either one may
                 // appear without the other.
-                string @attr = @current.GermanPlaceOfContract;
-                if (@attr != null)
+                string value = content.GermanPlaceOfContract;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("create_place_de");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("create_place_de");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll17(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.PlaceOfContract;
-                if (@attr != null)
+                string value = content.PlaceOfContract;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("create_place");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("create_place");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll18(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                SenderStationWorkKindInfo @internal = @current.StationWorkKindInfo;
-                if (@internal != null)
+                SenderStationWorkKindInfo senderStationWorkKindInfo = content.StationWorkKindInfo;
+                if (senderStationWorkKindInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = senderStationWorkKindInfo.Code;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("trans_kind");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("trans_kind");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -326,18 +326,18 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll19(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                SpeedKindInfo @internal = @current.SpeedKindInfo;
-                if (@internal != null)
+                SpeedKindInfo speedKindInfo = content.SpeedKindInfo;
+                if (speedKindInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = speedKindInfo.Code;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("speed");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("speed");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -345,18 +345,18 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll20(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                LocomotiveKindInfo @internal = @current.LocomotiveKindInfo;
-                if (@internal != null)
+                LocomotiveKindInfo locomotiveKindInfo = content.LocomotiveKindInfo;
+                if (locomotiveKindInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = locomotiveKindInfo.Code;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("locom");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("locom");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -364,18 +364,18 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll21(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                TransportationKindInfo @internal = @current.TransportationKindInfo;
-                if (@internal != null)
+                TransportationKindInfo transportationKindInfo = content.TransportationKindInfo;
+                if (transportationKindInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = transportationKindInfo.Code;
+                    if (value != null)
                     {
-                        XmlAttribute @dominant = document.CreateAttribute("trans_type");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("trans_type");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -383,217 +383,217 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll22(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.Language;
-                if (@attr != null)
+                string value = content.Language;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("doc_lang");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("doc_lang");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll23(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.SenderApplicationFormText;
-                if (@attr != null)
+                string value = content.SenderApplicationFormText;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("statement");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("statement");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll24(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.SenderDocumentsText;
-                if (@attr != null)
+                string value = content.SenderDocumentsText;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("adddoc");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("adddoc");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll25(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.RailwayOptionalNotes;
-                if (@attr != null)
+                string value = content.RailwayOptionalNotes;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("optional_note");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("optional_note");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll26(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.SenderParkNumber;
-                if (@attr != null)
+                string value = content.SenderParkNumber;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("park_num");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("park_num");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll27(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.RouteNumber;
-                if (@attr != null)
+                string value = content.RouteNumber;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("route_num");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("route_num");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll28(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.PlanLoadDate;
-                if (@attr != null)
+                string value = content.PlanLoadDate;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("plan_date");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("plan_date");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll29(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.DispatchNumber;
-                if (@attr != null)
+                string value = content.DispatchNumber;
+                if (value != null)
                 {
                     // The attribute name "rtt_edoc" is taken from DispatchNumber. The name alone
                     // does not show which property feeds it.
-                    XmlAttribute @dominant = document.CreateAttribute("rtt_edoc");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("rtt_edoc");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll30(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.PlanNumber;
-                if (@attr != null)
+                string value = content.PlanNumber;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("plan_num");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("plan_num");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll31(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.FrdArrivalDate;
-                if (@attr != null)
+                string value = content.FrdArrivalDate;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("frd_arrival_date");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("frd_arrival_date");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll32(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.RouteTrainNum;
-                if (@attr != null)
+                string value = content.RouteTrainNum;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("route_train_num");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("route_train_num");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll33(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.FrdNum;
-                if (@attr != null)
+                string value = content.FrdNum;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("frd_num");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("frd_num");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll34(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.RailwayContractNumber;
-                if (@attr != null)
+                string value = content.RailwayContractNumber;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("contract");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("contract");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll35(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                BlankInfo @internal = @current.BlankInfo;
-                if (@internal != null)
+                BlankInfo blankInfo = content.BlankInfo;
+                if (blankInfo != null)
                 {
-                    string @attr = @internal.Code;
-                    if (@attr != null)
+                    string value = blankInfo.Code;
+                    if (value != null)
                     {
                         // docset_id is the BlankInfo code, not a document identifier. The document
                         // identifier goes into "ident", which AddAttrAll41 writes from OID.
-                        XmlAttribute @dominant = document.CreateAttribute("docset_id");
-                        @dominant.Value = @attr;
-                        parent_node.Attributes.Append(@dominant);
+                        XmlAttribute attribute = document.CreateAttribute("docset_id");
+                        attribute.Value = value;
+                        parent_node.Attributes.Append(attribute);
                     }
                 }
             }
@@ -601,91 +601,91 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         private void AddAttrAll36(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.DocumentSeries;
-                if (@attr != null)
+                string value = content.DocumentSeries;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("seria");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("seria");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll37(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.DocumentNumber;
-                if (@attr != null)
+                string value = content.DocumentNumber;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("num");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("num");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll38(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            Consignment @current = @object.Content;
-            if (@current != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                string @attr = @current.DocumentName;
-                if (@attr != null)
+                string value = content.DocumentName;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("document_name");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("document_name");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll39(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            string @current;
+            string stateName;
             // Unlike the Content-based attributes, status, sign_mode and ident are read straight
             // from the document data. They are written even when Content is null.
-            current = @object.StateName;
-            if (@current != null)
+            stateName = @object.StateName;
+            if (stateName != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("status");
+                XmlAttribute attribute = document.CreateAttribute("status");
                 // Each known state name is mapped to a numeric status code, for example
                 // "DraftStateName" becomes "0", "DeletedStateName" becomes "-1" and
                 // "RecReclaimingStateName" becomes "54". The comparison is ordinal and
                 // case-sensitive, so a name that differs only in case matches nothing. Any
                 // unmatched name still produces a status attribute, holding the fall-through
                 // marker text instead of a number.
-                dominant.Value = ((!@current.Equals("RecReclaimingStateName")) ? ((!@current.Equals("RecievedStateName")) ? ((!@current.Equals("RecSendingStateName")) ? ((!@current.Equals("RecDraftStateName")) ? ((!@current.Equals("UncreditedStateName")) ? ((!@current.Equals("DeliveredStateName")) ? ((!@current.Equals("CanceledStateName")) ? ((!@current.Equals("AcceptedStateName")) ? ((!@current.Equals("ReclaimingStateName")) ? ((!@current.Equals("RegisteredStateName")) ? ((!@current.Equals("SendingStateName")) ? ((!@current.Equals("DraftStateName")) ? ((!@current.Equals("DeletedStateName")) ? "<<The value falled through all patterns!!!>>" : "-1") : "0") : "10") : "11") : "12") : "2") : "3") : "5") : "6") : "51") : "52") : "53") : "54");
-                parent_node.Attributes.Append(@dominant);
+                attribute.Value = ((!stateName.Equals("RecReclaimingStateName")) ? ((!stateName.Equals("RecievedStateName")) ? ((!stateName.Equals("RecSendingStateName")) ? ((!stateName.Equals("RecDraftStateName")) ? ((!stateName.Equals("UncreditedStateName")) ? ((!stateName.Equals("DeliveredStateName")) ? ((!stateName.Equals("CanceledStateName")) ? ((!stateName.Equals("AcceptedStateName")) ? ((!stateName.Equals("ReclaimingStateName")) ? ((!stateName.Equals("RegisteredStateName")) ? ((!stateName.Equals("SendingStateName")) ? ((!stateName.Equals("DraftStateName")) ? ((!stateName.Equals("DeletedStateName")) ? "<<The value falled through all patterns!!!>>" : "-1") : "0") : "10") : "11") : "12") : "2") : "3") : "5") : "6") : "51") : "52") : "53") : "54");
+                parent_node.Attributes.Append(attribute);
             }
         }
 
         private void AddAttrAll40(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            string @current;
+            string value;
             // SignMode is copied verbatim. Unlike status, it is not mapped to a code.
-            current = @object.SignMode;
-            if (@current != null)
+            value = @object.SignMode;
+            if (value != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("sign_mode");
-                dominant.Value = @current;
-                parent_node.Attributes.Append(@dominant);
+                XmlAttribute attribute = document.CreateAttribute("sign_mode");
+                attribute.Value = value;
+                parent_node.Attributes.Append(attribute);
             }
         }
 
         private void AddAttrAll41(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            string @current;
-            current = @object.OID;
-            if (@current != null)
+            string value;
+            value = @object.OID;
+            if (value != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("ident");
-                dominant.Value = @current;
-                parent_node.Attributes.Append(@dominant);
+                XmlAttribute attribute = document.CreateAttribute("ident");
+                attribute.Value = value;
+                parent_node.Attributes.Append(attribute);
             }
         }
 
@@ -695,14 +695,13 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// </summary>
         private void AddElements01(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            SgrSerializer @internal = this;
-            Consignment @private = @object.Content;
-            if (@private != null)
+            Consignment content = @object.Content;
+            if (content != null)
             {
-                PayInfo @current = @private.PayInfo;
-                if (@current != null)
+                PayInfo payInfo = content.PayInfo;
+                if (payInfo != null)
                 {
-                    @internal.AddElement(document, parent_node, @current);
+                    AddElement(document, parent_node, payInfo);
                 }
             }
         }
@@ -714,19 +713,18 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// </summary>
         private void AddElement(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            SgrSerializer @outer = this;
-            XmlElement @private = document.CreateElement("PAY_INFO");
+            XmlElement element = document.CreateElement("PAY_INFO");
             // The unnumbered AddAttrAll and AddAttrAll02–06 here are the PayInfo overloads, not
             // the ConsignmentDocumentData ones with the same names. The overload is chosen by the
             // type of the object argument.
-            @outer.AddAttrAll(document, @private, @object);
-            @outer.AddAttrAll02(document, @private, @object);
-            @outer.AddAttrAll03(document, @private, @object);
-            @outer.AddAttrAll04(document, @private, @object);
-            @outer.AddAttrAll05(document, @private, @object);
-            @outer.AddAttrAll06(document, @private, @object);
+            AddAttrAll(document, element, @object);
+            AddAttrAll02(document, element, @object);
+            AddAttrAll03(document, element, @object);
+            AddAttrAll04(document, element, @object);
+            AddAttrAll05(document, element, @object);
+            AddAttrAll06(document, element, @object);
             XmlAttributeCollection attributes10;
-            attributes10 = @private.Attributes;
+            attributes10 = element.Attributes;
             // An element with no attributes, no child nodes and an empty value is dropped rather
             // than appended. For example, a PayInfo whose six source values are all null adds no
             // empty PAY_INFO tag. The null checks on Attributes and ChildNodes make a null
@@ -734,11 +732,11 @@ namespace LordaLia.WebOffice.ExternalFormats
             if (((attributes10 != null) ? attributes10.Count : 0) == 0)
             {
                 XmlNodeList childNodes10;
-                childNodes10 = @private.ChildNodes;
+                childNodes10 = element.ChildNodes;
                 if (((childNodes10 != null) ? childNodes10.Count : 0) == 0)
                 {
                     string value10;
-                    value10 = @private.Value;
+                    value10 = element.Value;
                     // A null Value and an empty string are treated alike here, both as length 0.
                     if (((value10 != null) ? value10.Length : 0) == 0)
                     {
@@ -748,7 +746,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
             // The element is attached only after all attributes have been written, so the
             // emptiness check sees the finished element.
-            parent_node.AppendChild(@private);
+            parent_node.AppendChild(element);
         }
 
         /// <summary>
@@ -757,94 +755,93 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// </summary>
         private void AddAttrAll(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            string @current;
-            @current = @object.ExceptionalTariffCode;
-            if (@current != null)
+            string value;
+            value = @object.ExceptionalTariffCode;
+            if (value != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("tariff_code");
-                dominant.Value = @current;
-                parent_node.Attributes.Append(@dominant);
+                XmlAttribute attribute = document.CreateAttribute("tariff_code");
+                attribute.Value = value;
+                parent_node.Attributes.Append(attribute);
             }
         }
 
         private void AddAttrAll02(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            string @current;
-            @current = @object.TariffDistance;
-            if (@current != null)
+            string value;
+            value = @object.TariffDistance;
+            if (value != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("distance");
-                dominant.Value = @current;
-                parent_node.Attributes.Append(@dominant);
+                XmlAttribute attribute = document.CreateAttribute("distance");
+                attribute.Value = value;
+                parent_node.Attributes.Append(attribute);
             }
         }
 
         private void AddAttrAll03(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            string @current;
-            @current = @object.TariffScheme;
-            if (@current != null)
+            string value;
+            value = @object.TariffScheme;
+            if (value != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("carry_sch");
-                dominant.Value = @current;
-                parent_node.Attributes.Append(@dominant);
+                XmlAttribute attribute = document.CreateAttribute("carry_sch");
+                attribute.Value = value;
+                parent_node.Attributes.Append(attribute);
             }
         }
 
         private void AddAttrAll04(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            string @current;
-            @current = @object.ReckoningReason;
-            if (@current != null)
+            string value;
+            value = @object.ReckoningReason;
+            if (value != null)
             {
-                XmlAttribute @dominant = document.CreateAttribute("calc_reason");
-                dominant.Value = @current;
-                parent_node.Attributes.Append(@dominant);
+                XmlAttribute attribute = document.CreateAttribute("calc_reason");
+                attribute.Value = value;
+                parent_node.Attributes.Append(attribute);
             }
         }
 
         private void AddAttrAll05(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            TariffKindPaymentInfo @current;
-            @current = @object.TariffKindPaymentInfo;
-            if (@current != null)
+            TariffKindPaymentInfo tariffKindPaymentInfo;
+            tariffKindPaymentInfo = @object.TariffKindPaymentInfo;
+            if (tariffKindPaymentInfo != null)
             {
                 // Both pay_type_old and pay_type come from the same TariffKindPaymentInfo. If that
                 // object is null, both attributes are left out together.
-                string @attr = @current.CodeOld;
-                if (@attr != null)
+                string value = tariffKindPaymentInfo.CodeOld;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("pay_type_old");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("pay_type_old");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddAttrAll06(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
-            TariffKindPaymentInfo @current;
-            @current = @object.TariffKindPaymentInfo;
-            if (@current != null)
+            TariffKindPaymentInfo tariffKindPaymentInfo;
+            tariffKindPaymentInfo = @object.TariffKindPaymentInfo;
+            if (tariffKindPaymentInfo != null)
             {
-                string @attr = @current.Code;
-                if (@attr != null)
+                string value = tariffKindPaymentInfo.Code;
+                if (value != null)
                 {
-                    XmlAttribute @dominant = document.CreateAttribute("pay_type");
-                    @dominant.Value = @attr;
-                    parent_node.Attributes.Append(@dominant);
+                    XmlAttribute attribute = document.CreateAttribute("pay_type");
+                    attribute.Value = value;
+                    parent_node.Attributes.Append(attribute);
                 }
             }
         }
 
         private void AddElements02(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
-            SgrSerializer @dominant = this;
-            Consignment @private = @object.Content;
-            if (@private != null)
+            Consignment conditionsContent = @object.Content;
+            if (conditionsContent != null)
             {
                 List<SpecialCondition> conditions;
-                conditions = @private.SpecialConditionCollection;
+                conditions = conditionsContent.SpecialConditionCollection;
                 if (conditions != null)
                 {
                     int count = conditions.Count;
@@ -853,9 +850,9 @@ namespace LordaLia.WebOffice.ExternalFormats
                     // here.
                     for (int index = 0; index < count; index++)
                     {
-                        SpecialCondition @current;
-                        @current = conditions[index];
-                        @dominant.AddElement(document, parent_node, @current);
+                        SpecialCondition condition;
+                        condition = conditions[index];
+                        AddElement(document, parent_node, condition);
                     }
                 }
             }
@@ -872,7 +869,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                     // The loading structure's scrap-metal block goes into parent_node after the
                     // SPECIAL_COND elements, so the order of child elements is conditions first, then loading
                     // structure.
-                    @dominant.WriteSpecialCondition(document, parent_node, loadingStructure);
+                    WriteSpecialCondition(document, parent_node, loadingStructure);
                 }
             }
         }
@@ -882,22 +879,21 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// </summary>
         private void AddElement(XmlDocument document, XmlElement parent_node, SpecialCondition @object)
         {
-            SgrSerializer @outer = this;
-            XmlElement @private = document.CreateElement("SPECIAL_COND");
-            @outer.WriteSpecialConditionParameter(document, @private, @object);
-            @outer.WriteSpecialConditionCode(document, @private, @object);
+            XmlElement element = document.CreateElement("SPECIAL_COND");
+            WriteSpecialConditionParameter(document, element, @object);
+            WriteSpecialConditionCode(document, element, @object);
             XmlAttributeCollection attributes02;
-            attributes02 = @private.Attributes;
+            attributes02 = element.Attributes;
             // This uses the same emptiness rule as PAY_INFO: a SPECIAL_COND element that gets
             // neither a tariff nor any other attribute is left out of the output.
             if (((attributes02 != null) ? attributes02.Count : 0) == 0)
             {
                 XmlNodeList childNodes02;
-                childNodes02 = @private.ChildNodes;
+                childNodes02 = element.ChildNodes;
                 if (((childNodes02 != null) ? childNodes02.Count : 0) == 0)
                 {
                     string value02;
-                    value02 = @private.Value;
+                    value02 = element.Value;
                     if (((value02 != null) ? value02.Length : 0) == 0)
                     {
                         return;
@@ -906,7 +902,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
             // Each special condition becomes its own SPECIAL_COND sibling under parent_node, in
             // list order.
-            parent_node.AppendChild(@private);
+            parent_node.AppendChild(element);
         }
     }
 }
