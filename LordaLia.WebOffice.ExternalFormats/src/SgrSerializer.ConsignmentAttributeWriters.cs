@@ -10,12 +10,12 @@ namespace LordaLia.WebOffice.ExternalFormats
     public partial class SgrSerializer
     {
         /// <summary>
-        /// Each AddAttrAllNN method writes at most one attribute onto parent_node. It checks every
+        /// Each AddAttr method writes at most one attribute onto parent_node. It checks every
         /// step of the path from Content to the value for null, and stays silent when any of them
         /// is missing. An empty string is not null, so it still produces an attribute with an empty
         /// value.
         /// </summary>
-        private void AddAttrAll01(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrNumOld(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -27,7 +27,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                     if (value != null)
                     {
                         // num_old holds the number of the document before readdressing. It is kept
-                        // apart from "num", which AddAttrAll37 writes from Content.DocumentNumber.
+                        // apart from "num", which AddAttrNum writes from Content.DocumentNumber.
                         XmlAttribute attribute = document.CreateAttribute("num_old");
                         attribute.Value = value;
                         // Attributes.Append replaces any existing attribute with the same name.
@@ -39,7 +39,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll02(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrReloadTime(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -54,7 +54,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll03(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrReloadStn(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -75,7 +75,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll04(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrStnMount(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -94,7 +94,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll05(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrBranch(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -111,7 +111,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll06(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrGu3(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -130,7 +130,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll07(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrDoubleOpCnt(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -145,7 +145,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll08(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrUzWagsCntByUz(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -162,7 +162,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll09(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrUzWagsCntBySender(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -177,7 +177,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll10(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrUzWagsRodByUz(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -192,7 +192,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll11(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrUzWagsRodBySender(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -207,7 +207,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll12(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrWagsSignBySender(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -222,7 +222,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll13(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrExpimpContract(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -237,7 +237,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll14(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrDisload(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -256,7 +256,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll15(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrCreateDate(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -273,7 +273,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll16(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrCreatePlaceDe(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -290,7 +290,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll17(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrCreatePlace(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -305,7 +305,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll18(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrTransKind(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -324,7 +324,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll19(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrSpeed(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -343,7 +343,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll20(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrLocom(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -362,7 +362,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll21(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrTransType(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -381,7 +381,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll22(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrDocLang(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -396,7 +396,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll23(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrStatement(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -411,7 +411,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll24(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrAdddoc(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -426,7 +426,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll25(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrOptionalNote(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -441,7 +441,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll26(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrParkNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -456,7 +456,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll27(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrRouteNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -471,7 +471,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll28(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrPlanDate(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -486,7 +486,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll29(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrRttEdoc(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -503,7 +503,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll30(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrPlanNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -518,7 +518,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll31(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrFrdArrivalDate(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -533,7 +533,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll32(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrRouteTrainNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -548,7 +548,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll33(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrFrdNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -563,7 +563,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll34(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrContract(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -578,7 +578,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll35(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrDocsetId(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -590,7 +590,7 @@ namespace LordaLia.WebOffice.ExternalFormats
                     if (value != null)
                     {
                         // docset_id is the BlankInfo code, not a document identifier. The document
-                        // identifier goes into "ident", which AddAttrAll41 writes from OID.
+                        // identifier goes into "ident", which AddAttrIdent writes from OID.
                         XmlAttribute attribute = document.CreateAttribute("docset_id");
                         attribute.Value = value;
                         parent_node.Attributes.Append(attribute);
@@ -599,7 +599,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll36(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrSeria(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -614,7 +614,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll37(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrNum(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -629,7 +629,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll38(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrDocumentName(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -644,7 +644,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll39(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrStatus(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             string stateName;
             // Unlike the Content-based attributes, status, sign_mode and ident are read straight
@@ -664,7 +664,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll40(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrSignMode(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             string value;
             // SignMode is copied verbatim. Unlike status, it is not mapped to a code.
@@ -677,7 +677,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll41(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddAttrIdent(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             string value;
             value = @object.OID;
@@ -691,9 +691,9 @@ namespace LordaLia.WebOffice.ExternalFormats
 
         /// <summary>
         /// PAY_INFO is added only when both Content and its PayInfo are present. Any child elements
-        /// come after the attributes written by the AddAttrAll methods.
+        /// come after the attributes written by the AddAttr methods.
         /// </summary>
-        private void AddElements01(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddPayInfoElement(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment content = @object.Content;
             if (content != null)
@@ -714,15 +714,12 @@ namespace LordaLia.WebOffice.ExternalFormats
         private void AddElement(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             XmlElement element = document.CreateElement("PAY_INFO");
-            // The unnumbered AddAttrAll and AddAttrAll02–06 here are the PayInfo overloads, not
-            // the ConsignmentDocumentData ones with the same names. The overload is chosen by the
-            // type of the object argument.
-            AddAttrAll(document, element, @object);
-            AddAttrAll02(document, element, @object);
-            AddAttrAll03(document, element, @object);
-            AddAttrAll04(document, element, @object);
-            AddAttrAll05(document, element, @object);
-            AddAttrAll06(document, element, @object);
+            AddAttrTariffCode(document, element, @object);
+            AddAttrDistance(document, element, @object);
+            AddAttrCarrySch(document, element, @object);
+            AddAttrCalcReason(document, element, @object);
+            AddAttrPayTypeOld(document, element, @object);
+            AddAttrPayType(document, element, @object);
             XmlAttributeCollection attributes10;
             attributes10 = element.Attributes;
             // An element with no attributes, no child nodes and an empty value is dropped rather
@@ -753,7 +750,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// ExceptionalTariffCode is written as tariff_code. When it is null the attribute is
         /// omitted, and this can leave PAY_INFO empty and therefore dropped.
         /// </summary>
-        private void AddAttrAll(XmlDocument document, XmlElement parent_node, PayInfo @object)
+        private void AddAttrTariffCode(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             string value;
             value = @object.ExceptionalTariffCode;
@@ -765,7 +762,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll02(XmlDocument document, XmlElement parent_node, PayInfo @object)
+        private void AddAttrDistance(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             string value;
             value = @object.TariffDistance;
@@ -777,7 +774,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll03(XmlDocument document, XmlElement parent_node, PayInfo @object)
+        private void AddAttrCarrySch(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             string value;
             value = @object.TariffScheme;
@@ -789,7 +786,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll04(XmlDocument document, XmlElement parent_node, PayInfo @object)
+        private void AddAttrCalcReason(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             string value;
             value = @object.ReckoningReason;
@@ -801,7 +798,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll05(XmlDocument document, XmlElement parent_node, PayInfo @object)
+        private void AddAttrPayTypeOld(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             TariffKindPaymentInfo tariffKindPaymentInfo;
             tariffKindPaymentInfo = @object.TariffKindPaymentInfo;
@@ -819,7 +816,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddAttrAll06(XmlDocument document, XmlElement parent_node, PayInfo @object)
+        private void AddAttrPayType(XmlDocument document, XmlElement parent_node, PayInfo @object)
         {
             TariffKindPaymentInfo tariffKindPaymentInfo;
             tariffKindPaymentInfo = @object.TariffKindPaymentInfo;
@@ -835,7 +832,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddElements02(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+        private void AddSpecialConditionElements(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
         {
             Consignment conditionsContent = @object.Content;
             if (conditionsContent != null)
