@@ -33,7 +33,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger1(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerPackGroup(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -48,7 +48,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger2(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerSigns(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -63,7 +63,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger3(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerCode(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -78,7 +78,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger4(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerText(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -97,7 +97,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// insur_name and insur_code both come from Danger.InsuranceCompany. insur_date and
         /// insur_cont are read from Danger itself, so they can appear without a company.
         /// </summary>
-        private void AddXmlAttributesDanger5(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerInsurName(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -144,7 +144,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// The contract date is passed through as the stored string, with no date formatting
         /// applied here.
         /// </summary>
-        private void AddXmlAttributesDanger6(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerInsurDate(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -159,7 +159,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger7(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerInsurCont(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -174,7 +174,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger8(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerCrashCard(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -190,7 +190,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger9(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerUnCode(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -205,7 +205,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger10(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerDangSubcls(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -222,7 +222,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesDanger11(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesDangerDangCls(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             Danger Danger = @object.Danger;
             if (Danger != null)
@@ -250,7 +250,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo1(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoPacketCount(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string PacketCount = @object.PacketCount;
             if (PacketCount != null)
@@ -261,7 +261,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo2(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoDensity20deg(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             // Density20Deg and Density go to two distinct attributes, density20deg and density.
             string Density20Deg = @object.Density20Deg;
@@ -273,7 +273,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo3(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoBallast(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string Ballast = @object.Ballast;
             if (Ballast != null)
@@ -284,7 +284,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo4(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoWaterlevel(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string WaterLevel = @object.WaterLevel;
             if (WaterLevel != null)
@@ -295,7 +295,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo5(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoDensity(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string Density = @object.Density;
             if (Density != null)
@@ -306,7 +306,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo6(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoTemperature(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string Temperature = @object.Temperature;
             if (Temperature != null)
@@ -317,7 +317,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo7(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoTankLevel(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string TankLevel = @object.TankLevel;
             if (TankLevel != null)
@@ -332,7 +332,7 @@ namespace LordaLia.WebOffice.ExternalFormats
         /// OverageSummary maps to size_overage, while Overage maps to size_overage_cargo. These two
         /// names are easy to swap.
         /// </summary>
-        private void AddXmlAttributesCargo8(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoSizeOverage(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string OverageSummary = @object.OverageSummary;
             if (OverageSummary != null)
@@ -343,7 +343,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo9(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoSizeOverageCargo(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string CargoOverage = @object.Overage;
             if (CargoOverage != null)
@@ -354,7 +354,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo10(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoPackId(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             // pack_id takes PackInfo.Code, not a name. It is skipped when PackInfo is null.
             PackInfo PackInfo = @object.PackInfo;
@@ -370,7 +370,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo11(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoNhmNameDe(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             // nhm_name_de and nhm_name come from two separate string fields, and nhm_id from
             // NhmCode. Each is written independently.
@@ -383,7 +383,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo12(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoNhmName(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string NhmRussianName = @object.NhmRussianName;
             if (NhmRussianName != null)
@@ -394,7 +394,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo13(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoNhmId(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             string NhmCode = @object.NhmCode;
             if (NhmCode != null)
@@ -405,7 +405,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo14(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoGngName(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             // The GNG name and code are written as gng_name and gng_id. Both come from the same
             // GngInfo, so a null GngInfo suppresses both.
@@ -422,7 +422,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo15(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoGngId(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             GngInfo GngInfo = @object.GngInfo;
             if (GngInfo != null)
@@ -437,7 +437,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo16(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoCgName(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             // The ETSNG name and code are written under the cg_ prefix, as cg_name and cg_id, not
             // under an etsng_ name.
@@ -454,7 +454,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesCargo17(XmlDocument document, XmlElement parent_node, Cargo @object)
+        private void AddXmlAttributesCargoCgId(XmlDocument document, XmlElement parent_node, Cargo @object)
         {
             EtsngInfo EtsngInfo = @object.EtsngInfo;
             if (EtsngInfo != null)
@@ -494,10 +494,10 @@ namespace LordaLia.WebOffice.ExternalFormats
             // The call order fixes the attribute order on SEAL: rw_smgs, stn, zpu_id, owner_zpu,
             // check_sign. Reorder these calls only if the consumer does not depend on that order.
             AddXmlAttributesSeal(document, node, @object);
-            AddXmlAttributesSeal1(document, node, @object);
-            AddXmlAttributesSeal2(document, node, @object);
-            AddXmlAttributesSeal3(document, node, @object);
-            AddXmlAttributesSeal4(document, node, @object);
+            AddXmlAttributesSealStn(document, node, @object);
+            AddXmlAttributesSealZpuId(document, node, @object);
+            AddXmlAttributesSealOwnerZpu(document, node, @object);
+            AddXmlAttributesSealCheckSign(document, node, @object);
             WriteSealCount(document, node, @object);
             // A SEAL that received no attributes is discarded rather than written as an empty
             // element. A seal whose fields are all null therefore leaves no trace in the output.
@@ -527,7 +527,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesSeal1(XmlDocument document, XmlElement parent_node, Seal @object)
+        private void AddXmlAttributesSealStn(XmlDocument document, XmlElement parent_node, Seal @object)
         {
             Station Station = @object.Station;
             if (Station != null)
@@ -543,7 +543,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesSeal2(XmlDocument document, XmlElement parent_node, Seal @object)
+        private void AddXmlAttributesSealZpuId(XmlDocument document, XmlElement parent_node, Seal @object)
         {
             // The seal type code is written as zpu_id.
             SealInfo SealInfo = @object.SealInfo;
@@ -559,7 +559,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesSeal3(XmlDocument document, XmlElement parent_node, Seal @object)
+        private void AddXmlAttributesSealOwnerZpu(XmlDocument document, XmlElement parent_node, Seal @object)
         {
             // The owner kind code is written as owner_zpu. It is skipped if the info object or its
             // code is null.
@@ -576,7 +576,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesSeal4(XmlDocument document, XmlElement parent_node, Seal @object)
+        private void AddXmlAttributesSealCheckSign(XmlDocument document, XmlElement parent_node, Seal @object)
         {
             // ControlSign is read straight from the seal and written as check_sign.
             string ControlSign = @object.ControlSign;
@@ -623,26 +623,26 @@ namespace LordaLia.WebOffice.ExternalFormats
             // The call order here is the attribute order of WAGON_RLD in the output. Each writer
             // adds at most one attribute and does nothing when its source value is null.
             AddXmlAttributesWagon(document, node, @object);
-            AddXmlAttributesWagon1(document, node, @object);
-            AddXmlAttributesWagon2(document, node, @object);
-            AddXmlAttributesWagon3(document, node, @object);
-            AddXmlAttributesWagon4(document, node, @object);
+            AddXmlAttributesWagonExciseDate(document, node, @object);
+            AddXmlAttributesWagonExciseEdrpou(document, node, @object);
+            AddXmlAttributesWagonExciseNum(document, node, @object);
+            AddXmlAttributesWagonTankReleaseDate(document, node, @object);
             WriteWagonTankResidualPressure(document, node, @object);
-            AddXmlAttributesWagon6(document, node, @object);
+            AddXmlAttributesWagonTankState(document, node, @object);
             WriteWagonPromotedBy(document, node, @object);
-            AddXmlAttributesWagon8(document, node, @object);
-            AddXmlAttributesWagon9(document, node, @object);
-            AddXmlAttributesWagon10(document, node, @object);
-            AddXmlAttributesWagon11(document, node, @object);
-            AddXmlAttributesWagon12(document, node, @object);
-            AddXmlAttributesWagon13(document, node, @object);
-            AddXmlAttributesWagon14(document, node, @object);
-            AddXmlAttributesWagon15(document, node, @object);
-            AddXmlAttributesWagon16(document, node, @object);
-            AddXmlAttributesWagon17(document, node, @object);
-            AddXmlAttributesWagon18(document, node, @object);
-            AddXmlAttributesWagon19(document, node, @object);
-            AddXmlAttributesWagon20(document, node, @object);
+            AddXmlAttributesWagonRwSmgsOwner(document, node, @object);
+            AddXmlAttributesWagonNameFirmRenter(document, node, @object);
+            AddXmlAttributesWagonNameFirmOperator(document, node, @object);
+            AddXmlAttributesWagonNameFirmOwner(document, node, @object);
+            AddXmlAttributesWagonCodeFirmOwner(document, node, @object);
+            AddXmlAttributesWagonEdrpouFirmOwner(document, node, @object);
+            AddXmlAttributesWagonEorderHolderName(document, node, @object);
+            AddXmlAttributesWagonEorderHolderEdrpou(document, node, @object);
+            AddXmlAttributesWagonEorderProperty(document, node, @object);
+            AddXmlAttributesWagonClearingSpan(document, node, @object);
+            AddXmlAttributesWagonInspectionInfo(document, node, @object);
+            AddXmlAttributesWagonOpusNum(document, node, @object);
+            AddXmlAttributesWagonDoubleOper(document, node, @object);
             SerializeWagon_CutDate(document, node, @object);
             SerializeWagon_DetachmentStation(document, node, @object);
             SerializeWagon_NextDocumentSer(document, node, @object);
@@ -699,7 +699,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon1(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonExciseDate(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // The three excise fields, date, EDRPOU and number, are written independently. A
             // partial set is emitted as is.
@@ -712,7 +712,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon2(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonExciseEdrpou(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string ExciseEdrpou = @object.ExciseEdrpou;
             if (ExciseEdrpou != null)
@@ -723,7 +723,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon3(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonExciseNum(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string ExciseNumber = @object.ExciseNumber;
             if (ExciseNumber != null)
@@ -734,7 +734,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon4(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonTankReleaseDate(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // The release date is copied as a string, without formatting.
             string TankReleaseDate = @object.TankReleaseDate;
@@ -746,7 +746,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon6(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonTankState(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // tank_state takes the Code of TankState and is skipped when either is null.
             TankStateInfo TankStateCode = @object.TankState;
@@ -762,7 +762,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon8(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonRwSmgsOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // The wagon's RailwaySmgs code is written as rw_smgs_owner. This differs from the
             // rw_smgs attribute on SEAL, which comes from the seal's station.
@@ -779,7 +779,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon9(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonNameFirmRenter(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // Renter, operator and owner names each produce their own attribute, and each is
             // omitted on null.
@@ -792,7 +792,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon10(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonNameFirmOperator(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string OperatorCompanyName = @object.OperatorCompanyName;
             if (OperatorCompanyName != null)
@@ -803,7 +803,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon11(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonNameFirmOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string OwnerCompanyName = @object.OwnerCompanyName;
             if (OwnerCompanyName != null)
@@ -814,7 +814,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon12(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonCodeFirmOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // The owner is identified by both code_firm_owner and edrpou_firm_owner, taken from
             // separate properties.
@@ -827,7 +827,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon13(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonEdrpouFirmOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string OwnerCompanyEdrpou = @object.OwnerCompanyEdrpou;
             if (OwnerCompanyEdrpou != null)
@@ -838,7 +838,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon14(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonEorderHolderName(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // EOrderHolderName is written as eorder_holder_name and EOrderHolderEdrpou as
             // eorder_holder_edrpou.
@@ -851,7 +851,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon15(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonEorderHolderEdrpou(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string EOrderInvoiceSenderCode = @object.EOrderHolderEdrpou;
             if (EOrderInvoiceSenderCode != null)
@@ -862,7 +862,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon16(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonEorderProperty(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // EOrderWagonProperty is written as eorder_property.
             string EOrderProperty = @object.EOrderWagonProperty;
@@ -874,7 +874,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon17(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonClearingSpan(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string ClearingSpan = @object.ClearingSpan;
             if (ClearingSpan != null)
@@ -885,7 +885,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon18(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonInspectionInfo(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string InspectionInfo = @object.InspectionInfo;
             if (InspectionInfo != null)
@@ -896,7 +896,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon19(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonOpusNum(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             string OpusNum = @object.OpusNum;
             if (OpusNum != null)
@@ -907,7 +907,7 @@ namespace LordaLia.WebOffice.ExternalFormats
             }
         }
 
-        private void AddXmlAttributesWagon20(XmlDocument document, XmlElement parent_node, Wagon @object)
+        private void AddXmlAttributesWagonDoubleOper(XmlDocument document, XmlElement parent_node, Wagon @object)
         {
             // DoubleOperType is written under the shorter name double_oper.
             string DoubleOperType = @object.DoubleOperType;

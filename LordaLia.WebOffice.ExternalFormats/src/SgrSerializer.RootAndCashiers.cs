@@ -299,7 +299,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			WriteCargoInfo(document, internal_element_CONSIGNMENT, @object);
 			WriteRoute(document, internal_element_CONSIGNMENT, @object);
 			WriteCarriers(document, internal_element_CONSIGNMENT, @object);
-			WriteConsignmentDocumentDataSpecialization16(document, internal_element_CONSIGNMENT, @object);
+			WriteCommercialConditions(document, internal_element_CONSIGNMENT, @object);
 			SerializePayer(document, internal_element_CONSIGNMENT, @object);
 			SerializeSenderRecipient(document, internal_element_CONSIGNMENT, @object);
 			SerializeProlongation(document, internal_element_CONSIGNMENT, @object);
@@ -307,8 +307,8 @@ namespace LordaLia.WebOffice.ExternalFormats
 			SerializeSgrElementGu57(document, internal_element_CONSIGNMENT, @object);
 			WriteCargos(document, internal_element_CONSIGNMENT, @object);
 			AppendCarrierStatements(document, internal_element_CONSIGNMENT, @object);
-			WriteConsignmentDocumentDataSpecialization15(document, internal_element_CONSIGNMENT, @object);
-			WriteConsignmentDocumentDataSpecialization17(document, internal_element_CONSIGNMENT, @object);
+			WriteSenderStatements(document, internal_element_CONSIGNMENT, @object);
+			WriteWagons(document, internal_element_CONSIGNMENT, @object);
 			AddXmlElementConsignmentDocumentData(document, internal_element_CONSIGNMENT, @object);
 			AddSpecialConditionElements(document, internal_element_CONSIGNMENT, @object);
 			SerializeCommercialActCollection(document, internal_element_CONSIGNMENT, @object);

@@ -13,7 +13,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// element of their own. A null value leaves that attribute out, but an empty string still
 		/// produces an attribute with an empty value.
 		/// </summary>
-		private void WriteCargoSpecialization6(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationTankLevel(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			string value;
 			value = @object.TankLevel;
@@ -30,7 +30,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization7(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationSizeOverage(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			string value;
 			value = @object.OverageSummary;
@@ -42,7 +42,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization8(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationSizeOverageCargo(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			string value;
 			value = @object.Overage;
@@ -54,7 +54,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization9(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationPackId(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			// The pack reference and its Code are checked separately. A PackInfo with a null Code
 			// writes nothing rather than an empty pack_id.
@@ -73,7 +73,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization10(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationNhmNameDe(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			string value;
 			value = @object.NhmGermanName;
@@ -85,7 +85,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization11(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationNhmName(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			string value;
 			value = @object.NhmRussianName;
@@ -97,7 +97,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization12(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationNhmId(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			string value;
 			value = @object.NhmCode;
@@ -114,7 +114,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// gng_id can each appear without the other, depending on which of Name and Code is
 		/// non-null.
 		/// </summary>
-		private void WriteCargoSpecialization13(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationGngName(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			Nsi.GngInfo value;
 			value = @object.GngInfo;
@@ -131,7 +131,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization14(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationGngId(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			Nsi.GngInfo value;
 			value = @object.GngInfo;
@@ -152,7 +152,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// This writer and the next follow the same pattern for EtsngInfo. cg_name and cg_id are
 		/// independent, so a consumer cannot assume one implies the other.
 		/// </summary>
-		private void WriteCargoSpecialization15(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationCgName(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			Nsi.EtsngInfo value;
 			value = @object.EtsngInfo;
@@ -169,7 +169,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCargoSpecialization16(XmlDocument document, XmlElement parent_node, Cargo @object)
+		private void WriteCargoSpecializationCgId(XmlDocument document, XmlElement parent_node, Cargo @object)
 		{
 			Nsi.EtsngInfo value;
 			value = @object.EtsngInfo;
@@ -191,7 +191,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// element. A null Content, a null list or an empty list all write nothing and raise no
 		/// error.
 		/// </summary>
-		private void WriteConsignmentDocumentDataSpecialization15(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		private void WriteSenderStatements(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
 		{
 			Consignment value;
 			    value = @object.Content;
@@ -234,9 +234,9 @@ namespace LordaLia.WebOffice.ExternalFormats
 
 				// The call order fixes the attribute order in the written XML: param_de, then
 				// param, then code.
-				self.WriteSenderStatementSpecialization17(document, element, @object);
-				self.WriteSenderStatementSpecialization18(document, element, @object);
-				self.WriteSenderStatementSpecialization19(document, element, @object);
+				self.WriteSenderStatementSpecializationParamDe(document, element, @object);
+				self.WriteSenderStatementSpecializationParam(document, element, @object);
+				self.WriteSenderStatementSpecializationCode(document, element, @object);
 
 			// The element counts as empty only when it has no attributes, no child nodes and no
 			// value. A single attribute, even one with an empty string, is enough to keep it.
@@ -266,7 +266,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteSenderStatementSpecialization17(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		private void WriteSenderStatementSpecializationParamDe(XmlDocument document, XmlElement parent_node, SenderStatement @object)
 		{
 			string value;
 			value = @object.GermanText;
@@ -278,7 +278,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteSenderStatementSpecialization18(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		private void WriteSenderStatementSpecializationParam(XmlDocument document, XmlElement parent_node, SenderStatement @object)
 		{
 			string value;
 			value = @object.Text;
@@ -294,7 +294,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// The reference entry and its Code are guarded separately. Either one being null leaves
 		/// out code while param_de and param can still be written.
 		/// </summary>
-		private void WriteSenderStatementSpecialization19(XmlDocument document, XmlElement parent_node, SenderStatement @object)
+		private void WriteSenderStatementSpecializationCode(XmlDocument document, XmlElement parent_node, SenderStatement @object)
 		{
 			Nsi.SenderStatementInfo value;
 			value = @object.SenderStatementInfo;
@@ -315,7 +315,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// Same shape as the sender statement writer. Each CommercialCondition becomes a sibling
 		/// COMMERCIAL_CONDITION under parent_node, and a null Content or list writes nothing.
 		/// </summary>
-		private void WriteConsignmentDocumentDataSpecialization16(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		private void WriteCommercialConditions(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
 		{
 			Consignment value;
 			    value = @object.Content;
@@ -355,9 +355,9 @@ namespace LordaLia.WebOffice.ExternalFormats
 
 				// The order of these calls is the attribute order in the output: param_de, param,
 				// code.
-				self.WriteCommercialConditionSpecialization20(document, element, @object);
-				self.WriteCommercialConditionSpecialization21(document, element, @object);
-				self.WriteCommercialConditionSpecialization22(document, element, @object);
+				self.WriteCommercialConditionSpecializationParamDe(document, element, @object);
+				self.WriteCommercialConditionSpecializationParam(document, element, @object);
+				self.WriteCommercialConditionSpecializationCode(document, element, @object);
 
 			bool is_empty = false;
 			XmlAttributeCollection attrs = element.Attributes;
@@ -382,7 +382,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCommercialConditionSpecialization20(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		private void WriteCommercialConditionSpecializationParamDe(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
 		{
 			string value;
 			value = @object.GermanText;
@@ -394,7 +394,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCommercialConditionSpecialization21(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		private void WriteCommercialConditionSpecializationParam(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
 		{
 			string value;
 			value = @object.Text;
@@ -406,7 +406,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteCommercialConditionSpecialization22(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
+		private void WriteCommercialConditionSpecializationCode(XmlDocument document, XmlElement parent_node, CommercialCondition @object)
 		{
 			Nsi.CommercialConditionInfo value;
 			value = @object.CommercialConditionInfo;
@@ -427,7 +427,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// Wagons sit two levels down, under Content and then LoadingStructure. A null at either
 		/// level, or a null Wagons list, means no WAGON elements are written.
 		/// </summary>
-		private void WriteConsignmentDocumentDataSpecialization17(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
+		private void WriteWagons(XmlDocument document, XmlElement parent_node, ConsignmentDocumentData @object)
 		{
 			Consignment value;
 			    value = @object.Content;
@@ -477,48 +477,48 @@ namespace LordaLia.WebOffice.ExternalFormats
 				// The sequence of calls defines attribute order in the output. All writers share
 				// one element, so attribute names must stay distinct across the whole list,
 				// because a repeated name replaces the earlier value.
-				self.WriteWagonSpecialization23(document, element, @object);
-				self.WriteWagonSpecialization24(document, element, @object);
-				self.WriteWagonSpecialization25(document, element, @object);
-				self.WriteWagonSpecialization26(document, element, @object);
-				self.WriteWagonSpecialization27(document, element, @object);
+				self.WriteWagonSpecializationLoadNum(document, element, @object);
+				self.WriteWagonSpecializationExciseDate(document, element, @object);
+				self.WriteWagonSpecializationExciseEdrpou(document, element, @object);
+				self.WriteWagonSpecializationExciseNum(document, element, @object);
+				self.WriteWagonSpecializationTankReleaseDate(document, element, @object);
 				self.WriteWagonTankResidualPressure(document, element, @object);
-				self.WriteWagonSpecialization29(document, element, @object);
+				self.WriteWagonSpecializationTankState(document, element, @object);
 				self.WriteWagonPromotedBy(document, element, @object);
-				self.WriteWagonSpecialization31(document, element, @object);
-				self.WriteWagonSpecialization32(document, element, @object);
-				self.WriteWagonSpecialization33(document, element, @object);
-				self.WriteWagonSpecialization34(document, element, @object);
-				self.WriteWagonSpecialization35(document, element, @object);
-				self.WriteWagonSpecialization36(document, element, @object);
-				self.WriteWagonSpecialization37(document, element, @object);
-				self.WriteWagonSpecialization38(document, element, @object);
-				self.WriteWagonSpecialization39(document, element, @object);
-				self.WriteWagonSpecialization40(document, element, @object);
-				self.WriteWagonSpecialization41(document, element, @object);
-				self.WriteWagonSpecialization42(document, element, @object);
-				self.WriteWagonSpecialization43(document, element, @object);
-				self.WriteWagonSpecialization44(document, element, @object);
-				self.WriteWagonSpecialization45(document, element, @object);
-				self.WriteWagonSpecialization46(document, element, @object);
-				self.WriteWagonSpecialization47(document, element, @object);
-				self.WriteWagonSpecialization48(document, element, @object);
-				self.WriteWagonSpecialization49(document, element, @object);
-				self.WriteWagonSpecialization50(document, element, @object);
+				self.WriteWagonSpecializationRwSmgsOwner(document, element, @object);
+				self.WriteWagonSpecializationNameFirmRenter(document, element, @object);
+				self.WriteWagonSpecializationNameFirmOperator(document, element, @object);
+				self.WriteWagonSpecializationNameFirmOwner(document, element, @object);
+				self.WriteWagonSpecializationCodeFirmOwner(document, element, @object);
+				self.WriteWagonSpecializationEdrpouFirmOwner(document, element, @object);
+				self.WriteWagonSpecializationEorderHolderName(document, element, @object);
+				self.WriteWagonSpecializationEorderHolderEdrpou(document, element, @object);
+				self.WriteWagonSpecializationEorderProperty(document, element, @object);
+				self.WriteWagonSpecializationClearingSpan(document, element, @object);
+				self.WriteWagonSpecializationInspectionInfo(document, element, @object);
+				self.WriteWagonSpecializationOpusNum(document, element, @object);
+				self.WriteWagonSpecializationDoubleOper(document, element, @object);
+				self.WriteWagonSpecializationCutDate(document, element, @object);
+				self.WriteWagonSpecializationEsr(document, element, @object);
+				self.WriteWagonSpecializationSer(document, element, @object);
+				self.WriteWagonSpecializationNum(document, element, @object);
+				self.WriteWagonSpecializationActReason(document, element, @object);
+				self.WriteWagonSpecializationActDate(document, element, @object);
+				self.WriteWagonSpecializationActNum(document, element, @object);
 				self.WriteWagonIsRemoved(document, element, @object);
-				self.WriteWagonSpecialization52(document, element, @object);
-				self.WriteWagonSpecialization53(document, element, @object);
-				self.WriteWagonSpecialization54(document, element, @object);
-				self.WriteWagonSpecialization55(document, element, @object);
-				self.WriteWagonSpecialization56(document, element, @object);
-				self.WriteWagonSpecialization57(document, element, @object);
-				self.WriteWagonSpecialization58(document, element, @object);
-				self.WriteWagonSpecialization59(document, element, @object);
+				self.WriteWagonSpecializationSizeOverageTools(document, element, @object);
+				self.WriteWagonSpecializationSizeOveragePs(document, element, @object);
+				self.WriteWagonSpecializationGngOld(document, element, @object);
+				self.WriteWagonSpecializationCgOld(document, element, @object);
+				self.WriteWagonSpecializationUseAs(document, element, @object);
+				self.WriteWagonSpecializationChange(document, element, @object);
+				self.WriteWagonSpecializationRod(document, element, @object);
+				self.WriteWagonSpecializationProperty(document, element, @object);
 				self.WriteWagonVerifiedEmptyWeight(document, element, @object);
 				self.WriteWagonEmptyWeight(document, element, @object);
 				self.WriteWagonCarryingCapacity(document, element, @object);
-				self.WriteWagonSpecialization63(document, element, @object);
-				self.WriteWagonSpecialization64(document, element, @object);
+				self.WriteWagonSpecializationRwOwner(document, element, @object);
+				self.WriteWagonSpecializationRodUch(document, element, @object);
 				self.WriteWagonAxesCount(document, element, @object);
 				self.WriteWagonConductorsCount(document, element, @object);
 				self.WagonPropertiesFormattingProcess(document, element, @object);
@@ -566,7 +566,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// out. Dates and numbers are already strings here and are written without any formatting
 		/// or validation.
 		/// </summary>
-		private void WriteWagonSpecialization23(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationLoadNum(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.EOrderLoadNumber;
@@ -578,7 +578,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization24(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationExciseDate(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ExciseDate;
@@ -590,7 +590,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization25(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationExciseEdrpou(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ExciseEdrpou;
@@ -602,7 +602,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization26(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationExciseNum(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ExciseNumber;
@@ -614,7 +614,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization27(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationTankReleaseDate(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.TankReleaseDate;
@@ -629,7 +629,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// <summary>
 		/// TankState and its Code are checked separately. Either being null leaves tank_state out.
 		/// </summary>
-		private void WriteWagonSpecialization29(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationTankState(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.TankStateInfo value;
 			value = @object.TankState;
@@ -646,7 +646,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization31(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationRwSmgsOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.RailwaySmgs value;
 			value = @object.RailwaySmgs;
@@ -663,7 +663,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization32(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationNameFirmRenter(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.RenterCompanyName;
@@ -675,7 +675,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization33(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationNameFirmOperator(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.OperatorCompanyName;
@@ -687,7 +687,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization34(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationNameFirmOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.OwnerCompanyName;
@@ -699,7 +699,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization35(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationCodeFirmOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.OwnerCompanyCode;
@@ -711,7 +711,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization36(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationEdrpouFirmOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.OwnerCompanyEdrpou;
@@ -723,7 +723,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization37(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationEorderHolderName(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.EOrderHolderName;
@@ -735,7 +735,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization38(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationEorderHolderEdrpou(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.EOrderHolderEdrpou;
@@ -747,7 +747,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization39(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationEorderProperty(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.EOrderWagonProperty;
@@ -759,7 +759,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization40(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationClearingSpan(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ClearingSpan;
@@ -771,7 +771,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization41(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationInspectionInfo(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.InspectionInfo;
@@ -783,7 +783,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization42(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationOpusNum(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.OpusNum;
@@ -795,7 +795,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization43(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationDoubleOper(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.DoubleOperType;
@@ -807,7 +807,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization44(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationCutDate(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.CutDate;
@@ -823,7 +823,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// The detachment station contributes only its EsrCode, written under the short name esr. A
 		/// station without an EsrCode writes nothing.
 		/// </summary>
-		private void WriteWagonSpecialization45(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationEsr(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.Station value;
 			value = @object.DetachmentStation;
@@ -844,7 +844,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// ser and num are short, generic names on the WAGON element. Any new wagon attribute has
 		/// to avoid them so that Append does not overwrite these values.
 		/// </summary>
-		private void WriteWagonSpecialization46(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationSer(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.NextDocumentSer;
@@ -856,7 +856,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization47(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationNum(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.NextDocumentNum;
@@ -868,7 +868,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization48(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationActReason(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ActReason;
@@ -880,7 +880,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization49(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationActDate(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ActDate;
@@ -892,7 +892,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization50(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationActNum(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.ActNumber;
@@ -904,7 +904,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization52(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationSizeOverageTools(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.EquipmentOverage;
@@ -921,7 +921,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// size_overage_cargo, so the two values never collide even if they end up on related
 		/// elements.
 		/// </summary>
-		private void WriteWagonSpecialization53(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationSizeOveragePs(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.Overage;
@@ -937,7 +937,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// Codes from the unload references go to gng_old and cg_old. These are distinct from the
 		/// cargo's gng_id and cg_id, so both old and current codes can be present together.
 		/// </summary>
-		private void WriteWagonSpecialization54(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationGngOld(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.GngInfo value;
 			value = @object.UnloadGngInfo;
@@ -954,7 +954,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization55(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationCgOld(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.EtsngInfo value;
 			value = @object.UnloadEtsngInfo;
@@ -971,7 +971,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization56(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationUseAs(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.UseAsKindInfo value;
 			value = @object.UseAsKindInfo;
@@ -993,7 +993,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// change, rod and property can each appear alone, depending on which nested reference and
 		/// Code are present.
 		/// </summary>
-		private void WriteWagonSpecialization57(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationChange(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			RollingStock value;
 			value = @object.RollingStock;
@@ -1017,7 +1017,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization58(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationRod(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			RollingStock value;
 			value = @object.RollingStock;
@@ -1039,7 +1039,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void WriteWagonSpecialization59(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationProperty(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			RollingStock value;
 			value = @object.RollingStock;
@@ -1065,7 +1065,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// The administration reference contributes only its Code, written as rw_owner. This sits
 		/// next to rw_smgs_owner, which takes its value from a different reference, RailwaySmgs.
 		/// </summary>
-		private void WriteWagonSpecialization63(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationRwOwner(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			Nsi.RailwayAdministration value;
 			value = @object.RailwayAdministration;
@@ -1086,7 +1086,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 		/// KRSCode is written under the name rod_uch. The attribute name does not follow the
 		/// property name, so searches by either one will not find the other.
 		/// </summary>
-		private void WriteWagonSpecialization64(XmlDocument document, XmlElement parent_node, Wagon @object)
+		private void WriteWagonSpecializationRodUch(XmlDocument document, XmlElement parent_node, Wagon @object)
 		{
 			string value;
 			value = @object.KRSCode;
