@@ -7,7 +7,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 
 	public partial class SgrSerializer
 	{
-		private void ReadCar(XmlReader reader, Cargo @object)
+		private void ReadCargo(XmlReader reader, Cargo @object)
 		{
 			// An element without attributes is left as is, and the reader is not moved.
 			if (reader.HasAttributes)
@@ -429,7 +429,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 			}
 		}
 
-		private void ReadSea(XmlReader reader, Seal @object)
+		private void ReadSeal(XmlReader reader, Seal @object)
 		{
 			if (reader.HasAttributes)
 			{

@@ -662,7 +662,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 						Cargo _object_cargos_item = new Cargo();
 						// Each CARGO or SEAL element becomes a new item added to the end of its
 						// list. Repeated elements accumulate, and no check is made for duplicates.
-						ReadCar(reader, _object_cargos_item);
+						ReadCargo(reader, _object_cargos_item);
 						_object_cargos.Add(_object_cargos_item);
 					}
 					if (@"SEAL".Equals(reader.LocalName))
@@ -674,7 +674,7 @@ namespace LordaLia.WebOffice.ExternalFormats
 							@object.SealCollection = _object_seal_collection;
 						}
 						Seal _object_seal_collection_item = new Seal();
-						ReadSea(reader, _object_seal_collection_item);
+						ReadSeal(reader, _object_seal_collection_item);
 						_object_seal_collection.Add(_object_seal_collection_item);
 					}
 				}
