@@ -662,8 +662,8 @@ namespace LordaLia.WebOffice.ExternalFormats {
         }
         /// <summary>
         /// Walks the nodes after the SENDER element and hands each SENDER_LOC element to a reader
-        /// chosen by its lang attribute. The loop runs until Read returns false, not just to the
-        /// end of SENDER, so every later SENDER_LOC in the rest of the document is also handled.
+        /// chosen by its lang attribute. The loop runs until Read returns false, which the caller's
+        /// subtree reader does at the end of SENDER, so nodes after it are left for the caller.
         /// </summary>
         private void ReadChildrenOfSENDER(XmlReader reader, ConsignmentDocumentData @object) {
             while (reader.Read()) {
