@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using LordaLia.Gohub;
@@ -46,6 +48,11 @@ public class ProtocolTests
         stream.Position = 0;
         var back = Assert.IsType<QueryDocumentRequest>(serializer.Deserialize(stream));
         Assert.Equal("7", back.Id);
+        // A type the protocol doesn't send is refused, not built.
+        stream = new MemoryStream();
+        serializer.Serialize(new Uri("https://localhost/GoBridge"), stream);
+        stream.Position = 0;
+        Assert.Throws<SerializationException>(() => serializer.Deserialize(stream));
     }
 
     internal static int FreePort()

@@ -41,7 +41,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void MessageLoopAnswersTheClientVersionWithItsOwn()
+    public void MessageLoopAnswersTheClientVersionWithItsOwnAndRefusesAnyOtherType()
     {
         using (var host = new GohubServiceHost())
         using (var connection = new TcpConnection("127.0.0.1", host.Port))
@@ -49,6 +49,8 @@ public class ServiceTests
             ICommutator commutator = new Commutator(new BinarySerializer(), connection.Stream);
             commutator.Send(GohubComponent.CurrentVersion);
             Assert.Equal(GohubComponent.CurrentVersion, commutator.Receive());
+            commutator.Send(new Uri("https://localhost/GoBridge"));
+            Assert.Contains("Type System.Uri is not a protocol type", Assert.IsType<RemotingException>(commutator.Receive()).Message);
         }
     }
 

@@ -11,7 +11,7 @@ namespace LordaLia.Gohub {
         }
 
         public object Deserialize(Stream stream) {
-            return new BinaryFormatter().Deserialize(stream);
+            return new BinaryFormatter { Binder = new ProtocolBinder() }.Deserialize(stream);
         }
     }
 }

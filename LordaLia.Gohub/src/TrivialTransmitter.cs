@@ -26,7 +26,7 @@ namespace LordaLia.Gohub {
         /// <param name="input">Input stream</param>
         /// <returns>Bytes</returns>
         public byte[] Read(Stream input) {
-            BinaryFormatter formatter = new BinaryFormatter();
+            BinaryFormatter formatter = new BinaryFormatter { Binder = new ProtocolBinder() };
             using (MemoryStream outputStream = new MemoryStream()) {
                 object o =  formatter.Deserialize(input);
                 formatter.Serialize(outputStream, o);
