@@ -167,8 +167,7 @@ namespace LordaLia.Gohub.Client
         }
 
         /// <summary>
-        /// Set only by the list constructor, which leaves m null. On such an instance every getter
-        /// and ToString throws NullReferenceException.
+        /// Set only by the list constructor, which shows the list's first signer through m.
         /// </summary>
         List<SignerInfo> list_m;
         SignerInfo m;
@@ -189,6 +188,7 @@ namespace LordaLia.Gohub.Client
         internal GohubSigner(List<SignerInfo> impl)
         {
             list_m = impl;
+            m = impl[0];
         }
 
         private UzRwcDocChangeKind ConvertStatus(UzRwcDocStatus status)
