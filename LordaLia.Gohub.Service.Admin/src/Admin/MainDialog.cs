@@ -792,7 +792,8 @@ namespace LordaLia.Gohub.Service.Admin
 
         /// <summary>
         /// Runs on a worker thread. It localizes the progress dialog to the current language, then
-        /// waits at most one minute for Running. Only the timeout is caught here.
+        /// waits at most one minute for Running. A timeout or a failed start is shown, and the
+        /// bindings are reset on the UI thread.
         /// </summary>
         private void StartService(ServiceInfo info)
         {
@@ -813,13 +814,17 @@ namespace LordaLia.Gohub.Service.Admin
                 }
                 else MessageBox.Show("Перевищено час очікування при спробі запустити сервіс СМУ. Детальніше в журналі сервіса.", "Сервіс не запущено");
             }
+            catch (InvalidOperationException exc)
+            {
+                MessageBox.Show(exc.Message, lang == "ru-RU" ? "Сервис не запущен" : "Сервіс не запущено");
+            }
             finally
             {
                 // Without this, a failed start would leave the modal dialog open and the UI thread
                 // blocked forever.
                 closeInfo(info);
             }
-            _bindingSource.ResetBindings(false);
+            Invoke(new EventHandler(delegate { _bindingSource.ResetBindings(false); }));
         }
 
         private void closeInfo(ServiceInfo info)
@@ -853,11 +858,15 @@ namespace LordaLia.Gohub.Service.Admin
                 }
                 else MessageBox.Show("Перевищено час очікування при спробі запустити сервіс СМУ. Детальніше в журналі сервіса.", "Не вдалося зупинити сервіс");
             }
+            catch (InvalidOperationException exc)
+            {
+                MessageBox.Show(exc.Message, lang == "ru-RU" ? "Не удалось остановить сервис" : "Не вдалося зупинити сервіс");
+            }
             finally
             {
                 closeInfo(info);
             }
-            _bindingSource.ResetBindings(false);
+            Invoke(new EventHandler(delegate { _bindingSource.ResetBindings(false); }));
         }
 
         private void importClick(bool isUserCert)
@@ -1051,6 +1060,7 @@ namespace LordaLia.Gohub.Service.Admin
             foreach (ServiceController svc in services)
             {
                 var path = (string)Microsoft.Win32.Registry.GetValue(regKey + svc.ServiceName, "ImagePath", null);
+                if (path == null) continue;
                 path = NormalizePath(path);
                 if (myPath == path)
                     return svc;
