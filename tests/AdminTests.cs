@@ -5,6 +5,11 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
+using LordaLia.Gohub.Service.Admin;
 using LordaLia.Gohub.Service;
 using LordaLia.Gohub.Service.Settings;
 using Xunit;
@@ -146,5 +151,117 @@ public class AdminTests : IDisposable
             settings.UserCertificatesIssuerName = issuers;
         }
         Assert.Null(CertificateManager.FindCertificateBySubject("CN=Other", true));
+    }
+
+    [Fact]
+    public void DialogEndpointAddAndEditShowTheirMessageWhereACertificateIsMissing()
+    {
+        TestCertificates.Ensure(TestCertificates.InstanceSubject, false);
+        var titles = OnDialog();
+        Assert.Equal(new[] { "Припущено помилку під час вибору сертифіката екземпляра", "Редагування відхилено", "add form" }, titles);
+    }
+
+    static void DialogEndpointSteps(MainDialog dialog)
+    {
+        var addForm = (AddForm)Field(dialog, "addForm");
+        addForm.Text = "add form";
+        var table = (DataGridView)Field(dialog, "endpointsTable");
+        int rows = table.Rows.Count;
+        // A port alone, and no instance certificate to pick.
+        addForm.txtTcpPort.Text = "2040";
+        addForm.txtServer.Text = addForm.txtPassword.Text = "";
+        addForm.cbxUserCertificate.SelectedIndex = addForm.cbxInstanceCertificate.SelectedIndex = -1;
+        Call(dialog, "addButton_Click");
+        Assert.Equal(rows, table.Rows.Count);
+        // A password and an instance certificate, but no user certificate: the pair is checked,
+        // then the instance certificate is refused, as row 0 has it already.
+        addForm.txtPassword.Text = "secret";
+        addForm.cbxInstanceCertificate.SelectedIndex = 0;
+        Call(dialog, "addButton_Click");
+        Assert.Equal(rows, table.Rows.Count);
+        // A row whose stored instance certificate matched none installed.
+        table.Rows[0].Cells[2].Value = null;
+        table.Rows[0].Selected = true;
+        Call(dialog, "btnEdit_Click");
+    }
+
+    static object Field(object target, string name)
+    {
+        return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
+    static void Call(object target, string name)
+    {
+        try
+        {
+            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException;
+        }
+    }
+
+    // Shows the admin dialog on an Xvfb display of its own, from a copy of the build output in a
+    // folder with "LordaLia" in its path, as the dialog wants (README), and runs DialogEndpointSteps
+    // on it there. Gives the title of each message box or form that they open; each is closed as it
+    // appears.
+    static string[] OnDialog()
+    {
+        string folder = Path.Combine(Path.GetDirectoryName(ServiceConfiguration.ConfigPath), "LordaLia");
+        Directory.CreateDirectory(folder);
+        foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+        // Xvfb picks a free display and writes its number once it is ready.
+        using (var xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            var domain = AppDomain.CreateDomain("dialog", null, new AppDomainSetup { ApplicationBase = folder });
+            try
+            {
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
+                domain.SetData("config", ServiceConfiguration.ConfigPath);
+                domain.DoCallBack(RunDialog);
+                var failure = (string)domain.GetData("failure");
+                Assert.True(failure == null, failure);
+                return (string[])domain.GetData("titles");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                xvfb.Kill();
+            }
+        }
+    }
+
+    static void RunDialog()
+    {
+        var data = AppDomain.CurrentDomain;
+        GohubServiceHost.MakeServiceTheEntryAssembly();
+        ServiceConfiguration.ConfigPath = (string)data.GetData("config");
+        var titles = new List<string>();
+        var dialog = new MainDialog();
+        var closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != dialog && f.Visible).ToList())
+            {
+                titles.Add(form.Text);
+                form.Close();
+            }
+        };
+        dialog.Shown += delegate
+        {
+            closer.Start();
+            dialog.BeginInvoke(new MethodInvoker(() =>
+            {
+                try { DialogEndpointSteps(dialog); }
+                catch (Exception e) { data.SetData("failure", e.ToString()); }
+                // Nothing is saved: the dialog closes without asking.
+                ((ServiceConfiguration)Field(dialog, "_config")).IsChanged = false;
+                dialog.Close();
+            }));
+        };
+        Application.Run(dialog);
+        data.SetData("titles", titles.ToArray());
     }
 }

@@ -1364,7 +1364,7 @@ namespace LordaLia.Gohub.Service.Admin
                     }
                     foreach (CertificatePresentor comboEl in addForm.cbxInstanceCertificate.Items)
                     {
-                        if (comboEl.ToString() == row.Cells[2].Value.ToString())
+                        if (comboEl.ToString() == Convert.ToString(row.Cells[2].Value))
                         {
                             addForm.cbxInstanceCertificate.SelectedIndex = addForm.cbxInstanceCertificate.Items.IndexOf(comboEl);
                             break;
@@ -1538,6 +1538,15 @@ namespace LordaLia.Gohub.Service.Admin
             int d;
             if (Int32.TryParse(addForm.txtTcpPort.Text, out d))
             {
+                if (addForm.cbxInstanceCertificate.SelectedItem == null)
+                {
+                    if(lang == "ru-RU")
+                    {
+                        MessageBox.Show("Не установлен сертификат экземпляра СМС", "Допущена ошибка при выборе сертификата экземпляра");
+                    }
+                    else MessageBox.Show("Не встановлено сертифікат екземпляра СМУ", "Припущено помилку під час вибору сертифіката екземпляра");
+                    return;
+                }
                 foreach (DataGridViewRow row in endpointsTable.SelectedRows)
                 {
                     bool isBreak = false;
@@ -1547,7 +1556,7 @@ namespace LordaLia.Gohub.Service.Admin
 
                         string newTcpPort = addForm.txtTcpPort.Text;
 
-                        string oldInstCert = row.Cells[2].Value.ToString();
+                        string oldInstCert = Convert.ToString(row.Cells[2].Value);
                         string newInstCert = ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).ValueMember.ToString();
 
                         // Cell 2 holds a CertificatePresentor, whose text is the display string.
@@ -1606,14 +1615,14 @@ namespace LordaLia.Gohub.Service.Admin
 
                                 string newTcpPort = addForm.txtTcpPort.Text;
 
-                                string oldInstCert = row.Cells[2].Value.ToString();
+                                string oldInstCert = Convert.ToString(row.Cells[2].Value);
                                 string newInstCert = ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).ValueMember.ToString();
 
                                 if (oldInstCert == ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).ToString())
                                     oldInstCert = ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).ValueMember.ToString();
 
                                 var certInstance = ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).Certificate;
-                                var certUser = ((CertificatePresentor)addForm.cbxUserCertificate.SelectedItem).Certificate;
+                                var certUser = ((CertificatePresentor)addForm.cbxUserCertificate.SelectedItem)?.Certificate;
                                 // A demo instance certificate may not be paired with a user
                                 // certificate whose subject has "as-client" without "test". The
                                 // comparison ignores case.
@@ -1790,7 +1799,7 @@ namespace LordaLia.Gohub.Service.Admin
                             string newInstCert = ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).ValueMember.ToString();
 
                             var certInstance = ((CertificatePresentor)addForm.cbxInstanceCertificate.SelectedItem).Certificate;
-                            var certUser = ((CertificatePresentor)addForm.cbxUserCertificate.SelectedItem).Certificate;
+                            var certUser = ((CertificatePresentor)addForm.cbxUserCertificate.SelectedItem)?.Certificate;
                             bool isUserAsCli = (certUser != null && certUser.Subject.ToLower().Contains("as-client") && !certUser.Subject.ToLower().Contains("test"));
                             bool isInstDemo = certInstance != null && certInstance.Subject.ToLower().Contains("demo");
                             if(isInstDemo)
@@ -1861,6 +1870,15 @@ namespace LordaLia.Gohub.Service.Admin
             int d;
             if (Int32.TryParse(addForm.txtTcpPort.Text, out d))
             {
+                if (addForm.cbxInstanceCertificate.SelectedItem == null)
+                {
+                    if(lang == "ru-RU")
+                    {
+                        MessageBox.Show("Не установлен сертификат экземпляра СМС", "Допущена ошибка при выборе сертификата экземпляра");
+                    }
+                    else MessageBox.Show("Не встановлено сертифікат екземпляра СМУ", "Припущено помилку під час вибору сертифіката екземпляра");
+                    return;
+                }
                 bool isDupInstCert = false, isDupTcpPort = false;
                 if (addForm.txtTcpPort.Text != "")
                 {
