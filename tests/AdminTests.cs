@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
 using LordaLia.Gohub.Service.Admin;
